@@ -1,0 +1,13 @@
+namespace ALRIRIO
+{
+	public class AlarmReset : TrialRunFuncCode
+	{
+		protected override string IniEntryFuncNo
+		{
+			get
+			{
+				return "Alarm_Reset";
+			}
+		}
+	}
+}

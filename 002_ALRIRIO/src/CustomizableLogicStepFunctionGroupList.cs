@@ -1,0 +1,10 @@
+namespace ALRIRIO
+{
+    public class CustomizableLogicStepFunctionGroupList : CustomizableLogicSettingItemList<CustomizableLogicStepFunctionGroup>
+    {
+        protected override CustomizableLogicStepFunctionGroup CreateSetting()
+        {
+            return (new CustomizableLogicStepFunctionGroup());
+        }
+    }
+}

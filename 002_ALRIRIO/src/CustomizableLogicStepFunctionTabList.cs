@@ -1,0 +1,10 @@
+namespace ALRIRIO
+{
+    public class CustomizableLogicStepFunctionTabList : CustomizableLogicSettingItemList<CustomizableLogicStepFunctionTab>
+    {
+        protected override CustomizableLogicStepFunctionTab CreateSetting()
+        {
+            return (new CustomizableLogicStepFunctionTab());
+        }
+    }
+}
