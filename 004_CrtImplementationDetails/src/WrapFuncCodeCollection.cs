@@ -6,11 +6,12 @@ using System.Runtime.ExceptionServices;
 public partial class WrapFuncCodeCollection : IDisposable
 {
         /// <summary>
-        /// The constructor allocates nothing. _data, _dataFormat and _funcCodes are all left unset
-        /// here, so the native-backed members only work once those fields have been filled.
+        /// The constructor allocates the native block (_data, _dataFormat, _errdata) and the empty
+        /// _funcCodes list; the entries appear once init or readFromFile has run.
         /// </summary>
         public WrapFuncCodeCollection()
         {
+                allocate();
         }
 
         public unsafe int writeToInverter(string pathDefineFile, int nKisyuIndex, int nAmpIndex, int nWriteMode, int nUserDefine, int ny97Flag)
@@ -499,7 +500,6 @@ public partial class WrapFuncCodeCollection : IDisposable
         {
                 unsafe
                 {
-                	// This dereferences _errdata, which nothing shown ever assigns.
                 	return this._errdata->_allSum;
                 }
         }
