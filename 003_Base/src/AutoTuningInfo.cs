@@ -274,6 +274,20 @@ public class AutoTuningInfo : IDisposable
     }
 
     /// <summary>
+    /// 機種ファイル（[AutoTun] と [AutoTun_Motor{n}]）から自動チューニングの情報を読み込む。
+    /// </summary>
+    /// <param name="kisyu">機種番号</param>
+    /// <param name="isFileSwitchTarget">電流定格切替対象か（読込元は同じ機種ファイル）</param>
+    /// <returns>0:OK -1:機種ファイルに自動チューニングの定義が無い</returns>
+    public int InitData(int kisyu, bool isFileSwitchTarget)
+    {
+        this.nKisyuCode = kisyu;
+        this.path = PrdAdaptor.GetFileNameByKisyuCode(kisyu);
+        Read();
+        return (this.tuningSelectMAX > 0) ? 0 : -1;
+    }
+
+    /// <summary>
     /// 送信して現在のデータを不揮発性メモリに格納させる。
     ///(自動チューニング後のデータを書き込む)
     /// </summary>

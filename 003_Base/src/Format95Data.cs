@@ -14,7 +14,9 @@ public class Format95Data
 	{
 		None = 0,
 		Digital = 1,
-		Analog = 2
+		Analog = 2,
+		DigitalType = Digital,
+		AnalogType = Analog
 	}
 
 	/* コマンド実行フラグ用BITフィールド構造定義 */
@@ -130,6 +132,17 @@ public class Format95Data
 			return v;
 		}
 	}  
+
+	/* 値取得（SetValue の逆） */
+	public ushort GetValue()
+	{
+		int wValue = (_fDigitalInput1 ? 1 : 0) | (_fDigitalInput2 ? 2 : 0) | (_fDigitalOutput ? 4 : 0);
+		wValue |= ((int)_ioInputType1 & 3) << 3;
+		wValue |= ((int)_ioInputType2 & 3) << 7;
+		wValue |= ((int)_ioOutputType & 3) << 11;
+		wValue |= (_fStepEnabled ? 1 : 0) << 15;
+		return (ushort)wValue;
+	}
 
 	/* 値設定 */
 	private void SetValue(ushort wValue)

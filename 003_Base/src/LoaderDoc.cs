@@ -3,14 +3,17 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using TraceWaveLibIf;
-using WinTraceCommonLib;
 
 public enum TraceMode
 {
     RTM,
     HIM,
-    TBM
+    TBM,
+    DHM,
+    MODE_FIRST,
+    Instantaneous = RTM,
+    Historical = HIM,
+    TraceBack = TBM
 }
 
 [Serializable]

@@ -14,6 +14,14 @@ public class RtmDoc : IDisposable
         TracingRecData= 4,              // 再サンプと再トリガ完了
         Error         = 5,              // 通信エラー
 		NoData        = 6,
+        NotExpectError = 7,             // 想定外のエラー
+        TRACE_INIT_SUCCESS = Tracing,   // 採取開始
+        GET_DATA_NEXT_BANK = TracingRecData, // 採取中
+        FINISH = Terminate,             // 採取完了
+        INTERLOCKED = Cancel,           // キャンセル
+        NG_NOT_CONNECT_INV = Error,     // 通信エラー（インバータ未接続）
+        NG_NOT_SELECT_BANK = NoData,    // バンクにデータ無し
+        NG_NOT_EXPECT_ERR = NotExpectError,
     }
 
     const string TRG_DATE_TIME = "トリガ発生日時刻";
@@ -783,7 +791,7 @@ public class RtmDoc : IDisposable
     /// </summary>
     public unsafe void RelocateWaveData()
     {
-        TraceData data = trgAccess.Data;
+        WrapTraceData data = trgAccess.Data;
         WrapTraceBackBankReadInfo r = trgAccess.TraceCommand.TraceBackBankReadInfo;
 
         double time = 0.0;
@@ -816,31 +824,31 @@ public class RtmDoc : IDisposable
         // there is then no skew to correct.
         if (t1 != 0.0 && t3 != 0.0 && t1 != t3)
         {
-            byte* dt2_1  = this.trgAccess.DigitalData.Ch1Reference;
-            byte* dt2_2  = this.trgAccess.DigitalData.Ch2Reference;
-            byte* dt2_3  = this.trgAccess.DigitalData.Ch3Reference;
-            byte* dt2_4  = this.trgAccess.DigitalData.Ch4Reference;
-            byte* dt2_5  = this.trgAccess.DigitalData.Ch5Reference;
-            byte* dt2_6  = this.trgAccess.DigitalData.Ch6Reference;
-            byte* dt2_7  = this.trgAccess.DigitalData.Ch7Reference;
-            byte* dt2_8  = this.trgAccess.DigitalData.Ch8Reference;
-            byte* dt2_9  = this.trgAccess.DigitalData.Ch9Reference;
-            byte* dt2_10 = this.trgAccess.DigitalData.Ch10Reference;
-            byte* dt2_11 = this.trgAccess.DigitalData.Ch11Reference;
-            byte* dt2_12 = this.trgAccess.DigitalData.Ch12Reference;
-            byte* dt2_13 = this.trgAccess.DigitalData.Ch13Reference;
-            byte* dt2_14 = this.trgAccess.DigitalData.Ch14Reference;
-            byte* dt2_15 = this.trgAccess.DigitalData.Ch15Reference;
-            byte* dt2_16 = this.trgAccess.DigitalData.Ch16Reference;
+            byte* dt2_1  = (byte*)this.trgAccess.DigitalData.Ch1Reference;
+            byte* dt2_2  = (byte*)this.trgAccess.DigitalData.Ch2Reference;
+            byte* dt2_3  = (byte*)this.trgAccess.DigitalData.Ch3Reference;
+            byte* dt2_4  = (byte*)this.trgAccess.DigitalData.Ch4Reference;
+            byte* dt2_5  = (byte*)this.trgAccess.DigitalData.Ch5Reference;
+            byte* dt2_6  = (byte*)this.trgAccess.DigitalData.Ch6Reference;
+            byte* dt2_7  = (byte*)this.trgAccess.DigitalData.Ch7Reference;
+            byte* dt2_8  = (byte*)this.trgAccess.DigitalData.Ch8Reference;
+            byte* dt2_9  = (byte*)this.trgAccess.DigitalData.Ch9Reference;
+            byte* dt2_10 = (byte*)this.trgAccess.DigitalData.Ch10Reference;
+            byte* dt2_11 = (byte*)this.trgAccess.DigitalData.Ch11Reference;
+            byte* dt2_12 = (byte*)this.trgAccess.DigitalData.Ch12Reference;
+            byte* dt2_13 = (byte*)this.trgAccess.DigitalData.Ch13Reference;
+            byte* dt2_14 = (byte*)this.trgAccess.DigitalData.Ch14Reference;
+            byte* dt2_15 = (byte*)this.trgAccess.DigitalData.Ch15Reference;
+            byte* dt2_16 = (byte*)this.trgAccess.DigitalData.Ch16Reference;
 
-            int* at2_1  = data.Ch1Reference;
-            int* at2_2  = data.Ch2Reference;
-            int* at2_3  = data.Ch3Reference;
-            int* at2_4  = data.Ch4Reference;
-            int* at2_5  = data.Ch5Reference;
-            int* at2_6  = data.Ch6Reference;
-            int* at2_7  = data.Ch7Reference;
-            int* at2_8  = data.Ch8Reference;
+            int* at2_1  = (int*)data.Ch1Reference;
+            int* at2_2  = (int*)data.Ch2Reference;
+            int* at2_3  = (int*)data.Ch3Reference;
+            int* at2_4  = (int*)data.Ch4Reference;
+            int* at2_5  = (int*)data.Ch5Reference;
+            int* at2_6  = (int*)data.Ch6Reference;
+            int* at2_7  = (int*)data.Ch7Reference;
+            int* at2_8  = (int*)data.Ch8Reference;
 
             int* at1_1 = null, at1_2 = null, at1_3 = null, at1_4 = null, at1_5 = null, at1_6 = null, at1_7 = null, at1_8 = null;
             byte* dt1_1 = null,dt1_2 = null,dt1_3 = null,dt1_4 = null,dt1_5 = null,dt1_6 = null,dt1_7 = null,dt1_8 = null;
@@ -851,36 +859,36 @@ public class RtmDoc : IDisposable
             {
                 switch (i)
                 {
-                    case 0/*INV_CH1*/: at1_1 = data.Ch1ViewReference;     break;
-                    case 1/*INV_CH2*/: at1_2 = data.Ch2ViewReference;     break;
-                    case 2/*INV_CH3*/: at1_3 = data.Ch3ViewReference;     break;
-                    case 3/*INV_CH4*/: at1_4 = data.Ch4ViewReference;     break;
-                    case 4/*INV_CH5*/: at1_5 = data.Ch5ViewReference;     break;
-                    case 5/*INV_CH6*/: at1_6 = data.Ch6ViewReference;     break;
-                    case 6/*INV_CH7*/: at1_7 = data.Ch7ViewReference;     break;
-                    case 7/*INV_CH8*/: at1_8 = data.Ch8ViewReference;     break;
+                    case 0/*INV_CH1*/: at1_1 = (int*)data.Ch1ViewReference;     break;
+                    case 1/*INV_CH2*/: at1_2 = (int*)data.Ch2ViewReference;     break;
+                    case 2/*INV_CH3*/: at1_3 = (int*)data.Ch3ViewReference;     break;
+                    case 3/*INV_CH4*/: at1_4 = (int*)data.Ch4ViewReference;     break;
+                    case 4/*INV_CH5*/: at1_5 = (int*)data.Ch5ViewReference;     break;
+                    case 5/*INV_CH6*/: at1_6 = (int*)data.Ch6ViewReference;     break;
+                    case 6/*INV_CH7*/: at1_7 = (int*)data.Ch7ViewReference;     break;
+                    case 7/*INV_CH8*/: at1_8 = (int*)data.Ch8ViewReference;     break;
                 }
             }
             for (i = 0; i < m_rtmWaveInf.m_stRtmWaveInf.nNumOfDigitalCh; i++)
             {
                 switch (i)
                 {
-                    case 0/*INV_CH1*/:  dt1_1 = this.trgAccess.DigitalData.Ch1ViewReference;      break;
-                    case 1/*INV_CH2*/:  dt1_2 = this.trgAccess.DigitalData.Ch2ViewReference;      break;
-                    case 2/*INV_CH3*/:  dt1_3 = this.trgAccess.DigitalData.Ch3ViewReference;      break;
-                    case 3/*INV_CH4*/:  dt1_4 = this.trgAccess.DigitalData.Ch4ViewReference;      break;
-                    case 4/*INV_CH5*/:  dt1_5 = this.trgAccess.DigitalData.Ch5ViewReference;      break;
-                    case 5/*INV_CH6*/:  dt1_6 = this.trgAccess.DigitalData.Ch6ViewReference;      break;
-                    case 6/*INV_CH7*/:  dt1_7 = this.trgAccess.DigitalData.Ch7ViewReference;      break;
-                    case 7/*INV_CH8*/:  dt1_8 = this.trgAccess.DigitalData.Ch8ViewReference;      break;
-                    case 8/*INV_CH9*/:  dt1_9 = this.trgAccess.DigitalData.Ch9ViewReference;      break;
-                    case 9/*INV_CH10*/: dt1_10 = this.trgAccess.DigitalData.Ch10ViewReference;    break;
-                    case 10/*INV_CH11*/: dt1_11 = this.trgAccess.DigitalData.Ch11ViewReference;   break;
-                    case 11/*INV_CH12*/: dt1_12 = this.trgAccess.DigitalData.Ch12ViewReference;   break;
-                    case 12/*INV_CH13*/: dt1_13 = this.trgAccess.DigitalData.Ch13ViewReference;   break;
-                    case 13/*INV_CH14*/: dt1_14 = this.trgAccess.DigitalData.Ch14ViewReference;   break;
-                    case 14/*INV_CH15*/: dt1_15 = this.trgAccess.DigitalData.Ch15ViewReference;   break;
-                    case 15/*INV_CH16*/: dt1_16 = this.trgAccess.DigitalData.Ch16ViewReference;   break;
+                    case 0/*INV_CH1*/:  dt1_1 = (byte*)this.trgAccess.DigitalData.Ch1ViewReference;      break;
+                    case 1/*INV_CH2*/:  dt1_2 = (byte*)this.trgAccess.DigitalData.Ch2ViewReference;      break;
+                    case 2/*INV_CH3*/:  dt1_3 = (byte*)this.trgAccess.DigitalData.Ch3ViewReference;      break;
+                    case 3/*INV_CH4*/:  dt1_4 = (byte*)this.trgAccess.DigitalData.Ch4ViewReference;      break;
+                    case 4/*INV_CH5*/:  dt1_5 = (byte*)this.trgAccess.DigitalData.Ch5ViewReference;      break;
+                    case 5/*INV_CH6*/:  dt1_6 = (byte*)this.trgAccess.DigitalData.Ch6ViewReference;      break;
+                    case 6/*INV_CH7*/:  dt1_7 = (byte*)this.trgAccess.DigitalData.Ch7ViewReference;      break;
+                    case 7/*INV_CH8*/:  dt1_8 = (byte*)this.trgAccess.DigitalData.Ch8ViewReference;      break;
+                    case 8/*INV_CH9*/:  dt1_9 = (byte*)this.trgAccess.DigitalData.Ch9ViewReference;      break;
+                    case 9/*INV_CH10*/: dt1_10 = (byte*)this.trgAccess.DigitalData.Ch10ViewReference;    break;
+                    case 10/*INV_CH11*/: dt1_11 = (byte*)this.trgAccess.DigitalData.Ch11ViewReference;   break;
+                    case 11/*INV_CH12*/: dt1_12 = (byte*)this.trgAccess.DigitalData.Ch12ViewReference;   break;
+                    case 12/*INV_CH13*/: dt1_13 = (byte*)this.trgAccess.DigitalData.Ch13ViewReference;   break;
+                    case 13/*INV_CH14*/: dt1_14 = (byte*)this.trgAccess.DigitalData.Ch14ViewReference;   break;
+                    case 14/*INV_CH15*/: dt1_15 = (byte*)this.trgAccess.DigitalData.Ch15ViewReference;   break;
+                    case 15/*INV_CH16*/: dt1_16 = (byte*)this.trgAccess.DigitalData.Ch16ViewReference;   break;
                 }
             }
             j = 0; cnt = 0;

@@ -7,7 +7,8 @@ public partial class Utility
 {
     public static string GetApplicationDirectoryPath()
     {
-        return Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+        // ホストに入口のアセンブリが無いとき（テストなど）は本アセンブリの場所（同じ出力フォルダ）
+        return Path.GetDirectoryName((Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).Location);
     }
 
     public static string GetModelFilePath(int model)

@@ -36,9 +36,8 @@ using System.Runtime.ExceptionServices;
 public class WrapTraceData : IDisposable
 {
     /// <summary>
-    /// This block is released with Marshal.FreeCoTaskMem, so it must have been allocated with the
-    /// CoTaskMem allocator. Every accessor in this class reads through this pointer without
-    /// checking it for null.
+    /// This block is allocated below 2 GiB with Module1.New and released with Module1.delete.
+    /// Every accessor in this class reads through this pointer without checking it for null.
     /// </summary>
     private unsafe tagTRC_DATA* data;
     public int traceBufferSize;
@@ -78,7 +77,7 @@ public class WrapTraceData : IDisposable
         tagTRC_DATA* trcData = this.data;
         if (trcData != null)
         {
-            Marshal.FreeCoTaskMem(new IntPtr((void*)trcData));
+            Module1.delete(trcData);
             this.data = null;
         }
     }
@@ -99,7 +98,7 @@ public class WrapTraceData : IDisposable
         //読み込み用・画面表示用
         for (int offset = 80; offset <= 148; offset += 4)
         {
-            *(int*)((byte*)this.data + offset) = Marshal.AllocCoTaskMem(bufferSize).ToInt32();
+            *(int*)((byte*)this.data + offset) = (int)Module1.New((uint)bufferSize);
         }
         // MakeVisibleBuffer uses this size as its copy length, so the value must match the size
         // just allocated.
@@ -108,7 +107,7 @@ public class WrapTraceData : IDisposable
         //退避用
         for (int offset = 152; offset <= 184; offset += 4)
         {
-            *(int*)((byte*)this.data + offset) = Marshal.AllocCoTaskMem(halfSize).ToInt32();
+            *(int*)((byte*)this.data + offset) = (int)Module1.New((uint)halfSize);
         }
     }
 
@@ -125,7 +124,7 @@ public class WrapTraceData : IDisposable
             int* slot = (int*)((byte*)this.data + offset);
             if (*slot != 0)
             {
-                Marshal.FreeCoTaskMem(new IntPtr(*slot));
+                Module1.delete((void*)*slot);
                 *slot = 0;
             }
         }
@@ -433,4 +432,39 @@ public class WrapTraceData : IDisposable
             *(int*)((byte*)this.data + 192) = value;
         }
     }
+
+    #region コンストラクタ・C++/CLI のインデックス付きプロパティ（Ch*Data）
+
+    public unsafe WrapTraceData(TraceMode mode)
+    {
+        this.data = (tagTRC_DATA*)Module1.New((uint)sizeof(tagTRC_DATA));
+    }
+
+    //オフセット位置のバッファ
+    private unsafe int* ChBuffer(int offset)
+    {
+        return (int*)*(int*)((byte*)this.data + offset);
+    }
+
+    public unsafe int get_Ch1Data(int i) { return ChBuffer(80)[i]; }
+    public unsafe void set_Ch1Data(int i, int value) { ChBuffer(80)[i] = value; }
+    public unsafe int get_Ch2Data(int i) { return ChBuffer(84)[i]; }
+    public unsafe void set_Ch2Data(int i, int value) { ChBuffer(84)[i] = value; }
+    public unsafe int get_Ch3Data(int i) { return ChBuffer(88)[i]; }
+    public unsafe void set_Ch3Data(int i, int value) { ChBuffer(88)[i] = value; }
+    public unsafe int get_Ch4Data(int i) { return ChBuffer(92)[i]; }
+    public unsafe void set_Ch4Data(int i, int value) { ChBuffer(92)[i] = value; }
+    public unsafe int get_ChdData(int i) { return ChBuffer(112)[i]; }
+    public unsafe void set_ChdData(int i, int value) { ChBuffer(112)[i] = value; }
+
+    public unsafe int get_Ch1ViewData(uint i) { return ChBuffer(116)[i]; }
+    public unsafe int get_Ch2ViewData(uint i) { return ChBuffer(120)[i]; }
+    public unsafe int get_Ch3ViewData(uint i) { return ChBuffer(124)[i]; }
+    public unsafe int get_Ch4ViewData(uint i) { return ChBuffer(128)[i]; }
+    public unsafe int get_Ch5ViewData(uint i) { return ChBuffer(132)[i]; }
+    public unsafe int get_Ch6ViewData(uint i) { return ChBuffer(136)[i]; }
+    public unsafe int get_Ch7ViewData(uint i) { return ChBuffer(140)[i]; }
+    public unsafe int get_Ch8ViewData(uint i) { return ChBuffer(144)[i]; }
+
+    #endregion
 }

@@ -748,4 +748,42 @@ unsafe public class WrapTraceDigitalDataArea : IDisposable
     }
 
     #endregion
+
+    #region コンストラクタ・データ設定
+
+    public WrapTraceDigitalDataArea()
+    {
+        data = (tagDGT_DATA*)FileLoadLib.memend.dra(154);
+    }
+
+    /// <summary>
+    /// chd バッファ（int アドレス）から count 個のサンプルを各 ch のバッファに展開する
+    /// </summary>
+    public void SetData(int chdRef, int count)
+    {
+        data->nMaxSize = traceBufferSize;
+        data->nGetCount = Module1.SeparateBits((int*)chdRef, count, &data->pCh1Buffer, traceBufferSize, false);
+        data->nStartIndex = 0;
+        data->nEndIndex = data->nGetCount - 1;
+    }
+
+    //画面表示バッファの値（C++/CLI のインデックス付きプロパティ Ch*ViewBitData）
+    public byte get_Ch1ViewBitData(uint i) { return ((byte*)data->pCh1ViewBuffer)[i]; }
+    public byte get_Ch2ViewBitData(uint i) { return ((byte*)data->pCh2ViewBuffer)[i]; }
+    public byte get_Ch3ViewBitData(uint i) { return ((byte*)data->pCh3ViewBuffer)[i]; }
+    public byte get_Ch4ViewBitData(uint i) { return ((byte*)data->pCh4ViewBuffer)[i]; }
+    public byte get_Ch5ViewBitData(uint i) { return ((byte*)data->pCh5ViewBuffer)[i]; }
+    public byte get_Ch6ViewBitData(uint i) { return ((byte*)data->pCh6ViewBuffer)[i]; }
+    public byte get_Ch7ViewBitData(uint i) { return ((byte*)data->pCh7ViewBuffer)[i]; }
+    public byte get_Ch8ViewBitData(uint i) { return ((byte*)data->pCh8ViewBuffer)[i]; }
+    public byte get_Ch9ViewBitData(uint i) { return ((byte*)data->pCh9ViewBuffer)[i]; }
+    public byte get_Ch10ViewBitData(uint i) { return ((byte*)data->pCh10ViewBuffer)[i]; }
+    public byte get_Ch11ViewBitData(uint i) { return ((byte*)data->pCh11ViewBuffer)[i]; }
+    public byte get_Ch12ViewBitData(uint i) { return ((byte*)data->pCh12ViewBuffer)[i]; }
+    public byte get_Ch13ViewBitData(uint i) { return ((byte*)data->pCh13ViewBuffer)[i]; }
+    public byte get_Ch14ViewBitData(uint i) { return ((byte*)data->pCh14ViewBuffer)[i]; }
+    public byte get_Ch15ViewBitData(uint i) { return ((byte*)data->pCh15ViewBuffer)[i]; }
+    public byte get_Ch16ViewBitData(uint i) { return ((byte*)data->pCh16ViewBuffer)[i]; }
+
+    #endregion
 }

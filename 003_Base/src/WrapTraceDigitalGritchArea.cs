@@ -108,7 +108,7 @@ unsafe public class WrapTraceDigitalGritchArea : IDisposable
         //アナログレコード情報バッファCh16
         byte* pCh16Buffer = (byte*)FileLoadLib.memend.dra((uint)(size));
         data->pCh16Buffer = (int)pCh16Buffer;
-
+        data->nMaxSize = size;
     }
 
     /// <summary>
@@ -397,6 +397,25 @@ unsafe public class WrapTraceDigitalGritchArea : IDisposable
     {   // Closeを呼んで終了する
         Dispose(true);
         GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+    #region コンストラクタ・データ設定
+
+    public WrapTraceDigitalGritchArea()
+    {
+        data = (tagGGT_DATA*)FileLoadLib.memend.dra(90);
+    }
+
+    /// <summary>
+    /// chd バッファ（int アドレス）から count 個のサンプルを各 ch のバッファに展開する
+    /// </summary>
+    public void SetData(int chdRef, int count)
+    {
+        data->nGetCount = Module1.SeparateBits((int*)chdRef, count, &data->pCh1Buffer, data->nMaxSize, true);
+        data->nStartIndex = 0;
+        data->nEndIndex = data->nGetCount - 1;
     }
 
     #endregion

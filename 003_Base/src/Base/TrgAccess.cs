@@ -30,7 +30,7 @@ namespace Base
         /// <summary>通信で使用するアダプタ</summary>
         private TrgAdaptor adaptor;
         /// <summary>WaveBuilderに提供するデータ</summary>
-        private TLib.RTM_WAVEINF waveData;
+        private RTM_WAVEINF waveData;
 
         /// <summary>リアルタイムトレースのトレースデータ</summary>
         private WrapTraceCommand traceCommand;
@@ -71,7 +71,7 @@ namespace Base
             // A new instance starts in real-time access kind 1, which Stop and release also rely
             // on.
             TraceCommand.data->LoadAccessKind = 1;
-            TraceCommand.ApplicationDirectoryPath = Base.Utility.GetApplicationDirectoryPath() + "\\";
+            TraceCommand.ApplicationDirectoryPath = Utility.GetApplicationDirectoryPath() + "\\";
 
             bInitial = true;
             bCancel = false;
@@ -109,7 +109,7 @@ namespace Base
         /// </summary>
         /// <param name="waveData"></param>
         /// <returns></returns>
-        public unsafe int ReHistricalCommand(TLib.RTM_WAVEINF waveData)
+        public unsafe int ReHistricalCommand(RTM_WAVEINF waveData)
         {
             int nRet;
 

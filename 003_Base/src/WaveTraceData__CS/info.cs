@@ -18,7 +18,12 @@ namespace WaveTraceData__CS
 			DifferenceInverter = 4,
 			Failed = 4096,
 			FileNotFound = 4097,
-			FileReadFailed = 4098
+			FileReadFailed = 4098,
+			ErrAnalogCountOver = AnalogCountOver,
+			ErrDigitalCountOver = DigitalCountOver,
+			ErrModelDifference = DifferenceInverter,
+			ErrFileNotExists = FileNotFound,
+			ErrImportFailed = FileReadFailed
 		}
 
 		private DateTime m_dtCstmzRtmWaveInfoFile;
@@ -745,13 +750,13 @@ namespace WaveTraceData__CS
 
 		public byte byFuncCodeNo;
 
-		public int bDispFlg;
+		public byte bDispFlg;
 
 		public byte byFunc;
 
 		public float fLpf;
 
-		public int bTrgFlg;
+		public byte bTrgFlg;
 
 		public float fTrgValue;
 
@@ -788,9 +793,9 @@ namespace WaveTraceData__CS
 
 		public byte byBitPosi;
 
-		public int bDispFlg;
+		public byte bDispFlg;
 
-		public int bTrgFlg;
+		public byte bTrgFlg;
 
 		public byte byTrgEdge;
 	}

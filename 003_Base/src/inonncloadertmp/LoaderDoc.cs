@@ -16,6 +16,11 @@ namespace inonncloadertmp
 	/// </summary>
 	public class WrapLTRS : IDisposable
 	{
+		public unsafe WrapLTRS()
+		{
+			this.data = (LTRSMEMTBL*)Module1.New((uint)sizeof(LTRSMEMTBL));
+		}
+
 		public unsafe LTRSMEMTBL* GetReference()
 		{
 			LTRSMEMTBL* result = this.data;
@@ -75,6 +80,11 @@ namespace inonncloadertmp
 	/// </summary>
 	public class WrapTraceBackBankReadInfo : IDisposable
 	{
+		public unsafe WrapTraceBackBankReadInfo()
+		{
+			this.data = (stTRACE_BACK_BANK_READ_INFO*)Module1.New((uint)sizeof(stTRACE_BACK_BANK_READ_INFO));
+		}
+
 		public unsafe stTRACE_BACK_BANK_READ_INFO* GetReference()
 		{
 			stTRACE_BACK_BANK_READ_INFO* result = this.data;
@@ -238,6 +248,40 @@ namespace inonncloadertmp
 	/// </summary>
 	public class WrapTraceCommand : IDisposable
 	{
+		/// <summary>
+		/// コマンド領域、LTRS、トレースバックバンク読込情報を確保する。アドレスは 2GiB 未満で、
+		/// int のオフセット 244（LTRS）と 240（バンク読込情報）に置く。
+		/// </summary>
+		public unsafe WrapTraceCommand(TraceMode mode, string invName)
+		{
+			this.data = (stTRACECOMMANDPRM*)Module1.New((uint)sizeof(stTRACECOMMANDPRM));
+			this.ltrs = new WrapLTRS();
+			this.traceBackBankReadInfo = new WrapTraceBackBankReadInfo();
+			this.data->pLTRS = (int)this.ltrs.GetReference();
+			this.data->pTraceBackBankReadInfo = (int)this.traceBackBankReadInfo.GetReference();
+			this.TraceType = mode == TraceMode.HIM ? Trace.Histrical : (mode == TraceMode.TBM ? Trace.TraceBack : Trace.RealTime);
+			this.NumberOfAnalog = 4;
+			this.NumberOfDigital = 8;
+		}
+
+		/// <summary>
+		/// アプリケーションフォルダ（末尾に区切り文字を含む）
+		/// </summary>
+		public unsafe string ApplicationDirectoryPath
+		{
+			get
+			{
+				return Utility.UnmanagedStringA2ManagedString(this.pathApplicationDirectory);
+			}
+			set
+			{
+				Module1.delete((void*)this.pathApplicationDirectory, 1u);
+				byte[] bytes = System.Text.Encoding.UTF8.GetBytes(value ?? string.Empty);
+				this.pathApplicationDirectory = (sbyte*)Module1.New((uint)bytes.Length + 1);
+				Marshal.Copy(bytes, 0, (IntPtr)this.pathApplicationDirectory, bytes.Length);
+			}
+		}
+
 		public unsafe stTRACECOMMANDPRM* GetReference()
 		{
 			stTRACECOMMANDPRM* result = this.data;
