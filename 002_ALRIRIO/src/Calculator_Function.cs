@@ -52,6 +52,19 @@ namespace ALRIRIO
             nRetry = 0;
             nTime_Out = 0;
         }
+
+        public SPrdSupData_View(SPrdSupData_View data)
+        {
+            this = data;
+        }
+
+        /// <summary>
+        /// タッチパネル接続か(設定はFLoaderに保存済みなので、FLoaderに問い合わせる)
+        /// </summary>
+        public bool IsTPConnect()
+        {
+            return API.Is_TouchPanel_Connect_Check();
+        }
     };
 
     public class CommunicationAPI

@@ -63,6 +63,12 @@ namespace ALRIRIO
         public const string KISYUINI_KEY_FNCF00 = "FncF00";
         #endregion 定数
 
+        /// <summary>機能コードの通信フラグ</summary>
+        public enum AccessFlg : byte
+        {
+            READ = 2,   // 読み出しのみ
+        }
+
         #region 総合パフォーマンスのデバック用の時間チェック
         /// <summary>時間計測用</summary>
         public static ConsoleStopWatch _watch = new ConsoleStopWatch();

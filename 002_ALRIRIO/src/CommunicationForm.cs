@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ALRIRIO.FormSource.CommunicationForm;
 using ALRIRIO.FormSource.ConnectionForm;
 using ALRIRIO.Properties;
-using Wrapper;
 
 namespace ALRIRIO
 {

@@ -1,4 +1,3 @@
-using LoaderDoc;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using weifen = WeifenLuo.WinFormsUI.Docking;

@@ -1,5 +1,3 @@
-using LoaderDoc;
-using LoaderDoc.Customizable_logic.FVR_mod.WinFormLogic.Common.Structure;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;

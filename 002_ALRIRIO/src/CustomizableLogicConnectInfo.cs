@@ -4,8 +4,7 @@ using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ALRIRIO.CommonParts;
-using ALRIRIO.Wrap;
+using CommonParts;
 
 namespace ALRIRIO
 {

@@ -151,6 +151,7 @@ namespace ALRIRIO
 
             Program         = 0x0001,   // ロジックタブページ
             FunctionBlock   = 0x0002,   // ファンクションブロック
+            Main            = Program,  // メインのロジックタブページ(Programと同じ)
         }
 
         ///<summary>信号種別</summary>
@@ -190,6 +191,10 @@ namespace ALRIRIO
             MonitorSelect   = 1,    // 選択中
             TraceSelect     = 2,    // トレース選択中
             Monitoring      = 3,    // 監視中
+            Gray            = Normal,           // 通常の色(Normalと同じ)
+            Orange          = MonitorSelect,    // 選択中の色(MonitorSelectと同じ)
+            Blue            = TraceSelect,      // トレース選択中の色(TraceSelectと同じ)
+            Magenta         = Monitoring,       // 監視中の色(Monitoringと同じ)
         }
 
         ///<summary>ロジックファイルの種別を表します</summary>
@@ -229,6 +234,8 @@ namespace ALRIRIO
             /// </summary>
             Saved       = 0x0001,   // レイアウト情報のメモリ展開完了    
             Assigned    = 0x0002,   // レイアウトを1セル/1信号に固定
+            Dirty       = Saved,    // 変更あり(Savedを落とすと変更あり)
+            FunctionCodeAssignSucceeded = Assigned, // ファンクションコード割付済み(Assignedと同じ)
         }
 
         ///<summary>ロック対象の種別を表します</summary>
@@ -271,6 +278,14 @@ namespace ALRIRIO
             MasterFbCopy     =3,        // 3: 他ファイルのマスターFBの複写を持つ
             LocalFbInstance  = 4,       // 4: ローカルFB、ロジック上で使用している
             LocalFbCopy      = 8,       // 8: ローカルFB、他ロジックのローカルFBから複写された
+            Paste            = MasterFbCopy,    // 貼り付け(マスターFBの複写として追加する)
+        }
+
+        ///<summary>線の端点の種別(線の端子の種別を指す)</summary>
+        public static class LinePointKind
+        {
+            public const CustomizableLogicLineConnector.Kinds StartPoint = CustomizableLogicLineConnector.Kinds.Connect1;  // 始点
+            public const CustomizableLogicLineConnector.Kinds EndPoint = CustomizableLogicLineConnector.Kinds.Connect5;    // 終点
         }
         
         #endregion

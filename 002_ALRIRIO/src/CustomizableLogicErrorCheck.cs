@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-using ELPRI;
-using EINP;
-using ELPRM;
 
 namespace ALRIRIO
 {

@@ -7,8 +7,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Diagnostics;
 using CommonParts;
-using CommonParts.CSVFileUse;
-using HM1;
 using VGX_Dialog;
 
 namespace ALRIRIO
@@ -3273,7 +3271,7 @@ namespace ALRIRIO
             int ret = 0;
             // A nonzero return from the native check gives -1, which differs from both 0 (not
             // connected) and 1 (connected).
-            if (HM1.API.Loader_Func_TP_Connect_check(&touch_panel_connect) != 0) 
+            if (API.Loader_Func_TP_Connect_check(&touch_panel_connect) != 0) 
             {
                 return -1;
             }

@@ -92,6 +92,11 @@ namespace ALRIRIO
     /// <param name="pViewPoint">画面上の座標</param>
     /// <returns>論理キャンバス上の距離</returns>
     /// </summary>
+    public static Size Convert_ViewPoint(Size sizeVirtual, int nScale)
+    {
+      return (Size)Convert_ViewPoint((Point)sizeVirtual, nScale);
+    }
+
     public static Point Convert_ViewPointWithGrid(Point pViewPoint, int nScale)
     {
       // The view point is snapped in virtual units and returned in view units, for example (47,

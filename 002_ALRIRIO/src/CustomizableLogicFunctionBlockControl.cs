@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Xml;
 
-using LoaderDoc;
 
 namespace ALRIRIO
 {

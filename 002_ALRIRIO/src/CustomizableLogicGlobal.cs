@@ -1,5 +1,4 @@
 using CommonParts;
-using CommonUIControls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

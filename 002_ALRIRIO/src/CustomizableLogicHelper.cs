@@ -7,7 +7,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Xsl;
 using System.Xml.XPath;
-using ALRIRIO.CommonParts;
+using CommonParts;
 
 namespace ALRIRIO
 {

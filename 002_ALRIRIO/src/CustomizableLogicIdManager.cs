@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using CommonUIControls;
 using CommonParts;
 using System;
 using System.Collections;                           // CollectionBase

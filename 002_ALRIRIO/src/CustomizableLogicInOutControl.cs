@@ -1828,6 +1828,11 @@ namespace ALRIRIO
             /// FB プログラム出力
             /// </summary>
             LinkFbOut,
+
+            /// <summary>
+            /// 通常のステップ入力(Inと同じ)
+            /// </summary>
+            Normal = In,
         }
 
         /// <summary>

@@ -16,8 +16,8 @@ namespace ALRIRIO
             // Both languages are present from construction, so the indexer can read either one
             // without a missing-key exception. Their values start as default(TValue), for example
             // null when TValue is string.
-            this[CustomizableLogicDef.Languages.Japanese] = default(TValue);
-            this[CustomizableLogicDef.Languages.English] = default(TValue);
+            this[CustomizableLogicDef.Languages.ja_jp] = default(TValue);
+            this[CustomizableLogicDef.Languages.en] = default(TValue);
         }
     }
 }

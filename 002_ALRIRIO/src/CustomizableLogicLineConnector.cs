@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DbgAssert;
 using Interface;
 using CommonParts;
 using System.Xml;
@@ -63,7 +62,11 @@ namespace ALRIRIO
             Connect2,
             Connect3,
             Connect4,
-            Connect5
+            Connect5,
+            /// <summary>
+            /// 線の始点(Connect1と同じ)
+            /// </summary>
+            Normal = Connect1
         }
 
         /// <summary>

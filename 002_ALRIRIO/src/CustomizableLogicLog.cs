@@ -19,7 +19,29 @@ namespace ALRIRIO
 			Information,
 			Error,
 			Warning,
-			Debug
+			Debug,
+			/// <summary>
+			/// トレース出力のみ(出力ウィンドウには表示しない):ファンクションコードの書込・モニタ値
+			/// </summary>
+			Write,
+			/// <summary>
+			/// トレース出力のみ(出力ウィンドウには表示しない):処理の追跡
+			/// </summary>
+			Trace,
+			/// <summary>
+			/// トレース出力のみ(出力ウィンドウには表示しない):ロジック接続の追跡
+			/// </summary>
+			LogicTrace,
+			/// <summary>情報(Informationと同じ)</summary>
+			Info = Information,
+			/// <summary>通常のお知らせ(Informationと同じ)</summary>
+			Normal = Information,
+			/// <summary>比較結果の概要(Informationと同じ)</summary>
+			SIMPLE = Information,
+			/// <summary>比較結果の詳細(Informationと同じ。ログレベルで表示を切り替える)</summary>
+			DETAIL = Information,
+			/// <summary>致命的なエラー(Errorと同じ)</summary>
+			Fatal = Error,
 		}
 
 		#region プロパティ

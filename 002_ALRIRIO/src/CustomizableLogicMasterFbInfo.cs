@@ -16,6 +16,9 @@ namespace ALRIRIO
 
             /// <summary>プライベート。使用者によらず、使用できない</summary>
             Private,
+
+            /// <summary>読み取り専用。使用できない(Privateと同じ)</summary>
+            ReadOnly = Private,
         }
 
         /// <summary>所属しているツールボックスアイテムです</summary>

@@ -283,11 +283,11 @@ namespace ALRIRIO
             switch (xmlReader.Name)
             {
                 case XML_TAG_MONITOR:
-                    m_bMonitor = CommonParts.ConversionFunc.toBool(xmlReader.ReadElementString(), false);
+                    m_bMonitor = ConversionFunc.toBool(xmlReader.ReadElementString(), false);
                     break;
 
                 case XML_TAG_TRACE:
-                    m_bTrace = CommonParts.ConversionFunc.toBool(xmlReader.ReadElementString(), false);
+                    m_bTrace = ConversionFunc.toBool(xmlReader.ReadElementString(), false);
                     break;
 
                 // Literal tag name; it must match the tag the write list writes.

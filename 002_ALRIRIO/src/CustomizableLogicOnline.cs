@@ -232,7 +232,7 @@ namespace ALRIRIO
 
             if (bSucceeded)
             {
-                m_logger.LogWriter(string.Format(CustomizableLogicResources.Common_FunctionCode_ReadSucceeded, m_sKyoku, readFunc.FuncCode, readFunc.Value, readFunc.Status));
+                m_logger.LogWriter(string.Format(CustomizableLogicResources.Common_FunctionCode_ReadSucceeded, m_sKyoku, readFunc.FuncCode, readFunc.Value, readFunc.Status), CustomizableLogicLog.LogTypes.Write);
             }
             else
             {
@@ -269,7 +269,7 @@ namespace ALRIRIO
 
             if (bSucceeded)
             {
-                m_logger.LogWriter(string.Format(CustomizableLogicResources.Common_FunctionCode_WriteSucceeded, m_sKyoku, writeFunc.FuncCode, writeFunc.Value, writeFunc.Status));
+                m_logger.LogWriter(string.Format(CustomizableLogicResources.Common_FunctionCode_WriteSucceeded, m_sKyoku, writeFunc.FuncCode, writeFunc.Value, writeFunc.Status), CustomizableLogicLog.LogTypes.Write);
             }
             else
             {

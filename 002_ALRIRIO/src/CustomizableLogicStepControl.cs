@@ -113,7 +113,7 @@ namespace ALRIRIO
         {
             string str = string.Empty;
             Format95Data data = new Format95Data(usWA00Value);
-            switch (data.get_InputType(nConnectIndex))
+            switch (data[nConnectIndex])
             {
                 case Format95Data.IoType.DigitalType:
                     str = ToDigitalInOutValue(data.get_DigitalInput(nConnectIndex), bDigitalInversion);

@@ -9,6 +9,15 @@ namespace ALRIRIO
     /// </summary>
     public class CustomizableLogicStepFunctionParameter
     {
+        /// <summary>
+        /// データフォーマット
+        /// </summary>
+        public static class DataFormats
+        {
+            /// <summary>10進数(整数)</summary>
+            public const ushort Decimal = 0;
+        }
+
         private bool m_bEnabled = false;
         private string m_strName = string.Empty;
         private double m_dUpperLimit = 0;

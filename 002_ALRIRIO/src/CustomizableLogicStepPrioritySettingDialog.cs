@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using CommonParts;
 using System.Drawing;
-using VGIO;
 
 
 namespace ALRIRIO

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using DbgAssert;
 using Interface;
 
 namespace ALRIRIO

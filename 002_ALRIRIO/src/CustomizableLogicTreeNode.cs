@@ -132,6 +132,14 @@ namespace ALRIRIO
             }
         }
 
+        /// <summary>
+        /// 子孫ノードのうち指定した型のものを取得します。nDepth: 0=全階層, n=n階層まで
+        /// </summary>
+        public List<T> GetChildNodeList<T>(int nDepth) where T : TreeNode
+        {
+            return CommonParts.ControlFunc.GetChildNodeList<T>(this, nDepth);
+        }
+
         public string  Comm
         {
             get

@@ -1,5 +1,3 @@
-using LoaderDoc;
-using LoaderDoc.Customizable_logic.FVR_mod.WinFormLogic.Common.Structure;
 using System.Collections.Generic;
 
 namespace ALRIRIO

@@ -1,4 +1,3 @@
-using LoaderDoc;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Windows.Forms;

@@ -8,8 +8,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using Parse;
-using Global;
 using WeifenLuo.WinFormsUI.Docking;
 #endregion
 

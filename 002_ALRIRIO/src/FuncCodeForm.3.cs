@@ -18,34 +18,21 @@ namespace ALRIRIO
 
         #region 定数
 
-        private const Int32 CONVERSION_BUFFER_SIZE = 500;
 
-        private const string KISYUINI_SECTION_PASSWORD_PROTECT = "PasswordProtect";
-        private const string KISYUINI_KEY_FNCK221 = "FncK221";
-        private const string KISYUINI_KEY_FNCK222 = "FncK222";
-        private const string KISYUINI_KEY_FNCF00 = "FncF00";
 
         #endregion
 
         #region プロパティ
 
-        public int NAmpNo { get; set; }
 
         #endregion
 
         #region 定義
 
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = CONVERSION_BUFFER_SIZE)]
-        private string saveFilePath;    // ロードファイルパス
-        private Int32 nAmpNo;            // 容量No
-        private Int32 nKisyu;            // 機種
         #endregion
 
         #region 変数
 
-        private WrapFuncCodeCollection funcCodeCollection;
-        private SECRET_DECODE_STATE stateSecretDecode;   // 秘パラメータ展開フラグ
-        private int m_nCustomizableOnly;
 
         #endregion
 
@@ -174,14 +161,6 @@ namespace ALRIRIO
             API.Loader_Func_Capa_INDEX_Get(funcCodeCollection.getCapacity(), funcCodeCollection.getRegion(), NKisyu, NVolt, &iCapaIndex);
             NCapa = iCapaIndex;
         }
-
-        public string FileName { get; set; }
-
-        public int NKisyu { get; set; }
-
-        public int NVolt { get; set; }
-
-        public int NCapa { get; set; }
 
         /// <summary>
         /// Write時のエラーダイアログ表示
@@ -1108,21 +1087,6 @@ namespace ALRIRIO
             return autoInfo.ToDataFormatString(val, format);
         }
 
-        private AutoTuningInfo autoInfo;
-        private DataGridView ATT_dataGridView;
-        private ComboBox ATT_comboBox_OperationSelect;
-        private Label ATT_label_OperationSelect;
-        private GroupBox ATT_groupBox_MotorConstant;
-        private DataGridView LET_dataGridView;
-        private Label ATT_label2_Current;
-        private Label ATT_label2_Capacity;
-        private Label ATT_label2_Number;
-        private TextBox ATT_textBox_Current;
-        private TextBox ATT_textBox_Capacity;
-        private TextBox ATT_textBox_Number;
-        private Label ATT_label2_Frequency;
-        private TextBox ATT_textBox_Frequency;
-        private TextBox ATT_textBox_Voltage;
 
         #endregion
     }

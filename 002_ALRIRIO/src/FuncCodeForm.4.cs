@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
-using Wrap;
 using ALRIRIO.Properties;
 using ALRIRIO.FormSource.MainForm.SettingFile;
-using ALRIRIO.FormSource.Common;
-using KmdData;
 using VGX_Dialog;
 using ALRIRIO.Class;
 

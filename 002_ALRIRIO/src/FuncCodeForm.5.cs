@@ -1,4 +1,3 @@
-using LoaderDoc.Class;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -981,7 +980,7 @@ namespace ALRIRIO
             int Size = funcCodeCollection.getSizeAllFuncCode();
             Boolean security2 = isDecodeSecretCode2();			// securityCode=2
             Boolean security1 = isDecodeSecretCode1();			// securityCode=1
-            Boolean mode_try = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/g mode
+            double mode_try = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/g mode
 
             // 全部invisibleにする
             FilterAllInvisible();
@@ -1040,7 +1039,7 @@ namespace ALRIRIO
             FilterAllInvisible();
 
             i = 0;
-            Boolean mode_result = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/gモードの
+            double mode_result = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/gモードの
 
             if (isDecodeSecretCode2())//securityCode=2
             {
@@ -1116,7 +1115,7 @@ namespace ALRIRIO
             // nothing is shown.
             int Selected_element = 0;    // 変
             Boolean flag = false;  // 変
-            Boolean mode_result = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/gモードの;
+            double mode_result = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/gモードの;
             FilterAllInvisible();
 
             // Level 1 is tested before level 2 here, the reverse of the other filters.
@@ -1186,7 +1185,7 @@ namespace ALRIRIO
             int i = 0; // 変
             int Selected_element = -1;  // 変
             Boolean flag = false;  // 変
-            Boolean mode_result = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/g modeの取得
+            double mode_result = funcCodeCollection.getVGModel(CODE_VG_MODE);// vg/g modeの取得
             FilterAllInvisible();
             i = 0; //変
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ALRIRIO.Properties;
-using ALRIRIO.FilterFunctionCode;
 
 namespace ALRIRIO
 {

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
-using LoaderDoc;
 
 
 

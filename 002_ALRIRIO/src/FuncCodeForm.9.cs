@@ -6,17 +6,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Wrap;
 
-using ALRIRIO.ConvDll;
 using ALRIRIO.Class;
-using ALRIRIO.Dialog;
-using ALRIRIO.LoaderDoc;
-using ALRIRIO.SettingFile;
 using ALRIRIO.FormSource;
-using ALRIRIO.PrintFile;
-using VGClass;
-using ALRIRIO.My.Resources;
 using Microsoft.VisualBasic;
 
 namespace ALRIRIO

@@ -1,6 +1,5 @@
 using System;
 using AxGRPVGLDRLib;
-using TrgAnalysis;
 using System.Drawing;
 using System.IO;
 
@@ -16,7 +15,7 @@ namespace ALRIRIO {
     /// <summary>RtmWaveInfoのデータ</summary>
     private RtmWaveInfo data;
     /// <summary>実時間波形の表示方法</summary>
-    private readonly RealTimeTraceForm.TRACE_MODE mode;
+    private readonly TraceMode mode;
 
     /// <summary>
     /// 引数なしのコンストラクタの使用を禁止
@@ -29,7 +28,7 @@ namespace ALRIRIO {
     /// <param name="graph">グラフライブラリのオブジェクト</param>
     /// <param name="data">RtmWaveInfoのデータ</param>
     /// <param name="mode">実時間波形の表示方法</param>
-    public GraphAdaptor(AxGrpVGLdr graph, RtmWaveInfo data, RealTimeTraceForm.TRACE_MODE mode) {
+    public GraphAdaptor(AxGrpVGLdr graph, RtmWaveInfo data, TraceMode mode) {
       // The control is held, not owned: this class never disposes it, it only writes properties to
       // it and asks it for a saved image.
       this.graph = graph;
@@ -135,7 +134,7 @@ namespace ALRIRIO {
     public void SetTraceBackTrgPoint(TrgAccess access) {
       // Only in TBM mode and only when the data count is negative is the trigger reset to the left
       // edge with trigger movement off; in every other case the values set by Set stay in place.
-      if (mode == RealTimeTraceForm.TRACE_MODE.TBM && access.Data.Count < 0) {
+      if (mode == TraceMode.TBM && access.Data.Count < 0) {
         graph.TrgPntX = 0;
         graph.TrgPointMove = 0;
       }
@@ -440,19 +439,19 @@ namespace ALRIRIO {
       switch (mode) {
         // RTM and HIM use identical settings: a fixed trigger point placed at the pre-trigger
         // count, with no mixed-rate display.
-        case RealTimeTraceForm.TRACE_MODE.RTM://RTM
+        case TraceMode.RTM://RTM
           // タイミングチャート型表示区分
           graph.TrgPointMove = 0;
           graph.WaveMixture = 0;
           // トリガ位置の設定
           graph.TrgPntX = (int)data.m_stRtmWaveInf.nNumOfPreTrig;
           break;
-        case RealTimeTraceForm.TRACE_MODE.HIM:
+        case TraceMode.HIM:
           graph.TrgPointMove = 0;
           graph.WaveMixture = 0;
           graph.TrgPntX = (int)data.m_stRtmWaveInf.nNumOfPreTrig;
           break;
-        case RealTimeTraceForm.TRACE_MODE.TBM://TBM
+        case TraceMode.TBM://TBM
           // 通常サンプリングが混ざっているかどうか判断
           bool isHighNormalMix = false;
           // This is the same high-sampling check used to choose the sample time: any analog
@@ -491,7 +490,7 @@ namespace ALRIRIO {
       }
       // In TBM mode, if no channel has a trigger flag set, all 24 channels are enabled for
       // triggering instead of none; other modes pass the flags through unchanged.
-      if (mode == RealTimeTraceForm.TRACE_MODE.TBM) {
+      if (mode == TraceMode.TBM) {
         for (int i = 0; i < 24; i++) {
           if (trgFlg[i] == true) {
             isAChYOff = true;

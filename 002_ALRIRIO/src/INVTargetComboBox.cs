@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Wrap.API;
 using ALRIRIO;
-using ALRIRIO.APIDefine;
-using ALRIRIO.Dialog;
 using ALRIRIO.Class;
-using ALRIRIO.Class.Constant;
 
 using ALRIRIO.Class.CINIread;
-using ALRIRIO.Class.CommLib;
-using ALRIRIO.MDI;
 
 namespace ALRIRIO
 {

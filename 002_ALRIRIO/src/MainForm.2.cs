@@ -2,17 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
-using Wrap;
 using ALRIRIO.FormSource.MainForm;
 using ALRIRIO.FormSource.MainForm.SettingFile;
-using ALRIRIO.FormSource.RealTimeTraceForm;
 using ALRIRIO.Properties;
 using VGX_Dialog;
-using Loader.Lib;
-using Loader.Lib.Communication;
-using ALRIRIO.FormSource.DriveMonitorForm;
-using LoaderDoc;
-using Brilanix.FRENIC.CustomizableLogic;
 using System.Diagnostics;
 using Microsoft.Win32;
 using System.Reflection;
@@ -125,12 +118,12 @@ namespace ALRIRIO
 
         private void Historical_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.HIM);
+            RealTimeTraceForm_Making("", TraceMode.HIM);
         }
 
         private void TraceBack_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.TBM);
+            RealTimeTraceForm_Making("", TraceMode.TBM);
         }
 
         #endregion
@@ -803,15 +796,15 @@ namespace ALRIRIO
                         }
                         else if (RealTimeTraceFileParser.EqualTraceFile(d.FileName, TraceMode.Instantaneous))
                         {
-                            result = RealTimeTraceForm_Making(d.FileName, RealTimeTraceForm.TRACE_MODE.RTM);
+                            result = RealTimeTraceForm_Making(d.FileName, TraceMode.RTM);
                         }
                         else if (RealTimeTraceFileParser.EqualTraceFile(d.FileName, TraceMode.Historical))
                         {
-                            result = RealTimeTraceForm_Making(d.FileName, RealTimeTraceForm.TRACE_MODE.HIM);
+                            result = RealTimeTraceForm_Making(d.FileName, TraceMode.HIM);
                         }
                         else if (RealTimeTraceFileParser.EqualTraceFile(d.FileName, TraceMode.TraceBack))
                         {
-                            result = RealTimeTraceForm_Making(d.FileName, RealTimeTraceForm.TRACE_MODE.TBM);
+                            result = RealTimeTraceForm_Making(d.FileName, TraceMode.TBM);
                         }
                         else
                         {

@@ -11,22 +11,14 @@ using System.IO;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using ALRIRIO.FormSource.ConnectionDialog;
 using ALRIRIO.FormSource.ConnectionForm;
-using ALRIRIO.FormSource.ManageDialog.FileChannel;
-using ALRIRIO.FormSource.FolderManageDialog;
 using ALRIRIO.FormSource.EasyMenuForm;
 
 
 using ALRIRIO.FormSource.MainForm;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 
-using ALRIRIO.FormSource.TrialRun;
-using ALRIRIO.FormSource.TrialRun.SettingFile;
 
-using ALRIRIO.FormSource.EasyGuidance;
-using ALRIRIO.FormSource.EasyGuidance.SettingFile;
-using ALRIRIO.FormSource.EasyGuidance.IndividualSetting;
 
 
 namespace ALRIRIO

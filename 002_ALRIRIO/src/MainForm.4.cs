@@ -3,8 +3,6 @@ namespace ALRIRIO
     using FormSource.ConnectionForm;
     using FormSource.DriveMonitor;
     using FormSource.RealTimeTrace.Dialog;
-    using CustomizableLogic;
-    using LoaderDoc;
     using System;
     using System.Drawing.Text;
     using System.IO;
@@ -12,7 +10,6 @@ namespace ALRIRIO
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using VGX_Dialog;
-    using Wrap;
     using WeifenLuo.WinFormsUI.Docking;
     using FormSource.MainForm.SettingFile;
     using System.Media;
@@ -149,7 +146,7 @@ namespace ALRIRIO
                 return false;
             }
             int checkInv = -1;
-            API.Loader_Func_ConnectionNo_Get(ref checkInv);
+            unsafe { API.Loader_Func_ConnectionNo_Get(&checkInv); }
             touch.SetInvNum(checkInv);
             touch.ShowDialog();
             int comboBox_INV_Target_index = touch.ComboBox_INV_Target_index;
@@ -358,7 +355,7 @@ namespace ALRIRIO
         /// Sets MainSetting.CurrentInv from the model name stored in a trace file. Leaves it empty
         /// when the model cannot be resolved; RealTimeTraceForm_Making relies on that empty value.
         /// </summary>
-        private void setCurrentInv(string filePath, RealTimeTraceForm.TRACE_MODE mode)
+        private void setCurrentInv(string filePath, TraceMode mode)
         {
             RtmWaveInfo rtmWaveInfo = new RtmWaveInfo(mode, ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv);
             WrapTraceData    waveData    = new WrapTraceData(mode);
@@ -447,7 +444,7 @@ namespace ALRIRIO
         /// Opens or reuses the trace window for the given mode. An empty filePath means live
         /// acquisition from a connected inverter; anything else is loaded from that file.
         /// </summary>
-        public bool RealTimeTraceForm_Making(string filePath, RealTimeTraceForm.TRACE_MODE mode)
+        public bool RealTimeTraceForm_Making(string filePath, TraceMode mode)
         {
             RealTimeTraceForm form = null;
             Cursor.Current = Cursors.WaitCursor;
@@ -602,13 +599,13 @@ namespace ALRIRIO
 
             switch (mode)
             {
-                case RealTimeTraceForm.TRACE_MODE.RTM:
+                case TraceMode.RTM:
                     form.Activated += new EventHandler(ChangeMenu_RealTimeTraceFormActive);
                     break;
-                case RealTimeTraceForm.TRACE_MODE.HIM:
+                case TraceMode.HIM:
                     form.Activated += new EventHandler(ChangeMenu_HistoricalTraceFormActive);
                     break;
-                case RealTimeTraceForm.TRACE_MODE.TBM:
+                case TraceMode.TBM:
                     form.Activated += new EventHandler(ChangeMenu_TraceBackFormActive);
                     break;
             }
@@ -884,7 +881,7 @@ namespace ALRIRIO
             bool nIsConnect = false;
             // After the dialog, the toolbar connected button is refreshed from the actual
             // connection state.
-            API.Loader_Com_ConectCheckGet(ref nIsConnect);
+            unsafe { API.Loader_Com_ConectCheckGet(&nIsConnect); }
             this.ConnectedCheck_ToolStripButton.Checked = nIsConnect;
         }
 
@@ -1040,7 +1037,7 @@ namespace ALRIRIO
 
         private void TraceBack_ToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.TBM);
+            RealTimeTraceForm_Making("", TraceMode.TBM);
         }
 
         private void Exist_ToolStripMenuItem_Click(object sender, EventArgs e)

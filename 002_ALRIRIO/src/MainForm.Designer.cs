@@ -1265,7 +1265,7 @@ namespace ALRIRIO
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new DockTheme(this.dockPanel.Theme, dockPanelSkin1);
             this.ToolTip.SetToolTip(this.dockPanel, resources.GetString("dockPanel.ToolTip"));
             // 
             // Column1

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using ALRIRIO.FormSource.ConnectionForm;
 using ALRIRIO.FormSource.MainForm.SettingFile;
-using ALRIRIO.MS_ParamCheck;
 using Microsoft.Win32;
 using VGX_Dialog;
 using System.Globalization;
@@ -24,7 +23,7 @@ namespace ALRIRIO
         public bool getCheck()
         {
             bool ret = false;
-            API.Loader_Com_ConectCheckGet(out ret);
+            unsafe { API.Loader_Com_ConectCheckGet(&ret); }
             return ret;
         }
         /// <summary>
@@ -34,7 +33,7 @@ namespace ALRIRIO
         public int getCheckInterval()
         {
             int ret = 0;
-            API.Loader_Com_ConectCheckIntervalGet(out ret);
+            unsafe { API.Loader_Com_ConectCheckIntervalGet(&ret); }
             return ret;
         }
 
@@ -65,149 +64,8 @@ namespace ALRIRIO
         private CommunicationViewData dataComm;
         private CommunicationAPI DLL_API;
         private IContainer components;
-        private MenuStrip menuStrip;
-        private ToolStrip ToolStrip;
-        private ToolStripSeparator ToolStripSeparator1;
-        private ToolStripSeparator ToolStripSeparator2;
-        private ToolStripSeparator ToolStripSeparator3;
-        private ToolStripSeparator ToolStripSeparator5;
-        private ToolStripMenuItem PageSetup_ToolStripMenuItem;
-        private ToolStripMenuItem File_ToolStripMenuItem;
-        private ToolStripMenuItem New_ToolStripMenuItem;
-        private ToolStripMenuItem Open_ToolStripMenuItem;
-        private ToolStripMenuItem Save_ToolStripMenuItem;
-        private ToolStripMenuItem SaveAs_ToolStripMenuItem;
-        private ToolStripMenuItem Print_ToolStripMenuItem;
-        private ToolStripMenuItem PrintPreview_ToolStripMenuItem;
-        private ToolStripMenuItem Exit_ToolStripMenuItem;
-        private ToolStripMenuItem View_ToolStripMenuItem;
-        private ToolStripMenuItem ToolBar_ToolStripMenuItem;
-        private ToolStripMenuItem StatusBar_ToolStripMenuItem;
-        private ToolStripMenuItem Window_ToolStripMenuItem;
-        private ToolStripMenuItem CasCadeToolStripMenuItem;
-        private ToolStripMenuItem TileVertical_ToolStripMenuItem;
-        private ToolStripMenuItem ArrangeIcons_ToolStripMenuItem;
-        private ToolTip ToolTip;
-        private ToolStripMenuItem Menu_ToolStripMenuItem;
-        private ToolStripMenuItem EasyMenu_ToolStripMenuItem;
-        private ToolStripMenuItem SetUp_ToolStripMenuItem;
-        private ToolStripMenuItem CommSet_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator9;
-        private ToolStripButton New_ToolStripButton;
-        private ToolStripMenuItem TileHorizontal_ToolStripMenuItem;
-        private ToolStripMenuItem Help_ToolStripMenuItem;
-        private ToolStripMenuItem Search_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator8;
-        private ToolStripMenuItem About_ToolStripMenuItem;
-        private ToolStripMenuItem Trace_ToolStripMenuItem;
-        private ToolStripMenuItem RealTime_ToolStripMenuItem;
-        private ToolStripMenuItem Historical_ToolStripMenuItem;
-        private ToolStripMenuItem MultiMonitor_ToolStripMenuItem;
-        private ToolStripMenuItem DrivingMonitor_ToolStripMenuItem;
-        private ToolStripMenuItem FuncCodeSet_ToolStripMenuItem;
-        private ToolStripMenuItem TrialRun_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator6;
-        private ToolStripMenuItem Option_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator7;
-        private ToolStripMenuItem ConnSearch_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator10;
-        private ToolStripMenuItem Language_ToolStripMenuItem;
-        private ToolStripMenuItem Japanese_ToolStripMenuItem;
-        private ToolStripMenuItem English_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator11;
-        private ToolStripSeparator ToolStripSeparator12;
-        private ToolStripMenuItem Close_ToolStripMenuItem;
-        private ToolStripSeparator ToolStripSeparator14;
-        private ToolStripMenuItem LatestFile_ToolStripMenuItem;
-        private DataGridViewTextBoxColumn Column1;
-        private ToolStripMenuItem Main_ToolStripMenuItem;
-        private ToolStripMenuItem Edit_ToolStripMenuItem;
-        private ToolStripMenuItem Returns_ToolStripMenuItem;
-        private ToolStripMenuItem InitialValue_ToolStripMenuItem;
-        private ToolStripMenuItem Retrieval_ToolStripMenuItem;
-        private ToolStripMenuItem NewWindowToolStripMenuItem;
-        private ToolStripButton Open_ToolStripButton;
-        private ToolStripButton Save_ToolStripButton;
-        private ToolStripButton Exit_ToolStripButton;
-        private ToolStripButton EasyMenu_ToolStripButton;
-        private ToolStripButton Copy_ToolStripButton;
-        private ToolStripButton Putting_ToolStripButton;
-        private ToolStripButton ConnectedCheck_ToolStripButton;
-        private ToolStripButton ConnectedRetrieval_ToolStripButton;
-        private ToolStripButton ConnectSet_ToolStripButton;
-        private ToolStripButton Version_ToolStripButton;
-        private ToolStripButton FuncCodeRetrieval_ToolStripButton;
-        private ToolStripButton FuncCode_ToolStripButton;
-        private ToolStripButton RealTime_ToolStripButton;
-        private ToolStripButton Historical_ToolStripButton;
-        private ToolStripButton MultiMonitor_ToolStripButton;
-        private ToolStripButton OprMonitor_ToolStripButton;
-        private ToolStripButton TestOpr_ToolStripButton;
-        private ToolStripButton ComSet_ToolStripButton;
-        private ToolStripSeparator ToolStripSeparator4;
-        private ToolStripButton Print_ToolStripButton;
-        private ToolStripButton PrintPreview_ToolStripButton;
-        private ToolStripButton Cutout_ToolStripButton;
-        private StatusStrip statusStrip;
-        private ToolStripStatusLabel label_info;
-        private Label label_OnlineStatus;
-        private Label label_AlarmStatus;
-        private ToolStripMenuItem LatestFile1_toolStripMenuItem;
-        private ToolStripMenuItem LatestFile2_toolStripMenuItem;
-        private ToolStripMenuItem LatestFile4_toolStripMenuItem;
-        private ToolStripMenuItem LatestFile3_toolStripMenuItem;
-        private ToolStripMenuItem LatestFile5_toolStripMenuItem;
-        private ToolStripMenuItem LatestFile6_toolStripMenuItem;
-        public ToolStripButton FuncCodeInfo_ToolStripButton;
-        public ToolStripMenuItem FuncCodeInfo_ToolStripMenuItem;
-        private ToolStripMenuItem MenuConnect_toolStripMenuItem;
-        private ToolStripMenuItem Export_ToolStripMenuItem;
-        private ToolStripMenuItem FuncCodeFont_ToolStripMenuItem;
-        private ToolStripButton TraceBack_ToolStripButton;
-        private ToolStripMenuItem TraceBack_ToolStripMenuItem;
-        private ToolStripMenuItem FuncSafe_ToolStripMenuItem;
-        private ToolStripMenuItem DateTime_ToolStripMenuItem;
-        private ToolStripMenuItem FuncCodeModeChange_ToolStripMenuItem;
-        private ToolStripMenuItem VGXMode_ToolStripMenuItem;
-        private ToolStripMenuItem VG5Mode_ToolStripMenuItem;
-        private System.Windows.Forms.Timer timerAlarm;
-        private System.Windows.Forms.Timer timerOnline;
-        private ToolStripMenuItem ToolStripMenuItem2;
         private TrialRunMainControl trialRunMainControl;
-        private ToolStripMenuItem TrialRun_Drive_ToolStripMenuItem;
-        private ToolStripMenuItem TrialRun_Terminal_ToolStripMenuItem;
-        private ToolStripMenuItem CustomizableLogic_ToolStripMenuItem;
-        private ToolStripButton CustomizableLogic_ToolStripButton;
         private TrialRunTerminalControl trialRunTerminalControl;
-        private ToolStripButton Schedule_ToolStripButton;
-        private ToolStripMenuItem Schedule_ToolStripMenuItem;
-        private DockPanel dockPanel;
-        private ToolStripMenuItem CustomizableLogic_ToolBox_ToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator13;
-        private ToolStripButton CustomizableLogic_ToolBox_ToolStripButton;
-        private ToolStripSeparator toolStripSeparator15;
-        private ToolStripButton CustomizableLogic_Compare_ToolStripButton;
-        private ToolStripButton CustomizableLogic_FunctionCode_ToolStripButton;
-        private ToolStripButton CustomizableLogic_WriteToInverter_ToolStripButton;
-        private ToolStripButton CustomizableLogic_Monitor_ToolStripButton;
-        private ToolStripButton CustomizableLogic_Tree_ToolStripButton;
-        private ToolStripButton CustomizableLogic_Output_ToolStripButton;
-        private ToolStripMenuItem CustomizableLogic_Tree_ToolStripMenuItem;
-        private ToolStripMenuItem CustomizableLogic_Output_ToolStripMenuItem;
-        private ToolStripButton CustomizableLogic_StepNo_ToolStripButton;
-        private ToolStripButton CustomizableLogic_U00StartStop_ToolStripButton;
-        private ToolStripButton CustomizableLogic_TraceMonitor_ToolStripButton;
-        private ToolStripSeparator toolStripSeparator16;
-        private ToolStripSeparator toolStripSeparator17;
-        private ToolStripSeparator toolStripSeparator18;
-        private ToolStripButton CustomizableLogic_Search_ToolStripButton;
-        private ToolStripMenuItem Exist_ToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator19;
-        private ToolStripButton CustomizableLogic_UserFunction_ToolStripButton;
-        private ToolStripMenuItem RegionSpec_ToolStripMenuItem;
-        private ToolStripMenuItem ListEdit_ToolStripMenuItem;
-        private ToolStripMenuItem CsvImport_ToolStripMenuItem;
-        private ToolStripMenuItem CsvExport_ToolStripMenuItem;
 
         #region メインフォーム初期化メソッド
         private void ToolBarEventInit()
@@ -793,7 +651,7 @@ namespace ALRIRIO
         private void RealTime_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // An empty file name starts a new real-time trace in RTM mode.
-            this.RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.RTM);
+            this.RealTimeTraceForm_Making("", TraceMode.RTM);
         }
     }
 }

@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace ALRIRIO
 {
-	using Wrap;
 
 	// ==================================================================================
 	// 画面機能

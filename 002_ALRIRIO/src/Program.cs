@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using ALRIRIO.Properties;
-using ALRIRIO.DataSetting;
-using ALRIRIO.CommonSource;
 using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
 using System.Security;
-using ALRIRIO.Constants;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 using ALRIRIO.FormSource.MainForm.Dialog;
 

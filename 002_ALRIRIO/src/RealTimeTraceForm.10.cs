@@ -51,13 +51,6 @@ namespace ALRIRIO
             RTM_SAVE_CANCEL = 100,
         }
 
-        public enum TRACE_MODE : int
-        {
-            RTM = 0,
-            HIM = 1,
-            TBM = 2,
-        }
-
         /// <summary>
         /// Negative values are the failure results: no trigger, or a duplicate trigger.
         /// </summary>
@@ -79,7 +72,7 @@ namespace ALRIRIO
 
         #region -- interface -- 
 
-        public RealTimeTraceForm.TRACE_MODE TraceMode
+        public TraceMode TraceMode
         {
             get
             {

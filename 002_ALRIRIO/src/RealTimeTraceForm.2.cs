@@ -13,9 +13,7 @@ using System.Timers;
 
 using ALRIRIO.Properties;
 using ALRIRIO.FormSource;
-using ALRIRIO.Forms;
 using ALRIRIO.FormSource.MainForm.SettingFile;
-using ALRIRIO.FormSource.MainForm.Monitor;
 using VGX_RTM_Dialog;
 using System.Runtime.InteropServices;
 
@@ -60,20 +58,6 @@ namespace ALRIRIO
         #endregion
 
         #region -- bit
-        enum GRP_DEST
-        {
-            NOTHING,/* なし */
-            A_DEST,     /* Ａカーソル移動 */
-            B_DEST      /* Ｂカーソル移動 */
-        }
-
-        enum GRP_CURSOR
-        {
-            NOTHING,/* 何もしない */
-            A_SRC,      /* Ａカーソルの選択 */
-            B_SRC       /* Ｂカーソルの選択 */
-        }
-
         GRP_DEST dest = GRP_DEST.NOTHING;   /* 移動カーソル */
         GRP_CURSOR cursl = GRP_CURSOR.NOTHING;  /* 選択カーソル */
         #endregion
@@ -94,7 +78,7 @@ namespace ALRIRIO
         /// communication with the inverter and shows the wave settings dialog. When it is true, the
         /// data comes from a file, so there is no communication set-up and no dialog.
         /// </summary>
-        public RealTimeTraceForm(TRACE_MODE mode, Boolean bFileOpen, MainForm frmMain, string filePath)
+        public RealTimeTraceForm(TraceMode mode, Boolean bFileOpen, MainForm frmMain, string filePath)
         {
             // These are stored before InitializeComponent because the document and the later Init
             // steps read them.
@@ -121,7 +105,7 @@ namespace ALRIRIO
             // Only historical trace takes its channel counts from the inverter's trace command.
             // The other modes use 4 analog and 8 digital channels. ANALOG_CH_INI_MAX and
             // DIGITAL_CH_INI_MAX never report fewer than these.
-            if (mode == TRACE_MODE.HIM)
+            if (mode == TraceMode.HIM)
             {
                 nAnalog_Ch_Ini_Max = doc.Access.TraceCommand.NumberOfAnalog;
                 nDigital_Ch_Ini_Max = doc.Access.TraceCommand.NumberOfDigital;
@@ -134,20 +118,20 @@ namespace ALRIRIO
 
             switch (mode)
             {
-                case TRACE_MODE.RTM:
+                case TraceMode.RTM:
                     InitRealTraceMode();
                     break;
-                case TRACE_MODE.HIM:
+                case TraceMode.HIM:
                     InitHistricalTraceMode();
                     break;
-                case TRACE_MODE.TBM:
+                case TraceMode.TBM:
                     InitTraceBackMode();
                     break;
             }
 
             // タブの初期化
-            Width = this.DEFAULT_WIDTH;
-            Height = this.DEFAULT_HEIGHT;
+            Width = DEFAULT_WIDTH;
+            Height = DEFAULT_HEIGHT;
 
             InitializeGraph();
             InitGraphTub();
@@ -393,14 +377,6 @@ namespace ALRIRIO
         #endregion
 
         #region -- フィールド --
-        private GSTDIGITALDATA gstDigitalData;
-
-        public RtmWaveInf rtm;
-
-        private ushort savefile_no;
-
-        private int nAnalog_Ch_Ini_Max;
-        private int nDigital_Ch_Ini_Max;
 
         /// <summary>
         /// Never less than 4. The channel control arrays are sized and freed using this value.
@@ -652,7 +628,7 @@ namespace ALRIRIO
                 // and 8 hold the high pre-trigger count and the pre-trigger count as Int16 text.
                 data = doc.OpenFile(filePath, traceMode);
 
-                if(traceMode == TRACE_MODE.TBM)
+                if(traceMode == TraceMode.TBM)
                 {
                     ReadBank(data);
                 }
@@ -672,7 +648,7 @@ namespace ALRIRIO
                     waveDlg.SaveRtmInfo();
                 }
 
-                if (this.traceMode == TRACE_MODE.TBM)
+                if (this.traceMode == TraceMode.TBM)
                 {
                     // TraceBackはファイルからハイトリガー点を読み込んでいないので設定。
                     rtm.m_stRtmWaveInf.nNumOfHighPreTrig = Int16.Parse(data[7]);
@@ -762,7 +738,7 @@ namespace ALRIRIO
         {
             // A running timer blocks closing. Historical trace shows an information message, and
             // the other modes show a warning.
-            if (traceMode == TRACE_MODE.HIM && timer_RTM.Enabled == true)      // Historical trace
+            if (traceMode == TraceMode.HIM && timer_RTM.Enabled == true)      // Historical trace
             {
                 Common.dispInfoOK(ALRIRIO.Properties.Resources.InfoMsg_TraceCannotClose);
                 
@@ -931,13 +907,13 @@ namespace ALRIRIO
             bySamplCnt = doc.Access.GetTriggerStatus();  //save RTcnt
             changeTitleColor(true);
 
-            if (traceMode == TRACE_MODE.TBM)     // Traceback
+            if (traceMode == TraceMode.TBM)     // Traceback
             {
                 TBM_Tick();
                 changeTitleColor(false);
                 return;
             }
-            else if (traceMode == TRACE_MODE.HIM)     // Historical trace
+            else if (traceMode == TraceMode.HIM)     // Historical trace
             {
                 // Status bit 0x0004 means waiting for a trigger and redrawing the whole graph.
                 // Bits 0x01 and 0x02 both set means triggered and stopped, which ends the trace.

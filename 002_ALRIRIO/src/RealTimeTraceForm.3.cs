@@ -8,12 +8,8 @@ using System.Drawing;
 using ALRIRIO;
 using ALRIRIO.FormSource.MainForm;
 using ALRIRIO.FormSource.MainForm.SettingFile;
-using VGX_TBSETTING_DIALOG;
 using VGX_RTM_Dialog;
 using VGX_Dialog;
-using LoaderDoc;
-using ALRIRIO.FileRW;
-using VGX_DEV_Dialog;
 
 #endregion
 
@@ -105,7 +101,7 @@ namespace ALRIRIO
 			{
 				// Non-realtime traces cancelled by hand are not drawn; realtime keeps whatever it
 				// has drawn so far.
-				if(TRACE_MODE.RTM != traceMode)
+				if(TraceMode.RTM != traceMode)
 				{
 					isDraw = false;
 				}
@@ -214,7 +210,7 @@ namespace ALRIRIO
 				Common.dispWarning(Properties.Resources.WarnMsg_TraceTrg);
 				return;
 			}
-			else if(nRtn == -1 && traceMode == TRACE_MODE.HIM)
+			else if(nRtn == -1 && traceMode == TraceMode.HIM)
 			{
 				Common.dispWarning(Properties.Resources.WarnMsg_TraceTrgNo);
 				return;
@@ -224,7 +220,7 @@ namespace ALRIRIO
 
 			// nSaveSizeAll is in megabytes; for example 2 gives 2*1024*1024 = 2097152 bytes. The
 			// cast to Int64 comes before the multiplication, so large values do not overflow int.
-			size = (Int64)rtm.getAutoTraceInf().nSaveSizeAll*1024*1024;
+			size = (int)((Int64)rtm.getAutoTraceInf().nSaveSizeAll*1024*1024);
 
 
 			gstSTraceTbl.Orand = rtm.m_stRtmWaveInf.byTrgCondition;
@@ -303,7 +299,7 @@ namespace ALRIRIO
 			// When a trigger is set and the mode is not traceback, drawing waits in the pretrigger
 			// state. Traceback and no-trigger traces draw at once.
 			if(checkTrigger() != -1  &&
-				TRACE_MODE.TBM != traceMode)
+				TraceMode.TBM != traceMode)
 			{
                 textBox_traceStatus.Text = Properties.Resources.Str_Pretigger;
 
@@ -404,7 +400,7 @@ namespace ALRIRIO
 
 		private void TracingControl(bool isStarting)
 		{
-			if(TRACE_MODE.RTM == traceMode)
+			if(TraceMode.RTM == traceMode)
 			{
 				label_Graph_YSelect.Enabled		= !isStarting;
 				numericUpDown_XPos.Enabled		= !isStarting;
@@ -422,7 +418,7 @@ namespace ALRIRIO
 			groupBox_GridSubAxis.Enabled	= !isStarting;
 			button_ColorSetting.Enabled		= !isStarting;
 
-			if(TRACE_MODE.HIM == traceMode)
+			if(TraceMode.HIM == traceMode)
 			{
 				button_ReLoad.Enabled= !isStarting;
 			}
@@ -486,7 +482,7 @@ namespace ALRIRIO
 
 				switch(traceMode)
 				{
-					case TRACE_MODE.RTM: //リアルタイムトレースのとき
+					case TraceMode.RTM: //リアルタイムトレースのとき
 						// A single-file extension (.RT1, .HT1, .TB1) can be overwritten. The older
 						// .RTM and .HIM formats always go through Save As, and any other extension
 						// is saved without asking to overwrite.
@@ -499,7 +495,7 @@ namespace ALRIRIO
 							return TraceSaveAs(false);
 						}
 						break;
-					case TRACE_MODE.HIM: //履歴トレースのとき
+					case TraceMode.HIM: //履歴トレースのとき
 						if(ext == ".HT1")
 						{
 							allowOverWrite = true;
@@ -509,7 +505,7 @@ namespace ALRIRIO
 							return TraceSaveAs(false);
 						}
 						break;
-					case TRACE_MODE.TBM: //トレースバックのとき
+					case TraceMode.TBM: //トレースバックのとき
 						if(ext == ".TB1")
 						{
 							allowOverWrite = true;
@@ -586,17 +582,17 @@ namespace ALRIRIO
 
 				switch(traceMode)
 				{
-					case TRACE_MODE.RTM: //リアルタイムトレースのとき
+					case TraceMode.RTM: //リアルタイムトレースのとき
 						obj.Filter = Properties.Resources.SaveDlg_Filter_RealTimeTrace_RTX_File + "|*.RT1";
 						//保存の種類を表す文字列
 						traceName = Properties.Resources.Str_RealTimeTrace;
 						break;
-					case TRACE_MODE.HIM: //履歴トレースのとき
+					case TraceMode.HIM: //履歴トレースのとき
 					obj.Filter = Properties.Resources.SaveDlg_Filter_RealTimeTrace_HTX_File + "|*.HT1";
 						//保存の種類を表す文字列
 						traceName = Properties.Resources.Str_HistoricalTrace;
 						break;
-					case TRACE_MODE.TBM: //トレースバックのとき
+					case TraceMode.TBM: //トレースバックのとき
 					obj.Filter = Properties.Resources.SaveDlg_Filter_RealTimeTrace_TBX_File + "|*.TB1";
 						//保存の種類を表す文字列
 						traceName = Properties.Resources.Str_Traceback;
@@ -722,7 +718,7 @@ namespace ALRIRIO
 			{
 				// Traceback settings must reach the drive first; if sending fails the local
 				// settings are left untouched.
-				if( TRACE_MODE.TBM == traceMode && doc.SendTriggerInfo(traceMode) != 0)
+				if( TraceMode.TBM == traceMode && doc.SendTriggerInfo(traceMode) != 0)
 				{
 					Common.dispWarning( Properties.Resources.WarnMsg_NotGetINVModel );
 					//変更はできたが接続できていないので再設定してくれと言っているらしい
@@ -1042,13 +1038,13 @@ namespace ALRIRIO
 
 			switch(traceMode)
 			{
-				case TRACE_MODE.RTM:
+				case TraceMode.RTM:
 					this.Icon = Properties.Resources.idr_real;
 					break;
-				case TRACE_MODE.HIM:
+				case TraceMode.HIM:
 					this.Icon = Properties.Resources.idr_hist;
 					break;
-				case TRACE_MODE.TBM:
+				case TraceMode.TBM:
 					this.Icon = Properties.Resources.idr_back;
 					break;
 			}

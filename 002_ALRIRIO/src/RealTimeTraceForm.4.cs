@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using ALRIRIO.Common;
+using static ALRIRIO.Common;
 namespace ALRIRIO
 {
 	public partial class RealTimeTraceForm : Form
@@ -595,7 +595,7 @@ namespace ALRIRIO
 						vScrollBar_GageH.Value = 0;
 						hScrollBar_GrphMove.Value = 0;
 						// サンプリングクロック計算
-						if ((traceMode == TRACE_MODE.HIM) &&(rtm.m_stRtmWaveInf.nSamplingIndex < 2)) {
+						if ((traceMode == TraceMode.HIM) &&(rtm.m_stRtmWaveInf.nSamplingIndex < 2)) {
 							rtm.m_stRtmWaveInf.nSamplingTime = rtm.m_stRtmWaveInf.GetHighSamplingTime_us(rtm.m_stRtmWaveInf.nSamplingIndex, doc.Access.TraceCommand.TraceBackBankReadInfo.K82Setting) / 1000d;
 
 						}
@@ -834,7 +834,7 @@ namespace ALRIRIO
                 int save_num = 0; // 0をもたせておくのは、save_numが0⇒保存データが0MBの意味なので
                 // Splitting is applied only when the mode is not TBM and the split option is on;
                 // otherwise num stays 1 and everything goes into a single file.
-                if (this.traceMode != TRACE_MODE.TBM && this.rtm.getAutoTraceInf().bSaveSize == (byte)RtmWaveInfo.SAVE_SIZE.SAVE_SIZE_ON) // TraceBackのみ 自動分割保存 するが選択されていれば
+                if (this.traceMode != TraceMode.TBM && this.rtm.getAutoTraceInf().bSaveSize == (byte)RtmWaveInfo.SAVE_SIZE.SAVE_SIZE_ON) // TraceBackのみ 自動分割保存 するが選択されていれば
                 {
                     // Split count is a ceiling division: (Count - 1) / nSaveSize + 1. Example:
                     // 2500 samples with nSaveSize 1000 gives 1999/1000 + 1 = 3 files. Count must

@@ -9,8 +9,6 @@ namespace ALRIRIO
 {
     public partial class RealTimeTraceForm
     {
-        private bool isTracing;
-
         private void radioButton_Disp_Vertical_CheckedChanged(object sender, EventArgs e)
             {
                 RadioButton rbtn = sender as RadioButton;
@@ -236,7 +234,7 @@ namespace ALRIRIO
         }
 
         // Set the scroll bars after screen display
-        private void setGagePosition(TRACE_MODE mode)
+        private void setGagePosition(TraceMode mode)
         {
             uint uiMaxRecord = 0;
 
@@ -274,7 +272,7 @@ namespace ALRIRIO
 
 
             // The first display starts at record 0, while later calls jump to the newest record.
-            if (mode == TRACE_MODE.MODE_FIRST)
+            if (mode == TraceMode.MODE_FIRST)
             {
                 uiMaxRecord = 0;
             }

@@ -2,10 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using OpenEvent;
-using VGX_LIB;
-using VGX_LIB.CsvWrapCs.Wrap;
-using VGX_LIB.GrpLdrCs.VGLdr;
 using ALRIRIO.Properties;
 
 
@@ -61,7 +57,7 @@ namespace ALRIRIO
 
                 // Only TBM has a pre-trigger part, so its times are measured from the trigger
                 // sample and can be negative. Every other mode starts at index 0 with time 0.
-                if (traceMode == TRACE_MODE.TBM)
+                if (traceMode == TraceMode.TBM)
                 {
                     // The trigger sits at index nNumOfPreTrig - 1. If any analog channel has
                     // isHighSampling == 0, the high-sampling pre-trigger count is used instead,
@@ -1031,7 +1027,7 @@ namespace ALRIRIO
             vScrollBar_GraphTab.Maximum = panel_GraphTab.Height - panel_GraphTabBack.Height;
 
             sIni = new CIniReadCustom(Path.Combine(Application.StartupPath, INI_XLOADER_PATH));
-            if (this.TraceMode == TRACE_MODE.DHM)
+            if (this.TraceMode == TraceMode.DHM)
             {
                 // The settings file sets how many leading entries of DIV_SETTING are skipped, 5 by
                 // default. A value at or above the array length leaves only the fixed entries
@@ -1048,7 +1044,7 @@ namespace ALRIRIO
                 comboBox_range.Items.Add("30min");
                 comboBox_range.Items.Add("60min");
             }
-            else if (this.TraceMode == TRACE_MODE.HIM)
+            else if (this.TraceMode == TraceMode.HIM)
             {
                 int iDiv = sIni.GetIniInt(INI_SECTION_HISTORICALINF, INI_KEY_HISTORICALDIV, 5);
                 comboBox_range.Items.Clear();

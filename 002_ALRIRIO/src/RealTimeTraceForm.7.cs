@@ -85,7 +85,7 @@ namespace ALRIRIO
                 this.button_Start_Stop.Enabled = true;
                 // The X position maximum is set only in TBM mode. Otherwise it keeps whatever
                 // value it had before.
-                if ( this.traceMode == TRACE_MODE.TBM ) {
+                if ( this.traceMode == TraceMode.TBM ) {
                     // 表示する時間以外の部分を表示しない
                     this.numericUpDown_XPos.Maximum = new Decimal( 1100 );
                 }

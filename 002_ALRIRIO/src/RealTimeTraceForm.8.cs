@@ -664,7 +664,7 @@ namespace ALRIRIO
             // as the default.
             CIniReadCustom ini = new CIniReadCustom(Path.Combine(Application.StartupPath, "XLoader.ini"));
             int viewService = 5;
-            if (TraceMode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (TraceMode == TraceMode.RTM)
             {
                 viewService = ini.GetIniInt("REALTIMEINF", "RealtimeInf_DivSetting", 5);//5:0.1sec
                 // The offset is capped at 6, so 6 - viewService below is never a negative index.
@@ -673,7 +673,7 @@ namespace ALRIRIO
                     viewService = 6;
                 }
             }
-            else if (TraceMode == RealTimeTraceForm.TRACE_MODE.HIM)
+            else if (TraceMode == TraceMode.HIM)
             {
                 viewService = ini.GetIniInt("HISTORICALINF", "HistoricalInf_DivSetting", 5);//5:0.1sec 0:1sec
                 if (viewService > 6)
@@ -724,7 +724,7 @@ namespace ALRIRIO
             int nTimeDisp = 0, graphTime = 0;
             CIniReadCustom ini = new CIniReadCustom(Path.Combine(Application.StartupPath, "XLoader.ini"));
             int viewService = 5;
-            if (TraceMode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (TraceMode == TraceMode.RTM)
             {
                 viewService = ini.GetIniInt("REALTIMEINF", "RealtimeInf_DivSetting", 5);//5:0.1sec
                 // The index is added to the ini offset. For example, an offset of 5 with combo
@@ -732,7 +732,7 @@ namespace ALRIRIO
                 // 5 means 0.1 sec, so the table is in milliseconds.
                 graphTime = viewService + graphPos.byGraphTime;
             }
-            else if (traceMode == RealTimeTraceForm.TRACE_MODE.HIM)
+            else if (traceMode == TraceMode.HIM)
             {
                 viewService = ini.GetIniInt("HISTORICALINF", "HistoricalInf_DivSetting", 5);//5:0.1sec
                 graphTime = viewService + graphPos.byGraphTime;

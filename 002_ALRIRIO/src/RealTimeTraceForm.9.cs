@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ALRIRIO.FormSource.MainForm.Property;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 using VGX_RTM_Dialog;
-using Wrap;
 
 namespace ALRIRIO
 {
@@ -812,7 +810,7 @@ namespace ALRIRIO
 			logfont.lfHeight /= 10;
 			// Only in TBM mode is the trigger point made movable, waveform mixing turned off and
 			// the trigger placed at X 1000.
-			if(traceMode == TRACE_MODE.TBM)
+			if(traceMode == TraceMode.TBM)
 			{
 				axGrpVGLdr1.TrgPointMove = 1;
 				axGrpVGLdr1.WaveMixture = 0;

@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 using System.Drawing.Drawing2D;
 using VGX_RTM_Dialog;
 
-using VGX_Comm;
-using LoaderDoc;
 using System.Collections.Generic;
 using System.Resources;
 namespace ALRIRIO
@@ -29,14 +27,7 @@ namespace ALRIRIO
         private bool _isChannelInfoDrawing;
         private Font _font;             //font object
 
-        public enum TRACE_MODE
-        {
-            RTM,        // Realtime
-            HIM,        // Historical
-            TRB         // Trace Back
-        };
-
-        private readonly TRACE_MODE traceMode;
+        private readonly TraceMode traceMode;
 
         public const int ANALOG_CH_MAX = 4;                 // 画面トレースモードのCH数
         private const string ANA_CH_TEXT = "A-CH";          // ラジオボタン名
@@ -298,12 +289,6 @@ namespace ALRIRIO
 
         private System.Windows.Forms.Button button_Settings;
 
-        private struct LOGFONT
-        {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-            public string lfFaceName;
-        }
-
         public void Print(System.Drawing.Printing.PageSettings pageSettings, System.Drawing.Printing.PrinterSettings printerSettings)
         {
             System.Drawing.Printing.PrintDocument printdoc = new System.Drawing.Printing.PrintDocument();
@@ -449,11 +434,11 @@ namespace ALRIRIO
                     // trace-back label.
                     switch (traceMode)
                     {
-                        case TRACE_MODE.RTM:
+                        case TraceMode.RTM:
                             temp = _traceTypeRealTime;
                             break;
 
-                        case TRACE_MODE.HIM:
+                        case TraceMode.HIM:
                             temp = _traceTypeHistorical;
                             break;
 

@@ -1,8 +1,5 @@
 using System.IO;
 using System.Windows.Forms;
-using ALRIRIO.Class.CommLib;
-using ALRIRIO.Dialog;
-using ALRIRIO.MDI;
 
 namespace ALRIRIO
 {

@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using ALRIRIO.Constants;
-using ALRIRIO.DataSetting;
 using System.Windows.Forms;
 
 namespace ALRIRIO {

@@ -2,10 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ALRIRIO.Constants;
-using ALRIRIO.DataSetting;
-using ALRIRIO.FormSource.LoaderDoc;
-using ALRIRIO.UIDataSetting;
 
 namespace ALRIRIO {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using CommonParts;
 using ALRIRIO;
 using ALRIRIO.Properties;
-using ALRIRIO.RealTimeTraceForm;
+using static ALRIRIO.RealTimeTraceForm;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 using System.Windows.Forms;
 
@@ -17,7 +17,7 @@ namespace VGX_RTM_Dialog
 
         private ANALOGUEINF anaInfo;
 
-        private readonly TRACE_MODE traceMode;                 // トレースモード
+        private readonly TraceMode traceMode;                 // トレースモード
 
         private byte kisyuCode; // 機種コード
         private byte generationCode; // 世代コード
@@ -58,7 +58,7 @@ namespace VGX_RTM_Dialog
         {
 
         }
-        public A_WaveDetailsSetting(int myCh, TRACE_MODE mode, RtmWaveInfo rtmInfo, ConnectInfo connectInfo, SettingInfo settingInfo)
+        public A_WaveDetailsSetting(int myCh, TraceMode mode, RtmWaveInfo rtmInfo, ConnectInfo connectInfo, SettingInfo settingInfo)
         {
             this.InitializeComponent();
             this.waveInf = rtmInfo.getAnalogWaveInf(myCh);
@@ -139,7 +139,7 @@ namespace VGX_RTM_Dialog
             }
 
             // In TBM mode the whole trigger area is disabled regardless of the saved trigger flag.
-            if (this.traceMode == TRACE_MODE.TBM)
+            if (this.traceMode == TraceMode.TBM)
             {
                 this.groupBox1.Enabled = false;
             }
@@ -407,7 +407,7 @@ namespace VGX_RTM_Dialog
 
             // In HIM mode filter and trigger are mutually exclusive: turning the trigger off
             // re-enables the filter group and resets it to no filter.
-            if (this.traceMode == TRACE_MODE.HIM)
+            if (this.traceMode == TraceMode.HIM)
             {
                 this.groupBox15.Enabled = true;				// Filter設定を使用可にする
                 radioButton_Filer_Nothing.Checked = true;	// それに伴い，Filterなしを選択
@@ -433,7 +433,7 @@ namespace VGX_RTM_Dialog
             // before; InitData loads the edge after the flag so the saved edge wins.
             this.radioButton_EdgeUp.Checked = true;
 
-            if (this.traceMode == TRACE_MODE.HIM)   // HIM mode
+            if (this.traceMode == TraceMode.HIM)   // HIM mode
             {
                 // In HIM mode the filter group is locked while a trigger is in use.
                 groupBox15.Enabled = false;			// Filter設定を使用不可にする

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using CommonParts;
 using ALRIRIO;
 using ALRIRIO.Properties;
-using ALRIRIO.RealTimeTraceForm;
+using static ALRIRIO.RealTimeTraceForm;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 
 namespace VGX_RTM_Dialog
@@ -30,7 +30,7 @@ namespace VGX_RTM_Dialog
 		public const byte EDGE_L_LEVEL = 3;
 		public const byte EDGE_H_LEVEL = 4;
 
-		private readonly TRACE_MODE traceMode;
+		private readonly TraceMode traceMode;
 
 		public bool m_bAlternate;
 
@@ -63,7 +63,7 @@ namespace VGX_RTM_Dialog
 		/// <param name="rtmInfo">リアルタイムトレース波形情報クラス</param>
 		/// <param name="connectInfo">保持している接続中インバータの情報</param>
 		/// <param name="settingInfo">設定情報クラス</param>
-		public D_WaveDetailsSetting(int myCh, TRACE_MODE mode, RtmWaveInfo rtmInfo, ConnectInfo connectInfo, 
+		public D_WaveDetailsSetting(int myCh, TraceMode mode, RtmWaveInfo rtmInfo, ConnectInfo connectInfo, 
 									SettingInfo settingInfo)
 		{
 			InitializeComponent();
@@ -113,7 +113,7 @@ namespace VGX_RTM_Dialog
 			// drive list.
 			comboBox_InvName.SelectedIndex = selectIndex;
 			// In TBM mode the trigger choice is shown but cannot be changed.
-			if (traceMode == TRACE_MODE.TBM)
+			if (traceMode == TraceMode.TBM)
 			{
 				groupBox107.Enabled = false;
 			}

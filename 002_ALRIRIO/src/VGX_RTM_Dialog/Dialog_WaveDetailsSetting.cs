@@ -23,7 +23,7 @@ namespace VGX_RTM_Dialog
         private AUTO_TRACEINF autoTrace;
         private RtmWaveInfo rtm;
         private SettingInfo setting;
-        private readonly RealTimeTraceForm.TRACE_MODE mode;
+        private readonly TraceMode mode;
         private ConnectInfo connect;
         public const byte FALSE = (byte)0x00;
         public const byte TRUE = (byte)0x01;
@@ -175,7 +175,7 @@ namespace VGX_RTM_Dialog
                 // The TBM list holds only "Time set 3" followed by the ms entries, so
                 // nSamplingIndex 2 maps to row 0. Indices 0 and 1 give a negative row here, and
                 // the combo rejects that.
-                if (mode == RealTimeTraceForm.TRACE_MODE.TBM)
+                if (mode == TraceMode.TBM)
                 {
                     //TBMは
                     comboBox_SmpTime1.SelectedIndex = rtm.m_stRtmWaveInf.nSamplingIndex - 2;
@@ -217,7 +217,7 @@ namespace VGX_RTM_Dialog
             numericUpDown_PreTrg.Maximum = trackBar_PreTrg.Maximum;
 
             //Fo mode
-            if (rtm.Mode == (TraceMode)RealTimeTraceForm.TRACE_MODE.TBM)
+            if (rtm.Mode == (TraceMode)TraceMode.TBM)
             {
                 // TBM has no trigger, automatic-trace or saving options. They are disabled and
                 // cleared, and the method returns before any stored values are loaded.
@@ -306,7 +306,7 @@ namespace VGX_RTM_Dialog
             textBox_fileName.Text = autoTrace.szSaveFile;
 
             //ファイル保存容量
-            if (rtm.Mode == (TraceMode)RealTimeTraceForm.TRACE_MODE.HIM)
+            if (rtm.Mode == (TraceMode)TraceMode.HIM)
             {
                 // HIM returns here, leaving the save-size controls disabled and unloaded.
                 this.groupBox_SaveSize.Enabled = false;
@@ -386,15 +386,15 @@ namespace VGX_RTM_Dialog
 
             switch (mode)
             {
-                case RealTimeTraceForm.TRACE_MODE.RTM:
+                case TraceMode.RTM:
                     saveFileDialog1.Filter = ALRIRIO.Properties.Resources.SaveDlg_Filter_RealTimeTrace_RTX_File + "|*.RT1";
                     strFileType = ALRIRIO.Properties.Resources.Str_RealTimeTrace;
                     break;
-                case RealTimeTraceForm.TRACE_MODE.HIM:
+                case TraceMode.HIM:
                     saveFileDialog1.Filter = ALRIRIO.Properties.Resources.SaveDlg_Filter_RealTimeTrace_HTX_File + "|*.HT1";
                     strFileType = ALRIRIO.Properties.Resources.Str_HistoricalTrace;
                     break;
-                case RealTimeTraceForm.TRACE_MODE.TBM:
+                case TraceMode.TBM:
                     saveFileDialog1.Filter = ALRIRIO.Properties.Resources.SaveDlg_Filter_RealTimeTrace_TBX_File + "|*.TB1";
                     strFileType = ALRIRIO.Properties.Resources.Str_Traceback;
                     break;
@@ -426,7 +426,7 @@ namespace VGX_RTM_Dialog
         /// bRet comes back false if a channel fails to load or the inverter list cannot be read. In
         /// that case the caller must not show the dialog.
         /// </summary>
-        public unsafe Dialog_WaveDetailsSetting(RtmWaveInfo rtmInfo, SettingInfo setinfo, bool isTracing, RealTimeTraceForm.TRACE_MODE mode, bool bSaveFile, int nAnalog_Ch_Max, int nDigital_Ch_Max, ref bool bRet)
+        public unsafe Dialog_WaveDetailsSetting(RtmWaveInfo rtmInfo, SettingInfo setinfo, bool isTracing, TraceMode mode, bool bSaveFile, int nAnalog_Ch_Max, int nDigital_Ch_Max, ref bool bRet)
         {
             this.isSaveFile = bSaveFile;
 
@@ -507,15 +507,15 @@ namespace VGX_RTM_Dialog
             this.comboBox_SmpTime1.Items.Clear();
 
             //TITLE
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 this.Text = this.Text = ALRIRIO.Properties.Resources.Str_Trace_Advanced;
             }
-            else if (mode == RealTimeTraceForm.TRACE_MODE.HIM)
+            else if (mode == TraceMode.HIM)
             {
                 this.Text = this.Text = ALRIRIO.Properties.Resources.Str_Trace_Advanced;
             }
-            else if (mode == RealTimeTraceForm.TRACE_MODE.TBM)
+            else if (mode == TraceMode.TBM)
             {
                 this.Text = this.Text = ALRIRIO.Properties.Resources.Str_Trace_Advanced;
                 this.comboBox_SmpTime1.Items.Clear();
@@ -652,7 +652,7 @@ namespace VGX_RTM_Dialog
             }
 
             //表示読出し(RTX or HTX or TBX)
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 // In RTM, the extra-command option can be changed only for models marked as
                 // buffering.
@@ -1053,17 +1053,17 @@ namespace VGX_RTM_Dialog
 
                 switch (mode)
                 {
-                    case RealTimeTraceForm.TRACE_MODE.RTM:
+                    case TraceMode.RTM:
                         // In RTM and HIM, a rejected name is replaced by a fixed resource name. In
                         // TBM, the typed text is kept and ".TB1" is appended.
                         strMode = ALRIRIO.Properties.Resources.Str_RealTimeTrace;
                         autoTrace.szSaveFile = strMode + ".RT1";
                         break;
-                    case RealTimeTraceForm.TRACE_MODE.HIM:
+                    case TraceMode.HIM:
                         strMode = ALRIRIO.Properties.Resources.Str_HistoricalTrace;
                         autoTrace.szSaveFile = strMode + ".HT1";
                         break;
-                    case RealTimeTraceForm.TRACE_MODE.TBM:
+                    case TraceMode.TBM:
                         autoTrace.szSaveFile = textBox_fileName.Text + ".TB1";
                         break;
                 }
@@ -1366,14 +1366,14 @@ namespace VGX_RTM_Dialog
             }
 
             // モード判断
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 // Offset between combo row and nSamplingIndex: 3 for RTM, 2 for TBM and 0
                 // otherwise. For example, in RTM with a list starting at 1ms, row 3 is compared
                 // with index 6.
                 iFlag = 3;
             }
-            else if (mode == RealTimeTraceForm.TRACE_MODE.TBM)
+            else if (mode == TraceMode.TBM)
             {
                 iFlag = 2;
             }
@@ -1619,7 +1619,7 @@ namespace VGX_RTM_Dialog
 
                 // Only RTM recomputes the extra-command state. Other modes keep what the
                 // constructor set.
-                if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+                if (mode == TraceMode.RTM)
                 {
                     if (IsBufferingModel(selIndex))
                     {
@@ -3043,7 +3043,7 @@ namespace VGX_RTM_Dialog
 
             // Only RTM has the extra-command option. A newly enabled digital tab must take on the
             // trigger enable state the checkbox currently demands.
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3060,7 +3060,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 1;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3077,7 +3077,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 2;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3094,7 +3094,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 3;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3111,7 +3111,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 4;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3129,7 +3129,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 5;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3146,7 +3146,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 6;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3163,7 +3163,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 7;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3180,7 +3180,7 @@ namespace VGX_RTM_Dialog
             digitalChCount = 8;
             ResetDigiChTabSetting(digitalChCount);
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
             }
@@ -3378,7 +3378,7 @@ namespace VGX_RTM_Dialog
 
             // Keeps the filter and trigger controls of the newly enabled channels in line with the
             // extra-command checkbox in RTM.
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandAnaCh(this.checkBox_ExtraCmmand.Checked);
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
@@ -3408,7 +3408,7 @@ namespace VGX_RTM_Dialog
             this.radioButton_A1.Checked = false;
             this.radioButton_A0.Checked = false;
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandAnaCh(this.checkBox_ExtraCmmand.Checked);
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
@@ -3437,7 +3437,7 @@ namespace VGX_RTM_Dialog
             this.radioButton_A1.Checked = false;
             this.radioButton_A0.Checked = false;
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandAnaCh(this.checkBox_ExtraCmmand.Checked);
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
@@ -3467,7 +3467,7 @@ namespace VGX_RTM_Dialog
             this.radioButton_A2.Checked = false;
             this.radioButton_A0.Checked = false;
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandAnaCh(this.checkBox_ExtraCmmand.Checked);
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);
@@ -3497,7 +3497,7 @@ namespace VGX_RTM_Dialog
             this.radioButton_A2.Checked = false;
             this.radioButton_A1.Checked = false;
 
-            if (mode == RealTimeTraceForm.TRACE_MODE.RTM)
+            if (mode == TraceMode.RTM)
             {
                 EnableExtraCmmandAnaCh(this.checkBox_ExtraCmmand.Checked);
                 EnableExtraCmmandDigCh(this.checkBox_ExtraCmmand.Checked);

@@ -13,7 +13,7 @@ using ALRIRIO.FormSource.DriveMonitor;
 using ALRIRIO.FormSource.DriveMonitor.Dialog;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 using ALRIRIO.Properties;
-using LORVELIN_Dialog;
+using VGX_Dialog;
 using ALRIRIO.FormSource;
 
 namespace ALRIRIO.FormSource.DriveMonitor
@@ -354,7 +354,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
             InitInverterList();
 
             //H101
-            LORVELIN_Dialog.Dialog_GModel dlg = new Dialog_GModel(this.comboBox_INV_Target.SelectedIndex, this.MdiParent);
+            VGX_Dialog.Dialog_GModel dlg = new Dialog_GModel(this.comboBox_INV_Target.SelectedIndex, this.MdiParent);
             // Extra confirmation dialog for the selected model. Cancelling it closes the form
             // before any communication starts.
             if (dlg.CheckH101())
@@ -1235,7 +1235,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
                 }
 
                 //H101
-                LORVELIN_Dialog.Dialog_GModel dlg = new Dialog_GModel(this.comboBox_INV_Target.SelectedIndex, this.MdiParent);
+                VGX_Dialog.Dialog_GModel dlg = new Dialog_GModel(this.comboBox_INV_Target.SelectedIndex, this.MdiParent);
                 if (dlg.CheckH101())
                 {
                     dlg.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

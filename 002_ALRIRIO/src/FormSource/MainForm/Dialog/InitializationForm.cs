@@ -32,7 +32,7 @@ namespace ALRIRIO.FormSource.MainForm.Dialog
 
         private void AddComboBox_Select(int index)
         {
-            List<string> ListReg = API.GetInstallRegionList();
+            List<string> ListReg = new List<string>(API.GetInstallRegionList());
 
             this.RegionSpacecomboBox.Items.Clear();
             foreach (string str in ListReg)

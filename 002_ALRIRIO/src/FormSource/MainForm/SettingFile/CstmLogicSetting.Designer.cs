@@ -15,7 +15,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string LastCstmLogicSettingFileName {
             get {
@@ -28,7 +27,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int LastDisplayTab {
             get {

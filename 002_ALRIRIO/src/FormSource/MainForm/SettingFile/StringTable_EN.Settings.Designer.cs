@@ -15,7 +15,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Parameter files")]
         public string OpenDlg_Filter_Parameter_Files {
             get {
@@ -25,7 +24,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("All files")]
         public string OpenDlg_Filter_All_Files {
             get {
@@ -35,7 +33,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("All PC loader files|*.fnx; *.rtm; *.him")]
         public string OpenDlg_Filter_All_Loader_Files {
             get {
@@ -45,7 +42,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CSV format(*.CSV)")]
         public string SaveDlg_Filter_CSVFile {
             get {
@@ -55,7 +51,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Function Data (*.FNX)")]
         public string SaveDlg_Filter_FuncCodeFile {
             get {

@@ -15,7 +15,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("380, 380")]
         public global::System.Drawing.Size FuncCodeInfoForm_size {
             get {
@@ -28,7 +27,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("790, 730")]
         public global::System.Drawing.Size MainForm_size {
             get {
@@ -41,7 +39,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
         public global::System.Drawing.Point FuncCodeInfoForm_StatePos {
             get {
@@ -54,7 +51,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
         public global::System.Drawing.Point MainForm_StatePos {
             get {
@@ -67,7 +63,6 @@ namespace ALRIRIO.FormSource.MainForm.SettingFile {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool WindowState {
             get {
