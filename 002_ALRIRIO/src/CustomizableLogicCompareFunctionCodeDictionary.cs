@@ -14,7 +14,7 @@ namespace ALRIRIO{
             string strCode = string.Empty;
             byte byNo = 0;
             // Codes that cannot be split into a name and a number are never compare targets.
-            if (PrdParaFuncCode.ParseFuncCode(strFunctionCode, out strCode, out byNo)) {
+            if (PrdParaFuncCode.ParseFuncCode(strFunctionCode, ref strCode, ref byNo)) {
                 if (ContainsKey(strCode) && null != this[strCode]) {
                     foreach (CustomizableLogicCompareFunctionCode funcCode in this[strCode]) {
                         // Both ends of the range are inclusive; for example, a range from 10 to 20

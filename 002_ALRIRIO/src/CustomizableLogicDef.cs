@@ -285,7 +285,6 @@ namespace ALRIRIO
         public static class LinePointKind
         {
             public const CustomizableLogicLineConnector.Kinds StartPoint = CustomizableLogicLineConnector.Kinds.Connect1;  // 始点
-            public const CustomizableLogicLineConnector.Kinds EndPoint = CustomizableLogicLineConnector.Kinds.Connect5;    // 終点
         }
         
         #endregion

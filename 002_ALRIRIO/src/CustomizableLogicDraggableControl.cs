@@ -17,26 +17,6 @@ namespace ALRIRIO
         /// </summary>
         public class LocationChangeEventArgs : EventArgs
         {
-            private readonly int m_nMoveX;
-            private readonly int m_nMoveY;
-
-            public LocationChangeEventArgs(int nMoveX, int nMoveY)
-            {
-                m_nMoveX = nMoveX;
-                m_nMoveY = nMoveY;
-            }
-
-            /// <summary>横方向の移動量</summary>
-            public int MoveX
-            {
-                get { return m_nMoveX; }
-            }
-
-            /// <summary>縦方向の移動量</summary>
-            public int MoveY
-            {
-                get { return m_nMoveY; }
-            }
         }
 
         /// <summary>
@@ -75,7 +55,7 @@ namespace ALRIRIO
             if (IsMoved(nMoveX, nMoveY))
             {
                 OnMoved(nMoveX, nMoveY, bMultipleMove);
-                OnLocationChange(new LocationChangeEventArgs(nMoveX, nMoveY));
+                OnLocationChange(new LocationChangeEventArgs());
             }
         }
 

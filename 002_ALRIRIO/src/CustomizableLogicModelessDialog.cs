@@ -13,13 +13,6 @@ namespace ALRIRIO
         protected CustomizableLogicForm m_frmProject;
 
         /// <summary>
-        /// デザイナ用コンストラクタ
-        /// </summary>
-        protected CustomizableLogicModelessDialog()
-        {
-        }
-
-        /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="frmProject">カスタマイズロジック画面</param>

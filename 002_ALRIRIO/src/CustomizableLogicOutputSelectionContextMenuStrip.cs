@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ALRIRIO
@@ -40,11 +39,6 @@ namespace ALRIRIO
         public event MenuItemEventHandler MenuItemClick;
 
         public CustomizableLogicOutputSelectionContextMenuStrip()
-        {
-        }
-
-        public CustomizableLogicOutputSelectionContextMenuStrip(IContainer container)
-            : base(container)
         {
         }
 

@@ -27,14 +27,6 @@ namespace ALRIRIO
         }
 
         /// <summary>
-        /// 停止時の値
-        /// </summary>
-        public ushort StopValue
-        {
-            get { return m_usStopValue; }
-        }
-
-        /// <summary>
         /// 書き込む値を取得する
         /// </summary>
         /// <param name="bStart">true:起動 false:停止</param>

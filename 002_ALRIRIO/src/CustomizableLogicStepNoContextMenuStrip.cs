@@ -39,10 +39,6 @@ namespace ALRIRIO
         /// </summary>
         public event MenuItemEventHandler MenuItemClick;
 
-        public CustomizableLogicStepNoContextMenuStrip()
-        {
-        }
-
         public CustomizableLogicStepNoContextMenuStrip(IContainer container)
             : base(container)
         {

@@ -33,6 +33,7 @@ namespace ALRIRIO
             LET_dataGridView.CellValidating += LET_dataGridView_CellValidating;
             LET_dataGridView.KeyDown += LET_dataGridView_KeyDown;
             LET_dataGridView.CellValidated += LET_dataGridView_CellValidated;
+            SetValidatedCellEvent();
             LET_dataGridView.CellMouseDown += LET_dataGridView_CellMouseDown;
             LET_dataGridView.CellBeginEdit += new DataGridViewCellCancelEventHandler(LET_dataGridView_CellBeginEdit);
             LET_dataGridView.DataError += new DataGridViewDataErrorEventHandler(LET_dataGridView_CellError);            
@@ -526,8 +527,9 @@ namespace ALRIRIO
 				return;
 			}
 			// An undo entry is recorded only when the text really differs from the value saved
-			// before the edit.
-			if (LET_dataGridView.Rows[rowIndex].Cells[(int)Define.eSetValue].Value.ToString() != stUndo.CurrentUndo.stroldCodeValTmp)
+			// before the edit. The new text is setValue: Mono raises CellValidated before the
+			// edited value reaches the cell.
+			if (setValue != stUndo.CurrentUndo.stroldCodeValTmp)
 			{
 				stUndo.CurrentUndo.undoFlgTmp = true;
 				LET_dataGridView_CellEndEdit();

@@ -760,6 +760,7 @@ namespace ALRIRIO
         /// </summary>
         private void Init_LET_TreeView()
         {
+            SetTreeNodeNames();
             LET_treeView_FuncCode.AfterLabelEdit += new NodeLabelEditEventHandler(LET_treeView_FuncCode_AfterLabelEdit);
             LET_treeView_FuncCode.NodeMouseClick += new TreeNodeMouseClickEventHandler(LET_treeView_FuncCode_NodeMouseClick);
             LET_treeView_FuncCode.KeyDown += new KeyEventHandler(LET_treeView_FuncCode_KeyDown);

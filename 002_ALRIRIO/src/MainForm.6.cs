@@ -9,6 +9,28 @@ namespace ALRIRIO
 {
     public partial class MainForm : Form
     {
+        /// <summary>
+        /// DockPanel(SystemMdi)はMdiClientの上に重なり、ドキュメント領域をRegionで抜いて子フォームを見せる。
+        /// Monoは子ウィンドウのRegionを使わず子フォームが隠れるため、MdiClient(ドキュメント領域の大きさ)を前に出す。
+        /// また、Monoは最後の子フォームが閉じてもMdiChildActivateを起こさないため、そのときに起こす
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            MdiClient mdiClient = FindMDIClient();
+            if (mdiClient != null)
+            {
+                mdiClient.BringToFront();
+                mdiClient.ControlRemoved += delegate (object sender, ControlEventArgs ce)
+                {
+                    if (MdiChildren.Length == 0)
+                    {
+                        OnMdiChildActivate(EventArgs.Empty);
+                    }
+                };
+            }
+        }
+
         #region 機能コード画面作成
 
         /// <summary>
@@ -93,7 +115,7 @@ namespace ALRIRIO
                         bool bRet = FuncCodeForm_Making_Inv_OpenFile(fileName, Path.GetExtension(fileName).ToLower() == ".fbl");
                         if (bRet)
                         {
-                            MainSetting.Default.OpenDirectory = Path.GetDirectoryName(fileName) + "\\";
+                            MainSetting.Default.OpenDirectory = Path.GetDirectoryName(fileName);
                         }
                         return bRet;
                     }

@@ -2301,11 +2301,12 @@ namespace ALRIRIO.FormSource.DriveMonitor
             //ＤａｔａＧｒｉｄＶｉｅｗに接続されているＤａｔａＳｏｕｒｃｅ（リストなど）から列を登録してコンテンツを表示する
             dataSet.Tables.Add(name);
             DataTable infotable = dataSet.Tables[name];
-            gridView.DataSource = infotable;
             //*****ソースは共通のためクリア(念のため毎回実施します)****
             infotable.Columns.Clear();
             infotable.Columns.Add(new DataColumn(LOG_COL, typeof(string)));
             infotable.Columns.Add(new DataColumn(ALARM_COL, typeof(string)));
+            // 列を作ってから結び付ける（非表示タブのグリッドでも、すぐ下で列を参照できるように）
+            gridView.DataSource = infotable;
             #endregion
 
             #region フリーローライティング状態
@@ -4023,7 +4024,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
                     readOpType = 0;
                 }
 
-                ushort convStr = PrdAdaptor.ConvertInverterKisyuCodeToApply(aKisyu, aGeneration, readOpType);
+                ushort convStr = PrdAdaptor.ConvertInverterKisyuCodeToApply(aKisyu, aGeneration, readOpType, 0);
                 string strKisyuKey = string.Format(INI_KISYU_DRIVE_KEY, convStr);
                 if (iniFile.GetIniInt(INI_KISYU_SECTION, strKisyuKey, 0) == 1)
                 {

@@ -1,0 +1,388 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ALRIRIO;
+using ALRIRIO.FormSource.MainForm.SettingFile;
+using Xunit;
+
+/// <summary>
+/// The customizable-logic editor as the main window starts it (Customizable Logic menu, under Xvfb) on the CL-1 model:
+/// a new project, symbols dropped from the toolbox and linked, function codes assigned, saved and opened again,
+/// compared with and written to simulated unit 3 (CL-1) of the FLoader stand-in, and the monitor.
+/// Modal dialogs are answered from Application.Idle; a message box nobody expects is closed and noted.
+/// </summary>
+public class CustomizableLogicEditorTests : IDisposable
+{
+    private const short KYOKU = 3;  // FLoaderSim.ini: Unit3 is a CL-1
+    private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+    private readonly List<string> messages = new List<string>();
+    private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "cl-" + Guid.NewGuid().ToString("N"));
+    private MainForm main;
+
+    public CustomizableLogicEditorTests()
+    {
+        Directory.CreateDirectory(dir);
+        MainSetting.Default.SelectLanguage = "us";
+        // As under Application.Run: the workers report back on this (the UI) thread.
+        System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        Application.Idle += Answer;
+    }
+
+    public void Dispose()
+    {
+        if (main != null && !main.IsDisposed)
+        {
+            foreach (CustomizableLogicForm f in main.MdiChildren.OfType<CustomizableLogicForm>())
+            {
+                f.Dispose();
+            }
+            main.Close();
+        }
+        Application.Idle -= Answer;
+        Directory.Delete(dir, true);
+    }
+
+    private void When<T>(Action<T> act) where T : Form
+    {
+        answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && f.GetType().Name != "MessageBoxForm", f => act((T)f)));
+    }
+
+    // Answers the next message box with the given result (OK/Cancel questions).
+    private void WhenMessage(DialogResult result)
+    {
+        answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = result));
+    }
+
+    private void Answer(object sender, EventArgs e)
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        {
+            if (!f.Visible || !f.Modal || !handled.Add(f))
+            {
+                continue;
+            }
+            int i = answers.FindIndex(a => a.Key(f));
+            if (i >= 0)
+            {
+                Action<Form> act = answers[i].Value;
+                answers.RemoveAt(i);
+                act(f);
+                continue;
+            }
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
+            f.Close();
+        }
+    }
+
+    private void WhenFileDialog(string path)
+    {
+        answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+        {
+            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Type t = typeof(FileDialog);
+            ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+            t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+        }));
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(target, args);
+    }
+
+    // Customizable Logic menu -> start dialog (new or open) -> for a new project the model dialog (CL-1 defaults).
+    private CustomizableLogicForm OpenEditor(string openPath)
+    {
+        if (main == null)
+        {
+            main = new MainForm();
+            main.Show();
+            Application.DoEvents();
+        }
+        When<CustomizableLogicStartupDialog>(d => Call(d, openPath == null ? "button_CreateNew_Click" : "button_ReadFile_Click", null, EventArgs.Empty));
+        if (openPath == null)
+        {
+            When<CustomizableLogicInverterSelectDialog>(d => ((Button)d.AcceptButton).PerformClick());
+        }
+        else
+        {
+            WhenFileDialog(openPath);
+        }
+        int before = main.MdiChildren.OfType<CustomizableLogicForm>().Count();
+        main.CustomizableLogic_ToolStripMenuItem.PerformClick();
+        Application.DoEvents();
+        CustomizableLogicForm form = main.MdiChildren.OfType<CustomizableLogicForm>().Last();
+        Assert.Equal(before + 1, main.MdiChildren.OfType<CustomizableLogicForm>().Count());
+        return form;
+    }
+
+    private static CustomizableLogicCanvasControl Canvas(CustomizableLogicForm form)
+    {
+        CustomizableLogicTabControl tabs = (CustomizableLogicTabControl)form.GetType().GetField("tabControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        return tabs.SelectedCustomizableLogicTabPage.Controls.OfType<CustomizableLogicCanvasControl>().Single();
+    }
+
+    // Drops a toolbox item on the canvas as the mouse does.
+    private static T Drop<T>(CustomizableLogicCanvasControl canvas, CustomizableLogicToolBoxItem item, int x, int y) where T : CustomizableLogicSymbolControl
+    {
+        Point screen = canvas.PointToScreen(new Point(x, y));
+        DataObject data = new DataObject();
+        data.SetData(item.GetType(), item);
+        T[] before = canvas.Controls.OfType<T>().ToArray();
+        Call(canvas, "OnDragDrop", new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+        return canvas.Controls.OfType<T>().Except(before).Single();
+    }
+
+    // Draws a line from a symbol's output point and drags its end onto another symbol's input point.
+    private static CustomizableLogicLine Link(CustomizableLogicCanvasControl canvas, CustomizableLogicConnectInfo from, CustomizableLogicConnectInfo to)
+    {
+        CustomizableLogicLine line = new CustomizableLogicLine(canvas, from.Location, null, null, from);
+        canvas.AddLineControl(line, true);
+        CustomizableLogicDraggableLineConnector end = line.Connector5.Draggable;
+        int dx = to.Location.X - line.Connector5.CenterLocation.X;
+        int dy = to.Location.Y - line.Connector5.CenterLocation.Y;
+        Call(end, "OnDragStart", end.Control, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        end.Move(Rectangle.Empty, ref dx, ref dy, false);
+        Call(end, "OnDragEnd", end.Control, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        return line;
+    }
+
+    // X1 -> AND(input 1), X2 -> AND(input 2), AND -> Y1 on the startup program.
+    private CustomizableLogicLogicControl PlaceAndLink(CustomizableLogicForm form)
+    {
+        CustomizableLogicCanvasControl canvas = Canvas(form);
+        CustomizableLogicInOutControl in1 = Drop<CustomizableLogicInOutControl>(canvas, new CustomizableLogicToolBoxInOut("In", CustomizableLogicDef.InOutTypes.In), 20, 40);
+        CustomizableLogicInOutControl in2 = Drop<CustomizableLogicInOutControl>(canvas, new CustomizableLogicToolBoxInOut("In", CustomizableLogicDef.InOutTypes.In), 20, 120);
+        CustomizableLogicLogicControl and = Drop<CustomizableLogicLogicControl>(canvas, new CustomizableLogicToolBoxLogic(CustomizableLogicGlobal.GetStepFunctionChildBlock("2000")), 200, 60);
+        CustomizableLogicInOutControl out1 = Drop<CustomizableLogicInOutControl>(canvas, new CustomizableLogicToolBoxInOut("Out", CustomizableLogicDef.InOutTypes.Out), 400, 60);
+        in1.InOutNo = "0002";   // X1
+        in2.InOutNo = "0003";   // X2
+        out1.InOutNo = "0200";  // Y1
+        Link(canvas, in1.GetConnectInfo(CustomizableLogicConnectInfo.Types.Out, 0), and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 0));
+        Link(canvas, in2.GetConnectInfo(CustomizableLogicConnectInfo.Types.Out, 0), and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 1));
+        Link(canvas, and.GetConnectInfo(CustomizableLogicConnectInfo.Types.Out, 0), out1.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 0));
+        return and;
+    }
+
+    private static Dictionary<string, ushort> WriteCodes(CustomizableLogicForm form)
+    {
+        CustomizableLogicTabControl tabs = (CustomizableLogicTabControl)form.GetType().GetField("tabControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        CustomizableLogicInverterFunctionCodeList list = new CustomizableLogicInverterFunctionCodeList();
+        Assert.True(tabs.CollectWriteFunctionCode(list));
+        return list.GetFuncCodeList().ToDictionary(f => f.FuncCode, f => f.Value);
+    }
+
+    private static ushort ReadUnit(string code)
+    {
+        PrdParaFuncCode funcCode = new PrdParaFuncCode(code);
+        Assert.True(CustomizableLogicAdaptor.ReadFuncCode(KYOKU, funcCode));
+        return funcCode.Value;
+    }
+
+
+    // Target of compare/write/monitor: the CL-1 unit in the connected-inverter list.
+    private static void SelectUnit(CustomizableLogicForm form)
+    {
+        INVTargetComboBox target = (INVTargetComboBox)form.GetType().GetField("comboBox_INV_Target", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        for (int i = 0; i < target.Items.Count && target.getSelectedKyoku() != KYOKU; i++)
+        {
+            target.SelectedIndex = i;
+        }
+        Assert.Equal(KYOKU, target.getSelectedKyoku());
+    }
+
+    private static void WaitFor(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(20);
+        while (!condition() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+        Assert.True(condition());
+    }
+
+    // A project with the AND logic, assigned and saved to path.
+    private CustomizableLogicForm AssignedProject()
+    {
+        CustomizableLogicForm form = OpenEditor(null);
+        PlaceAndLink(form);
+        int errors = 0, warnings = 0;
+        Assert.Equal(CustomizableLogicForm.AssignResults.Succeeded, form.AssignStepFunction(false, false, ref errors, ref warnings));
+        SelectUnit(form);
+        return form;
+    }
+
+    // Before device access the region (G model) of the unit is set once: the dialog's culture setting, confirmed.
+    private void WhenGModel()
+    {
+        When<VGX_Dialog.Dialog_GModel>(d =>
+        {
+            ((CheckBox)d.GetType().GetField("checkBox_Culture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Checked = true;
+            ((Button)d.GetType().GetField("button_Setting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).PerformClick();
+        });
+        WhenMessage(DialogResult.OK);   // apply?
+        WhenMessage(DialogResult.OK);   // applied
+    }
+
+    private void WriteToUnit(CustomizableLogicForm form)
+    {
+        WhenGModel();
+        WhenMessage(DialogResult.OK);   // write the customizable logic?
+        When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
+        WhenMessage(DialogResult.OK);   // written
+        main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
+    }
+
+    [Fact]
+    public void NewProjectPlaceLinkAndAssign()
+    {
+        CustomizableLogicForm form = OpenEditor(null);
+        Assert.Equal(3, form.InverterInfo.Kisyu.KisyuCode);     // CL-1
+        Assert.NotNull(form.KisyuIni);
+
+        CustomizableLogicLogicControl and = PlaceAndLink(form);
+        Assert.True(and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 0).IsConnected);
+        Assert.True(and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 1).IsConnected);
+        Assert.True(and.GetConnectInfo(CustomizableLogicConnectInfo.Types.Out, 0).IsConnected);
+
+        int errors = 0, warnings = 0;
+        Assert.Equal(CustomizableLogicForm.AssignResults.Succeeded, form.AssignStepFunction(false, false, ref errors, ref warnings));
+        Assert.Equal(1, and.StepNo);
+        Dictionary<string, ushort> codes = WriteCodes(form);
+        Assert.Equal(2000, codes["U01"]);   // step 1: AND
+        Assert.Equal(2, codes["U65"]);      // input 1: X1
+        Assert.Equal(3, codes["U129"]);     // input 2: X2
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void SaveAndOpenAgain()
+    {
+        CustomizableLogicForm form = AssignedProject();
+        string file = Path.Combine(dir, "logic1.cml");
+        form.Activate();
+        WhenFileDialog(file);
+        main.Save_ToolStripMenuItem.PerformClick();
+        Assert.True(File.Exists(file));
+        form.Close();
+        Application.DoEvents();
+
+        CustomizableLogicForm opened = OpenEditor(file);
+        Assert.Equal("logic1", opened.FileName);
+        CustomizableLogicLogicControl and = Canvas(opened).Controls.OfType<CustomizableLogicLogicControl>().Single();
+        Assert.Equal("AND", and.Setting.Name);
+        Assert.True(and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 1).IsConnected);
+        Assert.Equal(2000, WriteCodes(opened)["U01"]);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void WriteToUnitThenCompare()
+    {
+        CustomizableLogicForm form = AssignedProject();
+        WriteToUnit(form);
+        Assert.Equal(2000, ReadUnit("U01"));
+        Assert.Equal(3, ReadUnit("U129"));
+
+        // Compare with the unit: no difference; then one value changed on the unit.
+        When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
+        When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        When<CustomizableLogicCompareResultDialog>(d => d.Close());
+        main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
+        CustomizableLogicCompareResult result = (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        Assert.True(result.IsFinished);
+        Assert.False(result.IsDifference);
+
+        PrdParaFuncCode changed = new PrdParaFuncCode("U01", 2001);
+        Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, changed));
+        When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
+        When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        When<CustomizableLogicCompareResultDialog>(d => d.Close());
+        main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
+        Assert.True(result.IsDifference);
+        Assert.True(result["U01"].IsDifference);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void MonitorReadsTheStepValues()
+    {
+        CustomizableLogicForm form = AssignedProject();
+        WriteToUnit(form);
+        WhenMessage(DialogResult.OK);   // logic started
+        Assert.True(CustomizableLogicInverterAccess.StarStopCustomizableLogic(new CustomizableLogicOnline(KYOKU), true));
+        Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, new PrdParaFuncCode("W65", 7)));   // WA01 of step 1
+
+        CustomizableLogicLogicControl and = Canvas(form).Controls.OfType<CustomizableLogicLogicControl>().Single();
+        form.SwitchMonitorTarget(and);
+        main.CustomizableLogic_Monitor_ToolStripButton.PerformClick();
+        Assert.True(form.IsMonitoring);
+        WaitFor(() => form.GetLastMonitorFuncCodeList(new List<string> { "W65" }) != null);
+        Assert.Equal(7, form.GetLastMonitorFuncCodeList(new List<string> { "W65" })[0].Value);
+
+        main.CustomizableLogic_Monitor_ToolStripButton.PerformClick();
+        WaitFor(() => !form.IsMonitoring);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void LogicCheckFindsUnsetSignalsAndOpenInputs()
+    {
+        CustomizableLogicForm form = OpenEditor(null);
+        CustomizableLogicLogicControl and = PlaceAndLink(form);
+        CustomizableLogicInOutControl in1 = Canvas(form).Controls.OfType<CustomizableLogicInOutControl>().Single(c => c.InOutNo == "0002");
+
+        // An input without a signal is a warning, and the step's input code can't be assigned.
+        int errors = 0, warnings = 0;
+        in1.InOutNo = string.Empty;
+        Assert.Equal(CustomizableLogicForm.AssignResults.Failed_FunctionCodeAssign, form.AssignStepFunction(false, false, ref errors, ref warnings));
+        Assert.Equal(0, errors);
+        Assert.Equal(1, warnings);
+        in1.InOutNo = "0002";
+
+        // A logic input left open is an error and stops the assignment.
+        errors = warnings = 0;
+        and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 1).Disconnect();
+        Assert.Equal(CustomizableLogicForm.AssignResults.Failed_ErrorCheck, form.AssignStepFunction(false, false, ref errors, ref warnings));
+        Assert.Equal(1, errors);
+        Assert.False(form.IsAssigned);
+    }
+
+    [Fact]
+    public void ProjectLockNeedsItsPassword()
+    {
+        CustomizableLogicTreeNode project = new CustomizableLogicProjectNode();
+        When<CustomizableLogicPasswordLockDialog>(d =>
+        {
+            TextBox[] boxes = d.Controls.OfType<TextBox>().ToArray();
+            boxes[0].Text = "abc1";
+            boxes[1].Text = "abc2";
+            d.AcceptButton.PerformClick();  // the two entries differ: the dialog stays
+            boxes[1].Text = "abc1";
+            d.AcceptButton.PerformClick();
+        });
+        Assert.Equal(DialogResult.OK, new CustomizableLogicPasswordLockDialog(CustomizableLogicDef.LockTargetTypes.Project, project).ShowDialog());
+        Assert.True(project.IsLocked);
+        Assert.DoesNotContain("abc1", project.Comm);
+
+        When<CustomizableLogicPasswordUnlockDialog>(d =>
+        {
+            TextBox box = d.Controls.OfType<TextBox>().Single();
+            box.Text = "abc2";
+            d.AcceptButton.PerformClick();  // wrong: still locked
+            Assert.True(project.IsLocked);
+            box.Text = "abc1";
+            d.AcceptButton.PerformClick();
+        });
+        Assert.Equal(DialogResult.OK, new CustomizableLogicPasswordUnlockDialog(CustomizableLogicDef.LockTargetTypes.Project, project).ShowDialog());
+        Assert.False(project.IsLocked);
+        Assert.Equal(new[] { "The passwords do not match.", "The password is wrong." }, messages);
+    }
+}

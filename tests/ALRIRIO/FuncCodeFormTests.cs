@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ALRIRIO;
+using ALRIRIO.FormSource.MainForm.SettingFile;
+using VGX_Dialog;
+using Xunit;
+
+/// <summary>
+/// The function-code window (FuncCodeForm) for a new GP-1 set in the main window, driven under Xvfb through its
+/// buttons, menus, tree and dialogs: editing, undo, factory values, search, tree filters, user lists, files, CSV,
+/// comparisons, and reading/writing/comparing the simulated unit 1 (GP-1) of the FLoader stand-in.
+/// Modal dialogs are answered from Application.Idle; a message box nobody expects is closed (Cancel) and noted.
+/// </summary>
+public class FuncCodeFormTests : IDisposable
+{
+    private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+    private readonly List<string> messages = new List<string>();
+    private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "funccode-" + Guid.NewGuid().ToString("N"));
+    private readonly MainForm main;
+    private FuncCodeForm form;
+
+    public FuncCodeFormTests()
+    {
+        Directory.CreateDirectory(dir);
+        MainSetting.Default.SelectLanguage = "us";
+        MainSetting.Default.RegionSpecText = "Japan";
+        MainSetting.Default.OpenDirectory = dir;
+        MainSetting.Default.SaveDirectory = dir;
+        Application.Idle += Answer;
+        main = new MainForm();
+        main.Show();
+        Application.DoEvents();
+        When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
+        main.New_ToolStripMenuItem.PerformClick();
+        form = main.MdiChildren.OfType<FuncCodeForm>().Single();
+        form.Activate();
+        Application.DoEvents();
+    }
+
+    public void Dispose()
+    {
+        foreach (FuncCodeForm f in main.MdiChildren.OfType<FuncCodeForm>())
+        {
+            f.IsSaveFile = false;
+        }
+        When<Dialog_SaveConfirmation>(d => d.DialogResult = DialogResult.No);
+        WhenMessage(DialogResult.OK);
+        main.Close();
+        Application.Idle -= Answer;
+        Directory.Delete(dir, true);
+    }
+
+    // Answers the next dialog of type T with act (which closes it).
+    private void When<T>(Action<T> act) where T : Form
+    {
+        answers.Add(f => { if (!(f is T) || f.GetType().Name == "MessageBoxForm") return false; act((T)f); return true; });
+    }
+
+    // Answers the next message box with result.
+    private void WhenMessage(DialogResult result)
+    {
+        answers.Add(f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = result; return true; });
+    }
+
+    private void Answer(object sender, EventArgs e)
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        {
+            if (!f.Visible || !f.Modal || !handled.Add(f))
+            {
+                continue;
+            }
+            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
+            if (answer != null)
+            {
+                answers.Remove(answer);
+            }
+            else
+            {
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
+                f.Close();
+            }
+        }
+    }
+
+    // Mono's file dialogs are a form owned by the FileDialog: type the name and press Open/Save.
+    private void WhenFileDialog(string path)
+    {
+        answers.Add(f =>
+        {
+            if (f.GetType().Name != "DialogForm")
+            {
+                return false;
+            }
+            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Type t = typeof(FileDialog);
+            ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+            t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            return true;
+        });
+    }
+
+    private T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    private DataGridView Grid
+    {
+        get { return Find<DataGridView>(form, "LET_dataGridView"); }
+    }
+
+    private DataGridViewRow Row(string code)
+    {
+        return Grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == code);
+    }
+
+    private WrapFuncCode Code(string code)
+    {
+        return form.getFuncCodeCollection().getFuncCode(code);
+    }
+
+    private string[] VisibleCodes()
+    {
+        return Grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells[1].Value).ToArray();
+    }
+
+    private void Click(string button)
+    {
+        Find<Button>(form, button).PerformClick();
+        Application.DoEvents();
+    }
+
+    private void SelectCell(string code)
+    {
+        Grid.CurrentCell = Row(code).Cells[3];
+        Application.DoEvents();
+    }
+
+    private void SelectNode(string name)
+    {
+        TreeView tree = Find<TreeView>(form, "LET_treeView_FuncCode");
+        tree.SelectedNode = tree.Nodes.Find(name, true).First();
+        Application.DoEvents();
+    }
+
+    // Edits the value of code in the grid, as typing into the cell and leaving it does.
+    private void TypeInGrid(string code, string text)
+    {
+        SelectCell(code);
+        Grid.BeginEdit(true);
+        Grid.EditingControl.Text = text;
+        Grid.EndEdit();
+        Application.DoEvents();
+    }
+
+    // Sets the value through the setting dialog (button "Setting").
+    private void SetThroughDialog(string code, decimal value)
+    {
+        SelectCell(code);
+        When<Dialog_FuncCodeSet>(d => { d.ValueSpinBox = value; Find<Button>(d, "button_OK").PerformClick(); });
+        Click("LET_button_Setting");
+    }
+
+    private static ushort UnitValue(string code)
+    {
+        return PrdAdaptor.ReadFuncCode(1, code);
+    }
+
+    [Fact]
+    public void NewSetShowsTheModelsCodes()
+    {
+        Assert.Equal(form.getFuncCodeCollection().getSizeAllFuncCode(), Grid.Rows.Count);
+        Assert.Equal("Maximum frequency", Row("F03").Cells[2].Value);
+        Assert.Equal("60.0", Row("F03").Cells[3].Value);
+        Assert.IsType<ALRIRIO.Class.DataGridViewCustomComboBoxCell>(Row("F01").Cells[3]);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void EditThroughTheDialogAndInTheGridThenUndo()
+    {
+        SetThroughDialog("F03", 50m);
+        Assert.Equal(50.0, Code("F03").getValue());
+        Assert.Equal("50.0", Row("F03").Cells[3].Value);
+        Assert.Equal(1, Code("F03").getChangeFlg());
+
+        TypeInGrid("F07", "12.5");
+        Assert.Equal(12.5, Code("F07").getValue());
+
+        main.Returns_ToolStripMenuItem.PerformClick();
+        Assert.Equal(6.0, Code("F07").getValue());
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void GridRefusesOutOfRangeAndTakesCancelWordsAndHex()
+    {
+        TypeInGrid("F03", "600");
+        Assert.Equal(60.0, Code("F03").getValue());
+        Assert.Equal("60.0", Row("F03").Cells[3].Value);
+        Assert.Single(messages);
+
+        TypeInGrid("F11", "OFF");
+        Assert.Equal(short.MaxValue, Code("F11").getValue());
+        Assert.Equal("OFF", Row("F11").Cells[3].Value);
+
+        TypeInGrid("E45", "1234");
+        Assert.Equal(0x1234, Code("E45").getValue());
+        Assert.Equal("0x1234", Row("E45").Cells[3].Value);
+        Assert.Single(messages);
+    }
+
+    [Fact]
+    public void SettingDialogRefusesOutOfRange()
+    {
+        SelectCell("F07");
+        When<Dialog_FuncCodeSet>(d =>
+        {
+            d.ValueSpinBox = 3601m;
+            Find<Button>(d, "button_OK").PerformClick();
+            Assert.True(d.Visible);
+            Find<Button>(d, "button_Cancel").PerformClick();
+        });
+        Click("LET_button_Setting");
+        Assert.Equal(6.0, Code("F07").getValue());
+        Assert.Single(messages);
+    }
+
+    [Fact]
+    public void FactoryValuesAfterEdits()
+    {
+        SetThroughDialog("F03", 50m);
+        WhenMessage(DialogResult.OK);
+        main.InitialValue_ToolStripMenuItem.PerformClick();
+        Assert.Equal(60.0, Code("F03").getValue());
+        Assert.Equal("60.0", Row("F03").Cells[3].Value);
+    }
+
+    [Fact]
+    public void SearchAndTreeFilters()
+    {
+        When<Dialog_Retrieval>(d =>
+        {
+            d.TextBoxRetrieval = "terminal function";
+            d.RadioButtonAND = true;
+            d.AcceptButton.PerformClick();
+        });
+        main.Retrieval_ToolStripMenuItem.PerformClick();
+        Assert.Equal(new[] { "E01", "E02", "E03", "E20" }, VisibleCodes());
+
+        // Group node "P": the motor codes only.
+        SelectNode("PCode");
+        Assert.Equal(new[] { "P01", "P02", "P03", "P99" }, VisibleCodes());
+
+        // Changed values: only the edited code.
+        SelectNode("AllNode");
+        SetThroughDialog("F07", 10m);
+        SelectNode("ShipmentNode");
+        Assert.Equal(new[] { "F07" }, VisibleCodes());
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void UserListsCollectSelectedCodes()
+    {
+        Grid.ClearSelection();
+        Row("F03").Selected = true;
+        Row("F07").Selected = true;
+        SelectCell("F03");
+        Row("F07").Selected = true;
+        ContextMenuStrip menu = (ContextMenuStrip)typeof(FuncCodeForm).GetField("LET_DataGridView_MenuStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        menu.Items.Find("User1ToolStripMenuItem", true).Single().PerformClick();
+        Assert.Equal(1, Code("F03").getUserDefineBitArray() & 1);
+
+        SelectNode("User1");
+        Assert.Equal(new[] { "F03", "F07" }, VisibleCodes());
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void SaveReopenAndCsvExportImport()
+    {
+        string file = Path.Combine(dir, "set.FNL");
+        string csv = Path.Combine(dir, "set.csv");
+        SetThroughDialog("F03", 50m);
+        WhenFileDialog(file);
+        main.SaveAs_ToolStripMenuItem.PerformClick();
+        WhenFileDialog(csv);
+        main.CsvExport_ToolStripMenuItem.PerformClick();
+        Assert.Contains(File.ReadAllLines(csv), l => l.StartsWith("F03") && l.Contains("50"));
+
+        // Import the CSV into a set changed since.
+        SetThroughDialog("F03", 40m);
+        WhenFileDialog(csv);
+        WhenMessage(DialogResult.OK);
+        main.CsvImport_ToolStripMenuItem.PerformClick();
+        Assert.Equal(50.0, Code("F03").getValue());
+
+        // Reopen the saved file (closing without saving).
+        When<Dialog_SaveConfirmation>(d => d.DialogResult = DialogResult.No);
+        WhenMessage(DialogResult.OK);
+        form.Close();
+        WhenFileDialog(file);
+        main.Open_ToolStripMenuItem.PerformClick();
+        form = main.MdiChildren.OfType<FuncCodeForm>().Single();
+        Assert.Equal(50.0, Code("F03").getValue());
+        Assert.Equal("50.0", Row("F03").Cells[3].Value);
+    }
+
+    [Fact]
+    public void CompareWithAFile()
+    {
+        string file = Path.Combine(dir, "cmp.FNL");
+        SetThroughDialog("F03", 50m);
+        WhenFileDialog(file);
+        main.SaveAs_ToolStripMenuItem.PerformClick();
+        SetThroughDialog("F03", 40m);
+
+        When<Dialog_Comp>(d => Find<Button>(d, "button_File").PerformClick());
+        WhenFileDialog(file);
+        Click("LET_button_Comp");
+        Assert.Equal(new[] { "F03" }, VisibleCodes());
+        Assert.Equal("50.0", Row("F03").Cells[4].Value);
+    }
+
+    [Fact]
+    public void WriteReadAndCompareWithTheUnit()
+    {
+        // A unit whose destination (H101) is set skips the destination dialog.
+        PrdAdaptor.WriteFuncCode(1, "H101", 1);
+
+        // Write the changed codes (the first choice of the write dialog), then confirm.
+        SetThroughDialog("F03", 55m);
+        When<Dialog_FuncWriteSelect>(d => d.AcceptButton.PerformClick());
+        WhenMessage(DialogResult.OK);
+        When<InfoDialog_CommWrite>(d => { });   // closes itself when the write is done
+        Click("LET_button_Writ");
+        Assert.Equal(550, UnitValue("F03"));
+
+        // Read: the unit's value replaces the set's.
+        PrdAdaptor.WriteFuncCode(1, "F07", 123);
+        WhenMessage(DialogResult.OK);
+        When<InfoDialog_CommRead>(d => { });
+        Click("LET_button_Read");
+        Assert.Equal(12.3, Code("F07").getValue());
+        Assert.Equal("12.3", Row("F07").Cells[3].Value);
+
+        // Compare: the code the unit holds differently is listed with the unit's value.
+        PrdAdaptor.WriteFuncCode(1, "F08", 99);
+        When<Dialog_Comp>(d => Find<Button>(d, "button_Inv").PerformClick());
+        When<InfoDialog_CommRead>(d => { });
+        Click("LET_button_Comp");
+        Assert.Equal(new[] { "F08" }, VisibleCodes());
+        Assert.Equal("9.9", Row("F08").Cells[4].Value);
+        Assert.Empty(messages);
+    }
+}

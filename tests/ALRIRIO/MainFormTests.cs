@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ALRIRIO;
+using ALRIRIO.FormSource.MainForm.Dialog;
+using ALRIRIO.FormSource.MainForm.SettingFile;
+using VGX_Dialog;
+using Xunit;
+
+/// <summary>
+/// The main window as Program.Main starts it (under Xvfb): its menus and window commands, a function-code set made
+/// with New, saved with Save As, opened again with Open and from the recent-file list, and the language choice.
+/// Modal dialogs are answered from Application.Idle; a message box or dialog nobody expects is closed and noted.
+/// </summary>
+public class MainFormTests : IDisposable
+{
+    private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+    private readonly List<string> messages = new List<string>();
+    private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "mainform-" + Guid.NewGuid().ToString("N"));
+    private MainForm main;
+
+    public MainFormTests()
+    {
+        Directory.CreateDirectory(dir);
+        MainSetting.Default.SelectLanguage = "us";
+        MainSetting.Default.RegionSpecText = "Japan";
+        MainSetting.Default.OpenDirectory = dir;
+        MainSetting.Default.SaveDirectory = dir;
+        for (int i = 1; i <= 6; i++)
+        {
+            MainSetting.Default["LatestFile_" + i] = "NoFile";
+        }
+        Application.Idle += Answer;
+    }
+
+    public void Dispose()
+    {
+        if (main != null && !main.IsDisposed)
+        {
+            main.Close();
+        }
+        Application.Idle -= Answer;
+        Directory.Delete(dir, true);
+        GC.SuppressFinalize(Common._watch);
+    }
+
+    // Answers the next dialog of type T with act (which closes it).
+    private void When<T>(Action<T> act) where T : Form
+    {
+        answers.Add(f => { if (!(f is T)) return false; act((T)f); return true; });
+    }
+
+    private void Answer(object sender, EventArgs e)
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        {
+            // Progress dialogs (InfoDialog_*) close themselves when the work is done.
+            if (!f.Visible || !f.Modal || f.GetType().Name.StartsWith("InfoDialog_") || !handled.Add(f))
+            {
+                continue;
+            }
+            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
+            if (answer != null)
+            {
+                answers.Remove(answer);
+            }
+            else
+            {
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
+                f.Close();
+            }
+        }
+    }
+
+    // Mono's file dialogs are a form owned by the FileDialog: type the name and press Open/Save.
+    private void WhenFileDialog(string path)
+    {
+        answers.Add(f =>
+        {
+            if (f.GetType().Name != "DialogForm")
+            {
+                return false;
+            }
+            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Type t = typeof(FileDialog);
+            ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+            t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            return true;
+        });
+    }
+
+    private void Start()
+    {
+        main = new MainForm();
+        main.Show();
+        Application.DoEvents();
+    }
+
+    private FuncCodeForm[] FuncCodeWindows()
+    {
+        return main.MdiChildren.OfType<FuncCodeForm>().ToArray();
+    }
+
+    [Fact]
+    public void MainWindowComesUpWithMenusToolbarAndWindowCommands()
+    {
+        Start();
+
+        Assert.True(main.menuStrip.Visible && main.ToolStrip.Visible);
+        Assert.Equal(8, main.menuStrip.Items.Count);
+        Assert.Equal(new[] { "Japan", "Global" }, main.RegionSpec_ToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+        Assert.True(main.English_ToolStripMenuItem.Checked);
+
+        // The easy menu opens at the first start; its buttons run the main window's commands.
+        EasyMenuForm easy = main.MdiChildren.OfType<EasyMenuForm>().Single();
+        Assert.Contains(easy.Controls[0].Controls.Cast<Control>(), b => b.Text == main.FuncCodeSet_ToolStripMenuItem.Text.Replace("&", ""));
+        main.EasyMenu_ToolStripMenuItem.PerformClick();
+        Assert.Single(main.MdiChildren.OfType<EasyMenuForm>());
+
+        main.TileVertical_ToolStripMenuItem.PerformClick();
+        main.CasCadeToolStripMenuItem.PerformClick();
+        main.Close_ToolStripMenuItem.PerformClick();
+        Application.DoEvents();
+        Assert.Empty(main.MdiChildren);
+        Assert.False(main.Close_ToolStripMenuItem.Enabled);
+        Assert.False(main.Print_ToolStripButton.Enabled);
+
+        main.Main_ToolStripMenuItem.PerformClick();
+        Assert.False(main.ToolStrip.Visible);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void NewSaveAsOpenAndRecentFiles()
+    {
+        Start();
+        string file = Path.Combine(dir, "set1.FNL");
+
+        // New: the model dialog with its defaults (GP-1), OK.
+        When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
+        main.New_ToolStripMenuItem.PerformClick();
+        FuncCodeForm made = FuncCodeWindows().Single();
+        made.Activate();
+        Application.DoEvents();
+        Assert.True(main.Save_ToolStripMenuItem.Enabled && main.Edit_ToolStripMenuItem.Visible);
+
+        // Save As puts the file at the top of the recent files.
+        WhenFileDialog(file);
+        main.SaveAs_ToolStripMenuItem.PerformClick();
+        Assert.True(File.Exists(file));
+        Assert.Equal(file, MainSetting.Default.LatestFile_1);
+        Assert.True(main.LatestFile1_toolStripMenuItem.Available);
+        made.Close();
+
+        // Open
+        WhenFileDialog(file);
+        main.Open_ToolStripMenuItem.PerformClick();
+        Assert.EndsWith("set1.FNL", FuncCodeWindows().Single().FuncCodeName);
+
+        // Recent file 1 opens it again; a recent file that is gone is dropped from the list.
+        main.LatestFile1_toolStripMenuItem.PerformClick();
+        Assert.Equal(2, FuncCodeWindows().Length);
+        MainSetting.Default.LatestFile_2 = MainSetting.Default.LatestFile_1;
+        MainSetting.Default.LatestFile_1 = Path.Combine(dir, "gone.FNL");
+        main.LatestFile1_toolStripMenuItem.PerformClick();
+        Assert.Equal(file, MainSetting.Default.LatestFile_1);
+        Assert.Equal("NoFile", MainSetting.Default.LatestFile_2);
+        Assert.Single(messages);
+    }
+
+    [Fact]
+    public void FunctionCodeMenuReadsTheSetOfAUnit()
+    {
+        Start();
+        When<Dialog_FileOrAmp>(d => d.Controls.OfType<Button>().Single(b => b.Text == ALRIRIO.Properties.Resources.Str_InvRead).PerformClick());
+        main.FuncCodeSet_ToolStripMenuItem.PerformClick();
+
+        Assert.Equal("Function1", FuncCodeWindows().Single().FuncCodeName);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void LanguageChoiceAppliesAtTheNextStart()
+    {
+        // First start: the language dialog stores the choice.
+        MainSetting.Default.SelectLanguage = "init";
+        InitializationLanguageForm first = new InitializationLanguageForm();
+        first.Controls.Find("LanguagecomboBox", true).OfType<ComboBox>().Single().SelectedIndex = 0;
+        first.GetType().GetMethod("OKbutton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first, new object[] { null, EventArgs.Empty });
+        Assert.Equal("ja", MainSetting.Default.SelectLanguage);
+
+        Start();
+        Assert.Equal("ja-JP", Thread.CurrentThread.CurrentUICulture.Name);
+        Assert.True(main.Japanese_ToolStripMenuItem.Checked);
+
+        // The menu stores the new language; the running window keeps its own.
+        main.English_ToolStripMenuItem.PerformClick();
+        Assert.Equal("us", MainSetting.Default.SelectLanguage);
+        Assert.False(main.Japanese_ToolStripMenuItem.Checked);
+        main.Close();
+
+        Start();
+        Assert.Equal("en", Thread.CurrentThread.CurrentUICulture.Name);
+        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+    }
+}
