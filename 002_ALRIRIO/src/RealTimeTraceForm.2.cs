@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Runtime.Serialization.Json;
 using System.Xml.Serialization;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading;
 using System.Timers;
 
@@ -92,7 +91,7 @@ namespace ALRIRIO
             if (bFileOpen == false)
             {
                 API.Loader_Com_StateReady();
-                ConnectionForm.stConnectedSetData_View stConnectedSetData = default(ConnectionForm.stConnectedSetData_View);
+                FormSource.ConnectionForm.stConnectedSetData_View stConnectedSetData = default(FormSource.ConnectionForm.stConnectedSetData_View);
                 API.Loader_Com_ConectSetSet(ref stConnectedSetData);
             }
 

@@ -83,7 +83,7 @@ using System;
         /// <summary>
         /// 値を設定する。値が変われば変更フラグを立てる。表示単位の切替元になるコードなら単位を付け替える。
         /// </summary>
-        public void setValue(double value, int nInitState)
+        public void setValue(double value, int nInitState = 0)
         {
                 unsafe
                 {
