@@ -24,7 +24,14 @@ namespace ALRIRIO
         {
             _watch.Stop();
 
-            Console.WriteLine("end : " + _watch.ElapsedMilliseconds.ToString() + "ms");
+            // At process or domain end the console stream may be finalized first (Mono): it no longer writes.
+            try
+            {
+                Console.WriteLine("end : " + _watch.ElapsedMilliseconds.ToString() + "ms");
+            }
+            catch (NotSupportedException)
+            {
+            }
         }
 
         public void Start()

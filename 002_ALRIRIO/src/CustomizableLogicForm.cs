@@ -3827,12 +3827,12 @@ namespace ALRIRIO
                 CustomizableLogicGlobal.Clipboard.Clear();
             }
 
-            // リストのクリアを行う
-            this.m_assignList.Clear();
-            this.m_tabSymbolList.Clear();
-            this.m_monitorControlList.Clear();
-            this.m_traceControlList.Clear();
-            this.m_compareResult.Clear();
+            // リストのクリアを行う (Mono disposes an MDI child, which clears them, before FormClosed)
+            this.m_assignList?.Clear();
+            this.m_tabSymbolList?.Clear();
+            this.m_monitorControlList?.Clear();
+            this.m_traceControlList?.Clear();
+            this.m_compareResult?.Clear();
 
             //各プロジェクトに使用されている場合実施しない
             if (FindInstance(this).Count == 0)

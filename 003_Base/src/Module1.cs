@@ -135,13 +135,14 @@ internal static unsafe partial class Module1
         return int.TryParse(Utility.ReadStringFromIniFile(ini, "LOADER", key), out v) ? v : 0;
     }
 
-    /// <summary>データフォーマットの小数点位置（0:整数 1:0.1 2:0.01 3:ビット）</summary>
+    /// <summary>データフォーマットの小数点位置（ToDispString_MEGA の番号: 1,2 整数 3,4 0.1 5,6 0.01 7,8 0.001）</summary>
     public static int srvPrd_wDecimalPoint_XRd(ushort format, double maxFrequency)
     {
         switch (format)
         {
-            case 1: return 1;
-            case 2: return 2;
+            case 3: case 4: return 1;
+            case 5: case 6: case 11: case 22: case 23: return 2;
+            case 7: case 8: return 3;
             default: return 0;
         }
     }

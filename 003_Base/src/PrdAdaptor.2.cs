@@ -246,7 +246,7 @@ public partial class PrdAdaptor
 
     #endregion
 
-    #region データフォーマット変換（0:整数 1:0.1 刻み 2:0.01 刻み 3:ビット）
+    #region データフォーマット変換（1:整数 3:0.1 刻み 5:0.01 刻み。Module1.srvPrd_wDecimalPoint_XRd）
 
     public static int GetDecimalPoint(int kisyu, UInt16 dataFormat)
     {
@@ -271,10 +271,6 @@ public partial class PrdAdaptor
 
     public static string ToMegaDataFormatString(UInt16 value, UInt16 format, UInt16 region, UInt16 capacity, UInt16 maxFrequency)
     {
-        if (format == 3)
-        {
-            return value.ToString("X4");
-        }
         return ToDouble(value, format).ToString("F" + Module1.srvPrd_wDecimalPoint_XRd(format, maxFrequency));
     }
 

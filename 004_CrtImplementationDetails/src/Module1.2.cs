@@ -150,7 +150,7 @@ internal static unsafe partial class Module1
         }
 
         /// <summary>
-        /// アンプ index (接続インバータ一覧 "INV01   1 GP-1" の順番) → 局番 (2 つ目の欄)。一覧に無ければ -1。
+        /// アンプ index (接続インバータ一覧 "No.01[  1]GP1" の順番) → 局番 ([] の間)。一覧に無ければ -1。
         /// </summary>
         internal static int ampToKyoku(int amp)
         {
@@ -160,16 +160,16 @@ internal static unsafe partial class Module1
                         return -1;
                 }
                 string[] entries = list.Split(',');
-                string[] fields = (amp < entries.Length) ? entries[amp].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                string[] fields = (amp < entries.Length) ? entries[amp].Split('[', ']') : new string[0];
                 int kyoku;
-                if (fields.Length < 2 || !int.TryParse(fields[1], out kyoku))
+                if (fields.Length < 2 || !int.TryParse(fields[1].Trim(), out kyoku))
                 {
                         return -1;
                 }
                 return kyoku;
         }
 
-        /// <summary>アンプ index の接続一覧の表示 ("INV01   1 GP-1")。無ければ ""。</summary>
+        /// <summary>アンプ index の接続一覧の表示 ("No.01[  1]GP1")。無ければ ""。</summary>
         internal static string ampName(int amp)
         {
                 string list = callString(b => Loader_Func_ConnectInvList_Get(b));

@@ -259,7 +259,7 @@ public partial class WrapFuncCodeCollection
                 ok &= Module1.setText(e->szLockCode, SPrdSdSy_Data.LOCKCODE_SIZE, get("Lock"));
 
                 int format = toInt(get("Format"), 0, ref ok);
-                e->nDataFormat = (ushort)format;
+                e->nDataFormat = toDataFormat(format);
                 e->byDecimal = (byte)toInt(get("Decimal"), (format == 1 || format == 2) ? format : 0, ref ok);
                 e->byHexFlg = (byte)toInt(get("Hex"), (format == 3) ? 1 : 0, ref ok);
                 e->dFuncDefaultVal_min = toDouble(get("Min"), 0, ref ok);
@@ -288,7 +288,8 @@ public partial class WrapFuncCodeCollection
                 e->byPWCompZokuseiFlg = (byte)toInt(get("PWComp"), 0, ref ok);
                 e->byDataCopy = (byte)toInt(get("Copy"), 0, ref ok);
                 e->byTuningFlg = (byte)toInt(get("Tuning"), 0, ref ok);
-                e->nZokusei = (ushort)toInt(get("Zokusei"), 0, ref ok);
+                // 属性: 上位バイト = 小数桁 (FuncCodeForm が setDecimal に使う)、下位 = データフォーマット。0 はソフトバージョン扱い。
+                e->nZokusei = (ushort)toInt(get("Zokusei"), (e->byDecimal << 8) | e->nDataFormat, ref ok);
                 string[] unlock = get("Unlock").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 e->byLockedFlg = (byte)((get("Lock") != "") ? 1 : 0);
                 e->nNumOfUnlockValue = Math.Min(unlock.Length, SPrdSdSy_Data.UNLOCK_MAX);
@@ -301,6 +302,21 @@ public partial class WrapFuncCodeCollection
                         ok = (e->byCancelBitArray != 0 && e->dFuncDefaultVal == short.MaxValue) && ok;
                 }
                 return ok;
+        }
+
+        /// <summary>
+        /// 定義ファイルの Format 列 (0 整数, 1 0.1 刻み, 2 0.01 刻み, 3 16 進ワード) → プログラムのデータフォーマット番号
+        /// (ToDispString_MEGA / srvPrd_wDecimalPoint_XRd: 1 整数, 3 0.1 刻み, 5 0.01 刻み。16 進は整数ワードを byHexFlg で表示)。
+        /// </summary>
+        private static ushort toDataFormat(int format)
+        {
+                return (ushort)((format == 1) ? 3 : (format == 2) ? 5 : 1);
+        }
+
+        /// <summary>toDataFormat の逆 (定義一覧ファイルの Format 列)。</summary>
+        private static unsafe int toDefineFormat(SPrdSdSy_Data* e)
+        {
+                return (e->byHexFlg == 1) ? 3 : (e->nDataFormat == 3) ? 1 : (e->nDataFormat == 5) ? 2 : 0;
         }
 
         /// <summary>
@@ -350,7 +366,7 @@ public partial class WrapFuncCodeCollection
                                 }
                                 string[] row =
                                 {
-                                        Module1.getCode(e), Module1.getText(e->szName, SPrdSdSy_Data.NAME_SIZE), e->nDataFormat.ToString(),
+                                        Module1.getCode(e), Module1.getText(e->szName, SPrdSdSy_Data.NAME_SIZE), toDefineFormat(e).ToString(),
                                         e->byDecimal.ToString(), e->byHexFlg.ToString(), num(e->dFuncDefaultVal_min), num(e->dFuncDefaultVal_max),
                                         num(e->dFuncDefaultVal), num(e->dFuncDefaultVal_JP), num(e->dFuncDefaultVal_JE), num(e->dFuncDefaultVal_CN),
                                         num(e->dFuncDefaultVal_EN), num(e->dFuncDefaultVal_UX), num(e->dFuncDefaultVal_Mitavik),

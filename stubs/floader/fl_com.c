@@ -356,8 +356,9 @@ int Loader_Func_ConnectInvList_Get(char *pszAmpList)
             fl_model_t m;
             if (fl_dev_reachable(e.nID, &model, NULL) && fl_model(model, &m)) fl_copy(e.name, sizeof e.name, m.name);
         }
-        /* the unit ID stands right-aligned in characters 6-8 */
-        snprintf(item, sizeof item, "%sINV%02d %3d %s", n ? "," : "", n + 1, e.nID, e.name);
+        /* "No.<list no.>[<unit ID>]<name>": callers take the list number between '.' and '[', the ID between
+           the brackets or from characters 6-8 */
+        snprintf(item, sizeof item, "%sNo.%02d[%3d]%s", n ? "," : "", n + 1, e.nID, e.name);
         strncat(out, item, sizeof out - strlen(out) - 1);
         n++;
     }

@@ -3,6 +3,8 @@
    it, answers reads (unwritten codes: its model file's [DeviceDefault], else 0), reports identity codes from
    its model and monitor values (output frequency ramping toward the command, current, voltage, run status,
    alarms and history) derived from its state and the monotonic clock, and takes trace samples of the same.
+   Each alarm also fills trace-back bank 0 (older banks move down): status, date/time and alarm code, read for
+   the bank the select code names ([Device] TraceBack).
    The codes for each role are named in the model file's [Device] section (DATA.md). */
 #include <ctype.h>
 #include <math.h>
@@ -20,6 +22,8 @@
 #define TRACE_CAP 65536                 /* samples kept per unit between two Trace_Read calls */
 #define HISTORY 4
 #define ALARM_DATA 3                    /* output frequency, current, voltage kept with each alarm */
+#define BANKS 3                         /* trace-back banks, latest alarm first */
+#define BANK_CODES 6                    /* [Device] TraceBack: select, status, date 1-3, alarm code */
 
 enum role {
     /* read-only: identity and monitor */
@@ -31,7 +35,8 @@ enum role {
     R_FREQ_CMD = R_READONLY_END, R_RUN_CMD, R_ALARM_RESET, R_LINK_FUNC, R_ALARM_INIT, R_ALARM_RAISE,
     R_MAX_FREQ, R_ACCEL, R_DECEL,
     R_COUNT, R_NONE = -1,
-    R_ALARM_DATA = 100                  /* + index in [Device] AlarmData */
+    R_ALARM_DATA = 100,                 /* + index in [Device] AlarmData */
+    R_BANK = 200                        /* + index in [Device] TraceBack */
 };
 
 static const char *const role_keys[R_COUNT] = {
@@ -56,6 +61,8 @@ typedef struct {
     double t0, f0, target;
     int alarm, history[HISTORY], alarm_count;
     unsigned short alarm_data[HISTORY][ALARM_DATA];
+    char bank_code[BANK_CODES][CODE_LEN];
+    struct { int alarm; time_t when; } bank[BANKS];
     /* trace */
     int tracing, nch, ch_role[TRACE_MAX_CH];
     char ch_code[TRACE_MAX_CH][CODE_LEN];
@@ -115,6 +122,9 @@ static unit_t *create_unit(int id, const int v[4])
     fl_ini_get(u->m.model_file, "Device", "AlarmData", list, sizeof list);
     int nf = list[0] ? fl_split(list, f, HISTORY * ALARM_DATA) : 0;
     for (int i = 0; i < nf; i++) fl_copy(u->alarm_data_code[i], CODE_LEN, f[i]);
+    fl_ini_get(u->m.model_file, "Device", "TraceBack", list, sizeof list);
+    nf = list[0] ? fl_split(list, f, BANK_CODES) : 0;
+    for (int i = 0; i < nf; i++) fl_copy(u->bank_code[i], CODE_LEN, f[i]);
     char (*keys)[32] = malloc(sizeof(char[32]) * 512);
     char (*values)[128] = malloc(sizeof(char[128]) * 512);
     int n = fl_ini_keys(u->m.model_file, "DeviceDefault", keys, values, 512);
@@ -191,6 +201,8 @@ static int role_of(const unit_t *u, const char *code)
         if (u->role_code[r][0] && strcmp(u->role_code[r], code) == 0) return r;
     for (int i = 0; i < HISTORY * ALARM_DATA; i++)
         if (u->alarm_data_code[i][0] && strcmp(u->alarm_data_code[i], code) == 0) return R_ALARM_DATA + i;
+    for (int i = 1; i < BANK_CODES; i++)
+        if (u->bank_code[i][0] && strcmp(u->bank_code[i], code) == 0) return R_BANK + i;
     return R_NONE;
 }
 
@@ -330,6 +342,20 @@ static unsigned short value_at(const unit_t *u, int role, const char *code, doub
     case R_ALARM_COUNT: return (unsigned short)u->alarm_count;
     default: break;
     }
+    if (role >= R_BANK) {
+        /* date 1: year-2000 | month, date 2: day | hour, date 3: minute | second (high | low byte) */
+        int b = stored(u, u->bank_code[0]);
+        if (b < 0 || b >= BANKS || !u->bank[b].alarm) return 0;
+        struct tm tm;
+        localtime_r(&u->bank[b].when, &tm);
+        switch (role - R_BANK) {
+        case 1: return 1;
+        case 2: return (unsigned short)(((tm.tm_year - 100) & 0xFF) << 8 | (tm.tm_mon + 1));
+        case 3: return (unsigned short)(tm.tm_mday << 8 | tm.tm_hour);
+        case 4: return (unsigned short)(tm.tm_min << 8 | tm.tm_sec);
+        default: return (unsigned short)u->bank[b].alarm;
+        }
+    }
     if (role >= R_ALARM_DATA) {
         int i = role - R_ALARM_DATA;
         return u->alarm_data[i / ALARM_DATA][i % ALARM_DATA];
@@ -389,6 +415,9 @@ static void raise_alarm(unit_t *u, int code, double t)
     memmove(u->history + 1, u->history, sizeof(int) * (HISTORY - 1));
     u->history[0] = code;
     u->alarm_count++;
+    memmove(u->bank + 1, u->bank, sizeof u->bank[0] * (BANKS - 1));
+    u->bank[0].alarm = code;
+    u->bank[0].when = time(NULL);
     u->f0 = 0;                          /* an alarm cuts the output at once */
 }
 

@@ -46,7 +46,8 @@ internal sealed class DialogAnswers : IDisposable
         });
     }
 
-    // Mono's file dialogs are a form owned by the FileDialog: type the name and press Open/Save.
+    // Mono's file dialogs are a form owned by the FileDialog: go to the file's folder (the default one, the desktop,
+    // may not exist), type the name and press Open/Save.
     public void WhenFileDialog(string path)
     {
         answers.Add(f =>
@@ -54,6 +55,7 @@ internal sealed class DialogAnswers : IDisposable
             if (f.GetType().Name != "DialogForm") return false;
             object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             Type t = typeof(FileDialog);
+            t.GetMethod("SetFileAndDirectory", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { path });
             ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
             t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
             return true;
@@ -82,13 +84,11 @@ internal sealed class DialogAnswers : IDisposable
     {
         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
         {
-            Console.Error.WriteLine("DBGF " + f.GetType().Name + " v=" + f.Visible + " m=" + f.Modal);
             if (!f.Visible || !f.Modal || !handled.Add(f))
             {
                 continue;
             }
-            Func<Form, bool> answer;
-            try { answer = answers.FirstOrDefault(a => a(f)); } catch (Exception ex) { Console.Error.WriteLine("DBGX " + ex); throw; }
+            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
             if (answer != null)
             {
                 answers.Remove(answer);
@@ -218,15 +218,13 @@ public class ConnectionTests : IDisposable
         Assert.Equal(new[] { 1, 2, 3, 9 }, lines.Select(l => l.nID));
         Assert.Equal(new[] { 2, 2, 1, 1 }, lines.Select(l => l.nState));
         Assert.Equal("Line 9", lines[3].szName);
-        Assert.Equal(new[] { "INV01   1 GP-1", "INV02   2 EV-1", "INV03   9 Line 9" }, API.GetConnectionInverterList());
+        Assert.Equal(new[] { "No.01[  1]GP1", "No.02[  2]EV1", "No.03[  9]Line 9" }, API.GetConnectionInverterList());
 
-        // The main window's connection check shows the first checked unit as connected.
-        DateTime end = DateTime.Now.AddSeconds(5);
-        while (!main.label_OnlineStatus.Text.EndsWith("Connected") && DateTime.Now < end)
-        {
-            Application.DoEvents();
-        }
-        Assert.Equal("Station 1: Connected", main.label_OnlineStatus.Text);
+        // The main window's connection check visits the checked units in turn and shows each one's state.
+        HashSet<string> shown = new HashSet<string>();
+        string[] expected = { "Station 1: Connected", "Station 2: Connected", "Station 4: Not connected" };
+        Assert.True(DialogAnswers.Until(() => { shown.Add(main.label_OnlineStatus.Text); return expected.All(e => shown.Any(t => t.StartsWith(e))); }, 8),
+            string.Join(" / ", shown));
         Assert.Empty(dialogs.Messages);
     }
 
@@ -265,7 +263,27 @@ public class ConnectionTests : IDisposable
         Assert.Equal(1, api.getState(0, ref model));
         Assert.Equal("", model);
         Assert.Equal(2, api.getState(1, ref model));
-        Assert.Equal("GP-1", model);
+        Assert.Equal("GP1", model);
         Assert.Equal("Not connected", api.getData().dataLines[0].getDispState());
+    }
+
+    [Fact]
+    public void InverterDateTimeIsSentAndReadBack()
+    {
+        Start();
+        dialogs.Messages.Clear();
+        string read = null;
+        dialogs.When<VGX_Dialog.Dialog_InvDateTime>(d =>
+        {
+            DialogAnswers.Find<DateTimePicker>(d, "dateTimePicker_Send").Value = new DateTime(2030, 4, 5, 6, 7, 8);
+            DialogAnswers.Find<Button>(d, "button_Send").PerformClick();
+            DialogAnswers.Find<Button>(d, "button_Read").PerformClick();
+            read = DialogAnswers.Find<TextBox>(d, "textBox_InvTime").Text;
+            d.Close();
+        });
+        main.DateTime_ToolStripMenuItem.PerformClick();
+        Assert.Equal("2030/04/05 06:07:08", read);
+        Assert.Equal(new[] { "The date and time have been sent." }, dialogs.Messages);
+        Assert.Equal(2030, PrdAdaptor.ReadFuncCode(1, "H140"));
     }
 }

@@ -10,14 +10,14 @@ using ALRIRIO.FormSource.MainForm.SettingFile;
 using Xunit;
 
 /// <summary>
-/// The customizable-logic editor as the main window starts it (Customizable Logic menu, under Xvfb) on the CL-1 model:
+/// The customizable-logic editor as the main window starts it (Customizable Logic menu, under Xvfb) on the CL1 model:
 /// a new project, symbols dropped from the toolbox and linked, function codes assigned, saved and opened again,
-/// compared with and written to simulated unit 3 (CL-1) of the FLoader stand-in, and the monitor.
+/// compared with and written to simulated unit 3 (CL1) of the FLoader stand-in, and the monitor.
 /// Modal dialogs are answered from Application.Idle; a message box nobody expects is closed and noted.
 /// </summary>
 public class CustomizableLogicEditorTests : IDisposable
 {
-    private const short KYOKU = 3;  // FLoaderSim.ini: Unit3 is a CL-1
+    private const short KYOKU = 3;  // FLoaderSim.ini: Unit3 is a CL1
     private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
     private readonly List<string> messages = new List<string>();
     private readonly HashSet<Form> handled = new HashSet<Form>();
@@ -31,6 +31,13 @@ public class CustomizableLogicEditorTests : IDisposable
         // As under Application.Run: the workers report back on this (the UI) thread.
         System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         Application.Idle += Answer;
+        Application.ThreadException += NoteException;
+    }
+
+    // An exception a window's message handler throws is noted (Mono would otherwise end the message loop).
+    private void NoteException(object sender, System.Threading.ThreadExceptionEventArgs e)
+    {
+        messages.Add(e.Exception.GetType().Name);
     }
 
     public void Dispose()
@@ -44,6 +51,8 @@ public class CustomizableLogicEditorTests : IDisposable
             main.Close();
         }
         Application.Idle -= Answer;
+        Application.ThreadException -= NoteException;
+        API.ChangeTargetInverter(0);    // the region dialog made unit 3 the target (kept in FLoaderCom.ini): back to the first
         Directory.Delete(dir, true);
     }
 
@@ -96,7 +105,7 @@ public class CustomizableLogicEditorTests : IDisposable
         return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(target, args);
     }
 
-    // Customizable Logic menu -> start dialog (new or open) -> for a new project the model dialog (CL-1 defaults).
+    // Customizable Logic menu -> start dialog (new or open) -> for a new project the model dialog (CL1 defaults).
     private CustomizableLogicForm OpenEditor(string openPath)
     {
         if (main == null)
@@ -186,7 +195,7 @@ public class CustomizableLogicEditorTests : IDisposable
     }
 
 
-    // Target of compare/write/monitor: the CL-1 unit in the connected-inverter list.
+    // Target of compare/write/monitor: the CL1 unit in the connected-inverter list.
     private static void SelectUnit(CustomizableLogicForm form)
     {
         INVTargetComboBox target = (INVTargetComboBox)form.GetType().GetField("comboBox_INV_Target", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -244,7 +253,7 @@ public class CustomizableLogicEditorTests : IDisposable
     public void NewProjectPlaceLinkAndAssign()
     {
         CustomizableLogicForm form = OpenEditor(null);
-        Assert.Equal(3, form.InverterInfo.Kisyu.KisyuCode);     // CL-1
+        Assert.Equal(3, form.InverterInfo.Kisyu.KisyuCode);     // CL1
         Assert.NotNull(form.KisyuIni);
 
         CustomizableLogicLogicControl and = PlaceAndLink(form);
@@ -329,6 +338,22 @@ public class CustomizableLogicEditorTests : IDisposable
 
         main.CustomizableLogic_Monitor_ToolStripButton.PerformClick();
         WaitFor(() => !form.IsMonitoring);
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void ClosingTheProgramAsksToSaveTheProject()
+    {
+        CustomizableLogicForm form = OpenEditor(null);
+        PlaceAndLink(form);
+        WhenMessage(DialogResult.Cancel);   // save the changes? Cancel: the program stays open
+        main.Close();
+        Application.DoEvents();
+        Assert.False(main.IsDisposed);
+        WhenMessage(DialogResult.No);       // No: closes without saving
+        main.Close();
+        Application.DoEvents();
+        Assert.True(main.IsDisposed);
         Assert.Empty(messages);
     }
 

@@ -9,7 +9,7 @@ using ALRIRIO.FormSource.MainForm.SettingFile;
 using Xunit;
 
 /// <summary>
-/// The drive monitor (D1-D6) on simulated unit 1 (GP-1): live values, alarm history, CSV, alarm reset. The main
+/// The drive monitor (D1-D6) on simulated unit 1 (GP1): live values, alarm history, CSV, alarm reset. The main
 /// window's periodic connection check is off here, so only the monitor talks to the unit.
 /// </summary>
 public class DriveMonitorTests : IDisposable
@@ -25,9 +25,20 @@ public class DriveMonitorTests : IDisposable
         MainSetting.Default.SelectLanguage = "us";
         MainSetting.Default.RegionSpecText = "Japan";
         API.Loader_Com_ConectCheckSet(false);
-        // Fast ramps (0.5 s) so the unit reaches its set frequency quickly.
-        PrdAdaptor.WriteFuncCode(1, "F07", 5);
-        PrdAdaptor.WriteFuncCode(1, "F08", 5);
+        Unit1AtRest(5);
+    }
+
+    // Unit 1 is the target, stopped, without alarm, run and frequency by link; ramp time in 0.1 s (0.5 s here:
+    // the unit reaches its set frequency quickly).
+    internal static void Unit1AtRest(ushort ramp)
+    {
+        API.ChangeTargetInverter(0);
+        foreach (string[] code in new[] { new[] { "S06", "0" }, new[] { "S01", "0" }, new[] { "S14", "1" }, new[] { "H30", "3" } })
+        {
+            PrdAdaptor.WriteFuncCode(1, code[0], ushort.Parse(code[1]));
+        }
+        PrdAdaptor.WriteFuncCode(1, "F07", ramp);
+        PrdAdaptor.WriteFuncCode(1, "F08", ramp);
     }
 
     public void Dispose()
@@ -37,11 +48,7 @@ public class DriveMonitorTests : IDisposable
             main.Close();
         }
         dialogs.Dispose();
-        PrdAdaptor.WriteFuncCode(1, "S06", 0);
-        PrdAdaptor.WriteFuncCode(1, "S01", 0);
-        PrdAdaptor.WriteFuncCode(1, "S14", 1);
-        PrdAdaptor.WriteFuncCode(1, "F07", 60);
-        PrdAdaptor.WriteFuncCode(1, "F08", 60);
+        Unit1AtRest(60);
         API.Loader_Com_ConectCheckSet(true);
         Directory.Delete(dir, true);
     }
@@ -79,7 +86,7 @@ public class DriveMonitorTests : IDisposable
         OpenMonitor();
 
         ShowTab(1);
-        Assert.True(DialogAnswers.Until(() => Cell("systemGridView", 0) == "GP-1 2.2kW Japan"), Cell("systemGridView", 0));
+        Assert.True(DialogAnswers.Until(() => Cell("systemGridView", 0) == "GP1 2.2kW Japan"), Cell("systemGridView", 0));
         ShowTab(3);
         Assert.True(DialogAnswers.Until(() => Cell("operationGridView", 0) == "30.00"), Cell("operationGridView", 0));
         Assert.Equal("0021", Cell("operationGridView", 5));   // run status: forward, at speed

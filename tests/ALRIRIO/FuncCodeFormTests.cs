@@ -10,9 +10,9 @@ using VGX_Dialog;
 using Xunit;
 
 /// <summary>
-/// The function-code window (FuncCodeForm) for a new GP-1 set in the main window, driven under Xvfb through its
+/// The function-code window (FuncCodeForm) for a new GP1 set in the main window, driven under Xvfb through its
 /// buttons, menus, tree and dialogs: editing, undo, factory values, search, tree filters, user lists, files, CSV,
-/// comparisons, and reading/writing/comparing the simulated unit 1 (GP-1) of the FLoader stand-in.
+/// comparisons, and reading/writing/comparing the simulated unit 1 (GP1) of the FLoader stand-in.
 /// Modal dialogs are answered from Application.Idle; a message box nobody expects is closed (Cancel) and noted.
 /// </summary>
 public class FuncCodeFormTests : IDisposable
@@ -109,6 +109,11 @@ public class FuncCodeFormTests : IDisposable
     private T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    private static IEnumerable<Control> Descendants(Control parent)
+    {
+        return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
 
     private DataGridView Grid
@@ -360,5 +365,26 @@ public class FuncCodeFormTests : IDisposable
         Assert.Equal(new[] { "F08" }, VisibleCodes());
         Assert.Equal("9.9", Row("F08").Cells[4].Value);
         Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void FunctionalSafetyUnlockNeedsTheUnitsPassword()
+    {
+        // The password is the unit's (XLoader.ini [FuncSafety] PasswordCode); a wrong one keeps the dialog open.
+        PrdAdaptor.WriteFuncCode(1, "SF01", 1234);
+        When<Dialog_FuncSafeUnlock>(d =>
+        {
+            TextBox password = Descendants(d).OfType<TextBox>().Single();
+            password.Text = "1111";
+            d.AcceptButton.PerformClick();
+            Assert.True(d.Visible);
+            password.Text = "1234";
+            d.AcceptButton.PerformClick();
+        });
+        WhenMessage(DialogResult.OK);
+        WhenMessage(DialogResult.OK);
+        main.FuncSafe_ToolStripMenuItem.PerformClick();
+        Assert.Equal(FuncCodeForm.SECRET_FUNCSAFE_STATE.FUNCSAFE, typeof(FuncCodeForm).GetField("stateSecretFuncSafe", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+        Assert.Empty(answers);
     }
 }

@@ -47,7 +47,6 @@ public class MainFormTests : IDisposable
         }
         Application.Idle -= Answer;
         Directory.Delete(dir, true);
-        GC.SuppressFinalize(Common._watch);
     }
 
     // Answers the next dialog of type T with act (which closes it).
@@ -143,7 +142,7 @@ public class MainFormTests : IDisposable
         Start();
         string file = Path.Combine(dir, "set1.FNL");
 
-        // New: the model dialog with its defaults (GP-1), OK.
+        // New: the model dialog with its defaults (GP1), OK.
         When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
         main.New_ToolStripMenuItem.PerformClick();
         FuncCodeForm made = FuncCodeWindows().Single();

@@ -14,7 +14,7 @@ public class SharedLayerTests
     public void ModelIniPathComesFromXLoaderIni()
     {
         MainSetting.Default.Language = "ja";
-        string path = Common.GetKisyuIniPath(2);    // CL-1
+        string path = Common.GetKisyuIniPath(2);    // CL1
         Assert.EndsWith("InverterCL1\\CL1_ja-jp.ini", path);
         Assert.Equal("H121", new CIniReadCustom(path).GetIniString("PasswordProtect", "FncK221"));
     }
@@ -52,7 +52,7 @@ public class SharedLayerTests
         CustomizableLogicIni.Read();
         Assert.Equal(5, CustomizableLogicIni.CSTMINF.MaxNestFB);
 
-        // The customizable model of the loader (CL-1) is a key of the settings, as Dialog_Initialization checks it.
+        // The customizable model of the loader (CL1) is a key of the settings, as Dialog_Initialization checks it.
         ushort kisyu, generation, optional, kisyuId;
         API.ToFormat17Kisyu(2, out kisyu, out generation, out optional, out kisyuId);
         CustomizableLogicKisyuInfo info = new CustomizableLogicKisyuInfo { KisyuCode = kisyu, GenerationCode = generation, LiftType = optional, KisyuIdCode = kisyuId };
@@ -67,8 +67,8 @@ public class SharedLayerTests
     [Fact]
     public void ModelListsComeFromTheLoader()
     {
-        Assert.Equal(new[] { "GP-1", "EV-1", "CL-1" }, API.GetModelList());
-        Assert.Equal(new[] { "CL-1" }, API.GetCustomizableModelList());
+        Assert.Equal(new[] { "GP1", "EV1", "CL1" }, API.GetModelList());
+        Assert.Equal(new[] { "CL1" }, API.GetCustomizableModelList());
         Assert.Equal(new[] { "Japan", "Europe", "America" }, API.GetRegionList(2));
         Assert.Equal(new[] { "200V", "400V" }, API.GetVoltageList(0, 2));
         Assert.Equal(new[] { "0.4kW", "0.75kW", "1.5kW", "2.2kW" }, API.GetCapacityList(0, 2, 0));

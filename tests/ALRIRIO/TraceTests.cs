@@ -14,7 +14,7 @@ using VGX_RTM_Dialog;
 using Xunit;
 
 /// <summary>
-/// The trace window as the main window opens it, on simulated unit 1 (GP-1): a real-time trace of a running unit,
+/// The trace window as the main window opens it, on simulated unit 1 (GP1): a real-time trace of a running unit,
 /// the conditions and display dialogs, save and reopen, the cursors, the trace-back banks, and the checks of the
 /// file open path. Modal dialogs are answered from Application.Idle; one nobody expects is closed and noted.
 /// </summary>
@@ -35,7 +35,7 @@ public class TraceTests : IDisposable
         MainSetting.Default.SelectLanguage = "us";
         MainSetting.Default.Language = "us";
         MainSetting.Default.RegionSpecText = "Japan";
-        MainSetting.Default.CurrentInv = "GP-1";
+        MainSetting.Default.CurrentInv = "GP1";
         // Unit 1 with its destination set (else the model dialog comes first), stopped, no alarm.
         PrdAdaptor.WriteFuncCode(1, "H101", 1);
         PrdAdaptor.WriteFuncCode(1, "S06", 0);
@@ -317,6 +317,7 @@ public class TraceTests : IDisposable
         Assert.True(main.RealTimeTraceForm_Making("", TraceMode.TBM));
         RealTimeTraceForm form = main.MdiChildren.OfType<RealTimeTraceForm>().Single();
         Assert.Equal(TraceMode.TBM, form.TraceMode);
+        SetConditions(form, 2, 1);
 
         // The bank settings of the latest alarm, then its waveform.
         Field<ComboBox>(form, "comboBox_Bank").SelectedIndex = 0;
@@ -328,7 +329,8 @@ public class TraceTests : IDisposable
 
         Field<Button>(form, "button_ReadTraceBackWaveInfo").PerformClick();
         RtmDoc doc = Field<RtmDoc>(form, "doc");
-        Pump(() => doc.GetTraceStatus() == RtmDoc.TraceBackStatus.FINISH || !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
+        Pump(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
+        Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
         Assert.True(doc.Access.Data.Count > 0);
     }
 

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// 003: the trace engine, trace files, inverter access, connection/trace settings and the encrypted file,
 /// through 003's own classes as the program uses them. Simulated units of the FLoader stand-in:
-/// unit 1 = GP-1, unit 2 = EV-1, unit 3 = CL-1 (FLoaderSim.ini / FLoaderCom.ini in the output folder).
+/// unit 1 = GP1, unit 2 = EV1, unit 3 = CL1 (FLoaderSim.ini / FLoaderCom.ini in the output folder).
 /// </summary>
 public class BaseTests : IDisposable
 {
@@ -76,7 +76,7 @@ public class BaseTests : IDisposable
         Run(1, 3000);
         try
         {
-            using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP-1", false))
+            using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP1", false))
             {
                 SetChannels(doc);
                 Assert.Equal(0, doc.Start(TraceMode.RTM, 0));
@@ -104,7 +104,7 @@ public class BaseTests : IDisposable
     public void HistoricalTraceStopsAfterTheTrigger()
     {
         Stopped();
-        using (RtmDoc doc = new RtmDoc(TraceMode.HIM, "GP-1", false))
+        using (RtmDoc doc = new RtmDoc(TraceMode.HIM, "GP1", false))
         {
             SetChannels(doc);
             RTM_WAVEINF w = doc.getRtmWaveInfo().m_stRtmWaveInf;
@@ -137,11 +137,13 @@ public class BaseTests : IDisposable
     [Fact]
     public void TraceBackBankIsReadAndItsWaveformCollected()
     {
-        using (RtmDoc doc = new RtmDoc(TraceMode.TBM, "GP-1", false))
+        using (RtmDoc doc = new RtmDoc(TraceMode.TBM, "GP1", false))
         {
             SetChannels(doc);
+            PrdAdaptor.WriteFuncCode(1, "H98", 5);                            // the trip fills bank 0
+            PrdAdaptor.WriteFuncCode(1, "S14", 1);
             Assert.Equal(0, doc.ReadTraceBackBankInfo(0, TraceMode.TBM));
-            Assert.Equal("Data existence", doc.GetTraceBackBankData("us")[0]);   // K75 = 1
+            Assert.Equal("Data existence", doc.GetTraceBackBankData("us")[0]);   // K75
             Assert.Equal(-1, doc.ReadTraceBackBankInfo(3, TraceMode.TBM));
 
             Assert.Equal(0, doc.Start(TraceMode.TBM, 0));
@@ -173,7 +175,7 @@ public class BaseTests : IDisposable
     public void TraceFileSavedAndReadBack()
     {
         string rt1 = Path.Combine(_dir, "trace.RT1"), csv = Path.Combine(_dir, "trace.CSV");
-        using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP-1", false))
+        using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP1", false))
         {
             FillTrace(doc, 30);
             string[] bank = new string[11];
@@ -185,7 +187,7 @@ public class BaseTests : IDisposable
         Assert.True(RealTimeTraceFileParser.EqualTraceFile(rt1, TraceMode.RTM));
         Assert.False(RealTimeTraceFileParser.EqualTraceFile(rt1, TraceMode.HIM));
 
-        using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP-1", true))
+        using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP1", true))
         {
             doc.OpenFile(rt1, TraceMode.RTM);
             WrapTraceData data = doc.Access.Data;
@@ -216,8 +218,8 @@ public class BaseTests : IDisposable
         PrdAdaptor.WriteFuncCode(2, "F07", 123);
         Assert.Equal(123, PrdAdaptor.ReadFuncCode(2, "F07"));
         Assert.Equal(600, PrdAdaptor.ReadFuncCode(2, "F03"));                 // [DeviceDefault]
-        Assert.Equal(1, PrdAdaptor.GetKisyuFromInverter(2));                  // EV-1
-        Assert.Equal(0, PrdAdaptor.GetKisyuFromInverter(1));                  // GP-1
+        Assert.Equal(1, PrdAdaptor.GetKisyuFromInverter(2));                  // EV1
+        Assert.Equal(0, PrdAdaptor.GetKisyuFromInverter(1));                  // GP1
 
         byte kind = 0, no = 0;
         Assert.True(PrdParaFuncCode.ParseFuncCode("H101", ref kind, ref no));
@@ -225,8 +227,8 @@ public class BaseTests : IDisposable
         Assert.Equal(101, no);
         Assert.Equal(600, PrdAdaptor.ReadFuncCode(2, (byte)0, (byte)3));      // kind 0 = F
 
-        Assert.Equal(60.0, PrdAdaptor.ToDouble(600, 1));
-        Assert.Equal((ushort)3000, PrdAdaptor.ReadZokusei(0, 2, 0, 30.0, 0, 0, 0, 0, 0).wTransferData);
+        Assert.Equal(60.0, PrdAdaptor.ToDouble(600, 3));
+        Assert.Equal((ushort)3000, PrdAdaptor.ReadZokusei(0, 5, 0, 30.0, 0, 0, 0, 0, 0).wTransferData);
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// 004: the function-code set (WrapFuncCodeCollection) as FuncCodeForm uses it: definition CSV, function-code file,
-/// CSV import/export, comparisons, and the simulated units of the FLoader stand-in (unit 1 = GP-1 = amp 0).
+/// CSV import/export, comparisons, and the simulated units of the FLoader stand-in (unit 1 = GP1 = amp 0).
 /// </summary>
 public class WrapFuncCodeCollectionTests : IDisposable
 {
@@ -26,7 +26,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
         return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder, "JP", name);
     }
 
-    /// <summary>New GP-1 set: model 0, region 0 (Japan), 200V, 2.2kW.</summary>
+    /// <summary>New GP1 set: model 0, region 0 (Japan), 200V, 2.2kW.</summary>
     private static WrapFuncCodeCollection NewGP1(int region = 0)
     {
         WrapFuncCodeCollection c = new WrapFuncCodeCollection();
@@ -62,6 +62,28 @@ public class WrapFuncCodeCollectionTests : IDisposable
         using (WrapFuncCodeCollection c = NewGP1(2))
         {
             Assert.Equal(50.0, c.getFuncCode("F03").getDefaltValue());
+        }
+    }
+
+    [Fact]
+    public void DefinitionFormatsAreTheProgramsAndTheExportReadsBack()
+    {
+        // The Format column (0 integer, 1 0.1 step, 2 0.01 step, 3 hex) becomes the program's data format (1, 3, 5; hex
+        // = integer word with the hex flag); the attribute carries the decimals in its high byte (FuncCodeForm.setDecimal).
+        string define = Path2("define.csv");
+        using (WrapFuncCodeCollection c = NewGP1())
+        {
+            Assert.Equal(0, c.exportFile(define));
+        }
+        using (WrapFuncCodeCollection c = new WrapFuncCodeCollection(), fresh = NewGP1())
+        {
+            Assert.Equal(0, c.init(define, 0, 0, 0, 3, 0));
+            foreach (WrapFuncCodeCollection set in new[] { c, fresh })
+            {
+                Assert.Equal(new ushort[] { 3, 0x0103 }, new[] { set.getFuncCode("F03").getDataFormat(), set.getFuncCode("F03").getZokusei() });
+                Assert.Equal(new ushort[] { 5, 0x0205 }, new[] { set.getFuncCode("C05").getDataFormat(), set.getFuncCode("C05").getZokusei() });
+                Assert.Equal(new ushort[] { 1, 1, 1 }, new ushort[] { set.getFuncCode("E45").getDataFormat(), set.getFuncCode("E45").getZokusei(), set.getFuncCode("E45").getHexFlg() });
+            }
         }
     }
 
@@ -177,7 +199,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
             unsafe
             {
                 int result, own, file;
-                Assert.Equal("GP-1", c.compareToFileKisyu(fnl, 0, &result, &own, &file, tmp, 0));
+                Assert.Equal("GP1", c.compareToFileKisyu(fnl, 0, &result, &own, &file, tmp, 0));
                 Assert.Equal(1, result);
                 Assert.Equal(0x11, own);
                 Assert.Equal(own, file);
@@ -304,7 +326,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
             Assert.Equal(1, c.getFuncCode("F08").getComparisonFlg());
             Assert.Equal(0, c.getFuncCode("F07").getComparisonFlg());
             Assert.Equal(12.3, c.getFuncCode("F07").getComparisonValue());
-            Assert.Equal("INV01   1 GP-1", c.getCmpInverterName());
+            Assert.Equal("No.01[  1]GP1", c.getCmpInverterName());
 
             // A user list goes to the current target (amp 0).
             Assert.True(c.writeUserDefToInverter(new ArrayList { "F08" }));
@@ -320,7 +342,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
         {
             bool model, generation, optional, fileModel;
             int inv, file;
-            Assert.Equal("GP-1", c.IsSameModelAsInverterGeneOptCheck(out model, out generation, out optional, out fileModel, out inv, out file));
+            Assert.Equal("GP1", c.IsSameModelAsInverterGeneOptCheck(out model, out generation, out optional, out fileModel, out inv, out file));
             Assert.True(model && generation && fileModel);
             Assert.Equal(0x11, inv);
             Assert.True(c.IsSameModelAsInverter());

@@ -21,6 +21,22 @@ namespace CustomControl
         }
 
         /// <summary>
+        /// コードから結果を設定して閉じる場合は封印しない
+        /// (.NET raises this close as CloseReason.None, Mono as UserClosing)
+        /// </summary>
+        public new DialogResult DialogResult
+        {
+            get { return base.DialogResult; }
+            set
+            {
+                bool bLocked = m_bCloseLocked;
+                m_bCloseLocked = false;
+                base.DialogResult = value;
+                m_bCloseLocked = bLocked;
+            }
+        }
+
+        /// <summary>
         /// 画面終了イベントをオーバーライド
         /// </summary>
         /// <param name="e">イベント情報付きのFormClosingEventArgsインスタンス</param>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ALRIRIO.Class;
-using ALRIRIO.Properties;
 using VGX_Dialog;
 
 namespace VGX_FuncCode_Dialog

@@ -89,7 +89,8 @@ namespace Base
                     target = d.nInvNo;
                 }
             }
-            p->PFE_INVMgrNo.lIndMgrNo = target;
+            // ch を使わない通信（トレースバックのバンク読出し等）は ch1 の対象インバータへ（画面と同じ）
+            p->PFE_INVMgrNo.lIndMgrNo = target != 0 ? target : waveData.astAnalogCh[0].nInvNo;
 
             // サンプリング周期（ms → µs）と採取データ数
             p->lSamplingTime_us = (int)(waveData.nSamplingTime * 1000.0);
