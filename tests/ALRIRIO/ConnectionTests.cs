@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ALRIRIO;
 using ALRIRIO.FormSource.ConnectionForm;
@@ -17,6 +18,7 @@ internal sealed class DialogAnswers : IDisposable
 {
     private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
     private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly Thread ui = Thread.CurrentThread;
     public readonly List<string> Messages = new List<string>();
 
     public DialogAnswers()
@@ -82,22 +84,49 @@ internal sealed class DialogAnswers : IDisposable
 
     private void Answer(object sender, EventArgs e)
     {
-        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        foreach (Form f in NewDialogs(handled))
         {
-            if (!f.Visible || !f.Modal || !handled.Add(f))
-            {
-                continue;
-            }
-            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
+            Func<Form, bool> answer = Thread.CurrentThread == ui ? answers.FirstOrDefault(a => a(f)) : null;
             if (answer != null)
             {
                 answers.Remove(answer);
                 continue;
             }
-            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            Messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
-            f.Close();
+            CloseAndNote(f, Messages, handled);
         }
+    }
+
+    /// <summary>
+    /// The visible modal forms of the calling thread not yet in handled (now added to it). Mono raises Idle on each
+    /// thread that runs a message loop, also on the main window's connection-check thread while it shows its alarm
+    /// warning: a form is answered on its own thread only, and registered answers are the test thread's.
+    /// </summary>
+    public static Form[] NewDialogs(HashSet<Form> handled)
+    {
+        Form[] open;
+        try
+        {
+            open = Application.OpenForms.Cast<Form>().ToArray();
+        }
+        catch (InvalidOperationException)
+        {
+            return new Form[0];     // the other thread opened or closed a form meanwhile: the next Idle sees it
+        }
+        lock (handled)
+        {
+            return open.Where(f => !f.InvokeRequired && f.Visible && f.Modal && handled.Add(f)).ToArray();
+        }
+    }
+
+    /// <summary>Closes a dialog nobody answers, noting its text (a message box) or its type.</summary>
+    public static void CloseAndNote(Form f, List<string> messages, HashSet<Form> handled)
+    {
+        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        lock (handled)
+        {
+            messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
+        }
+        f.Close();
     }
 
     public static T Find<T>(Control parent, string name) where T : Control
@@ -119,6 +148,7 @@ public class ConnectionTests : IDisposable
     {
         MainSetting.Default.SelectLanguage = "us";
         MainSetting.Default.RegionSpecText = "Japan";
+        SimulatedUnits.Reset();
     }
 
     public void Dispose()
@@ -130,6 +160,7 @@ public class ConnectionTests : IDisposable
         dialogs.Dispose();
         SetTable(new[] { 1, 2, 3 }, new[] { true, true, true });
         API.Loader_Com_ConectCheckSet(true);
+        Assert.True(main == null || main.IsDisposed, "the main window did not close");
     }
 
     internal static void SetTable(int[] ids, bool[] check)

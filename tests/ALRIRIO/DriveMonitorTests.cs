@@ -24,6 +24,7 @@ public class DriveMonitorTests : IDisposable
         Directory.CreateDirectory(dir);
         MainSetting.Default.SelectLanguage = "us";
         MainSetting.Default.RegionSpecText = "Japan";
+        SimulatedUnits.Reset();
         API.Loader_Com_ConectCheckSet(false);
         Unit1AtRest(5);
     }
@@ -51,6 +52,7 @@ public class DriveMonitorTests : IDisposable
         Unit1AtRest(60);
         API.Loader_Com_ConectCheckSet(true);
         Directory.Delete(dir, true);
+        Assert.True(main == null || main.IsDisposed, "the main window did not close");
     }
 
     private void OpenMonitor()

@@ -24,6 +24,7 @@ public class TraceTests : IDisposable
     private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
     private readonly List<string> messages = new List<string>();
     private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly Thread ui = Thread.CurrentThread;
     private readonly string dir = Path.Combine(Path.GetTempPath(), "trace-" + Guid.NewGuid().ToString("N"));
     private readonly MainForm main;
 
@@ -36,10 +37,14 @@ public class TraceTests : IDisposable
         MainSetting.Default.Language = "us";
         MainSetting.Default.RegionSpecText = "Japan";
         MainSetting.Default.CurrentInv = "GP1";
-        // Unit 1 with its destination set (else the model dialog comes first), stopped, no alarm.
+        // The shipped trace conditions, not those an earlier test or run saved.
+        foreach (string saved in Directory.GetFiles(Application.StartupPath, "RtmWaveInfo_*.dat"))
+        {
+            File.Delete(saved);
+        }
+        // Unit 1 the target, stopped, no alarm, with its destination set (else the model dialog comes first).
+        SimulatedUnits.Reset();
         PrdAdaptor.WriteFuncCode(1, "H101", 1);
-        PrdAdaptor.WriteFuncCode(1, "S06", 0);
-        PrdAdaptor.WriteFuncCode(1, "S14", 1);
         Application.Idle += Answer;
         main = new MainForm();
         main.Show();
@@ -48,9 +53,12 @@ public class TraceTests : IDisposable
 
     public void Dispose()
     {
+        answers.Clear();
+        AnswerNo();     // the trace data are not saved
         main.Close();
         Application.Idle -= Answer;
         Directory.Delete(dir, true);
+        Assert.True(main.IsDisposed, "the main window did not close");
     }
 
     // Stands for Mono's message box form, which When<T> matches by name.
@@ -95,18 +103,15 @@ public class TraceTests : IDisposable
 
     private void Answer(object sender, EventArgs e)
     {
-        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        foreach (Form f in DialogAnswers.NewDialogs(handled))
         {
-            if (!f.Visible || !f.Modal || !handled.Add(f)) continue;
-            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
+            Func<Form, bool> answer = Thread.CurrentThread == ui ? answers.FirstOrDefault(a => a(f)) : null;
             if (answer != null)
             {
                 answers.Remove(answer);
                 continue;
             }
-            FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-            messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
-            f.Close();
+            DialogAnswers.CloseAndNote(f, messages, handled);
         }
     }
 
@@ -142,8 +147,8 @@ public class TraceTests : IDisposable
         Field<Button>(form, "button_RtmDetailInfo").PerformClick();
     }
 
-    // Closes the window, not saving its data when asked.
-    private void Close(RealTimeTraceForm form)
+    // Answers the next question that has a No button with No.
+    private void AnswerNo()
     {
         answers.Add(f =>
         {
@@ -152,6 +157,12 @@ public class TraceTests : IDisposable
             no.PerformClick();
             return true;
         });
+    }
+
+    // Closes the window, not saving its data when asked.
+    private void Close(RealTimeTraceForm form)
+    {
+        AnswerNo();
         form.Close();
         Application.DoEvents();
         Assert.Empty(main.MdiChildren.OfType<RealTimeTraceForm>());

@@ -19,6 +19,7 @@ public class TrialRunTests : IDisposable
     {
         MainSetting.Default.SelectLanguage = "us";
         MainSetting.Default.RegionSpecText = "Japan";
+        SimulatedUnits.Reset();
         API.Loader_Com_ConectCheckSet(false);
         DriveMonitorTests.Unit1AtRest(5);
     }
@@ -32,6 +33,7 @@ public class TrialRunTests : IDisposable
         dialogs.Dispose();
         DriveMonitorTests.Unit1AtRest(60);
         API.Loader_Com_ConectCheckSet(true);
+        Assert.True(main == null || main.IsDisposed, "the main window did not close");
     }
 
     // A click on a run check box, as the mouse makes it (the box toggles, then Click).
