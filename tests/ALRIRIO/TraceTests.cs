@@ -324,6 +324,8 @@ public class TraceTests : IDisposable
         PrdAdaptor.WriteFuncCode(1, "S01", 3000);
         PrdAdaptor.WriteFuncCode(1, "S06", 1);
         Pump(() => false, 1);
+        // Off: the connection check would warn of the alarm from its own thread, which Mono's forms don't bear.
+        API.Loader_Com_ConectCheckSet(false);
         PrdAdaptor.WriteFuncCode(1, "H98", 5);
         Assert.True(main.RealTimeTraceForm_Making("", TraceMode.TBM));
         RealTimeTraceForm form = main.MdiChildren.OfType<RealTimeTraceForm>().Single();
