@@ -16,10 +16,11 @@ using Xunit;
 /// </summary>
 internal sealed class DialogAnswers : IDisposable
 {
-    private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
     private readonly HashSet<Form> handled = new HashSet<Form>();
     private readonly Thread ui = Thread.CurrentThread;
     public readonly List<string> Messages = new List<string>();
+    /// <summary>The answers registered and not yet used: which dialog each takes, and what it does with it.</summary>
+    public readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> Pending = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 
     public DialogAnswers()
     {
@@ -31,20 +32,30 @@ internal sealed class DialogAnswers : IDisposable
         Application.Idle -= Answer;
     }
 
-    public void When<T>(Action<T> act) where T : Form
+    public void Add(Func<Form, bool> match, Action<Form> act)
     {
-        answers.Add(f => { if (!(f is T)) return false; act((T)f); return true; });
+        Pending.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
     }
 
-    // Answers the next message box with OK (Yes).
+    // Answers the next dialog of type T (not a message box) with act, which closes it or leaves it to close itself.
+    public void When<T>(Action<T> act) where T : Form
+    {
+        Add(f => f is T && f.GetType().Name != "MessageBoxForm", f => act((T)f));
+    }
+
+    // Answers the next message box with result.
+    public void WhenMessage(DialogResult result)
+    {
+        Add(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = result);
+    }
+
+    // Answers the next message box with OK (Yes), noting its text.
     public void WhenMessageOK()
     {
-        answers.Add(f =>
+        Add(f => f.GetType().Name == "MessageBoxForm", f =>
         {
-            if (f.GetType().Name != "MessageBoxForm") return false;
             Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
             f.DialogResult = DialogResult.OK;
-            return true;
         });
     }
 
@@ -52,15 +63,13 @@ internal sealed class DialogAnswers : IDisposable
     // may not exist), type the name and press Open/Save.
     public void WhenFileDialog(string path)
     {
-        answers.Add(f =>
+        Add(f => f.GetType().Name == "DialogForm", f =>
         {
-            if (f.GetType().Name != "DialogForm") return false;
             object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             Type t = typeof(FileDialog);
             t.GetMethod("SetFileAndDirectory", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { path });
             ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
             t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            return true;
         });
     }
 
@@ -82,26 +91,14 @@ internal sealed class DialogAnswers : IDisposable
         return done();
     }
 
-    private void Answer(object sender, EventArgs e)
-    {
-        foreach (Form f in NewDialogs(handled))
-        {
-            Func<Form, bool> answer = Thread.CurrentThread == ui ? answers.FirstOrDefault(a => a(f)) : null;
-            if (answer != null)
-            {
-                answers.Remove(answer);
-                continue;
-            }
-            CloseAndNote(f, Messages, handled);
-        }
-    }
-
     /// <summary>
-    /// The visible modal forms of the calling thread not yet in handled (now added to it). Mono raises Idle on each
-    /// thread that runs a message loop, also on the main window's connection-check thread while it shows its alarm
-    /// warning: a form is answered on its own thread only, and registered answers are the test thread's.
+    /// Answers each new visible modal form of the calling thread: with the first registered answer that takes it
+    /// (removed before it acts, so a dialog it opens meets the next one), else it is closed and its text (a message
+    /// box) or type noted. Mono raises Idle on each thread that runs a message loop, also on the main window's
+    /// connection-check thread while it shows its alarm warning: a form is answered on its own thread only, and
+    /// registered answers are the test thread's.
     /// </summary>
-    public static Form[] NewDialogs(HashSet<Form> handled)
+    private void Answer(object sender, EventArgs e)
     {
         Form[] open;
         try
@@ -110,23 +107,30 @@ internal sealed class DialogAnswers : IDisposable
         }
         catch (InvalidOperationException)
         {
-            return new Form[0];     // the other thread opened or closed a form meanwhile: the next Idle sees it
+            return;     // the other thread opened or closed a form meanwhile: the next Idle sees it
         }
+        Form[] dialogs;
         lock (handled)
         {
-            return open.Where(f => !f.InvokeRequired && f.Visible && f.Modal && handled.Add(f)).ToArray();
+            dialogs = open.Where(f => !f.InvokeRequired && f.Visible && f.Modal && handled.Add(f)).ToArray();
         }
-    }
-
-    /// <summary>Closes a dialog nobody answers, noting its text (a message box) or its type.</summary>
-    public static void CloseAndNote(Form f, List<string> messages, HashSet<Form> handled)
-    {
-        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-        lock (handled)
+        foreach (Form f in dialogs)
         {
-            messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
+            int i = Thread.CurrentThread == ui ? Pending.FindIndex(a => a.Key(f)) : -1;
+            if (i >= 0)
+            {
+                Action<Form> act = Pending[i].Value;
+                Pending.RemoveAt(i);
+                act(f);
+                continue;
+            }
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            lock (handled)
+            {
+                Messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
+            }
+            f.Close();
         }
-        f.Close();
     }
 
     public static T Find<T>(Control parent, string name) where T : Control

@@ -18,9 +18,7 @@ using Xunit;
 public class CustomizableLogicEditorTests : IDisposable
 {
     private const short KYOKU = 3;  // FLoaderSim.ini: Unit3 is a CL1
-    private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-    private readonly List<string> messages = new List<string>();
-    private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly DialogAnswers dialogs = new DialogAnswers();
     private readonly string dir = Path.Combine(Path.GetTempPath(), "cl-" + Guid.NewGuid().ToString("N"));
     private MainForm main;
 
@@ -30,14 +28,13 @@ public class CustomizableLogicEditorTests : IDisposable
         MainSetting.Default.SelectLanguage = "us";
         // As under Application.Run: the workers report back on this (the UI) thread.
         System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        Application.Idle += Answer;
         Application.ThreadException += NoteException;
     }
 
     // An exception a window's message handler throws is noted (Mono would otherwise end the message loop).
     private void NoteException(object sender, System.Threading.ThreadExceptionEventArgs e)
     {
-        messages.Add(e.Exception.GetType().Name);
+        dialogs.Messages.Add(e.Exception.GetType().Name);
     }
 
     public void Dispose()
@@ -50,54 +47,10 @@ public class CustomizableLogicEditorTests : IDisposable
             }
             main.Close();
         }
-        Application.Idle -= Answer;
+        dialogs.Dispose();
         Application.ThreadException -= NoteException;
         API.ChangeTargetInverter(0);    // the region dialog made unit 3 the target (kept in FLoaderCom.ini): back to the first
         Directory.Delete(dir, true);
-    }
-
-    private void When<T>(Action<T> act) where T : Form
-    {
-        answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && f.GetType().Name != "MessageBoxForm", f => act((T)f)));
-    }
-
-    // Answers the next message box with the given result (OK/Cancel questions).
-    private void WhenMessage(DialogResult result)
-    {
-        answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = result));
-    }
-
-    private void Answer(object sender, EventArgs e)
-    {
-        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-        {
-            if (!f.Visible || !f.Modal || !handled.Add(f))
-            {
-                continue;
-            }
-            int i = answers.FindIndex(a => a.Key(f));
-            if (i >= 0)
-            {
-                Action<Form> act = answers[i].Value;
-                answers.RemoveAt(i);
-                act(f);
-                continue;
-            }
-            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
-            f.Close();
-        }
-    }
-
-    private void WhenFileDialog(string path)
-    {
-        answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
-        {
-            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            Type t = typeof(FileDialog);
-            ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
-            t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-        }));
     }
 
     private static object Call(object target, string name, params object[] args)
@@ -114,14 +67,14 @@ public class CustomizableLogicEditorTests : IDisposable
             main.Show();
             Application.DoEvents();
         }
-        When<CustomizableLogicStartupDialog>(d => Call(d, openPath == null ? "button_CreateNew_Click" : "button_ReadFile_Click", null, EventArgs.Empty));
+        dialogs.When<CustomizableLogicStartupDialog>(d => Call(d, openPath == null ? "button_CreateNew_Click" : "button_ReadFile_Click", null, EventArgs.Empty));
         if (openPath == null)
         {
-            When<CustomizableLogicInverterSelectDialog>(d => ((Button)d.AcceptButton).PerformClick());
+            dialogs.When<CustomizableLogicInverterSelectDialog>(d => ((Button)d.AcceptButton).PerformClick());
         }
         else
         {
-            WhenFileDialog(openPath);
+            dialogs.WhenFileDialog(openPath);
         }
         int before = main.MdiChildren.OfType<CustomizableLogicForm>().Count();
         main.CustomizableLogic_ToolStripMenuItem.PerformClick();
@@ -206,17 +159,6 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal(KYOKU, target.getSelectedKyoku());
     }
 
-    private static void WaitFor(Func<bool> condition)
-    {
-        DateTime end = DateTime.Now.AddSeconds(20);
-        while (!condition() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
-        }
-        Assert.True(condition());
-    }
-
     // A project with the AND logic, assigned and saved to path.
     private CustomizableLogicForm AssignedProject()
     {
@@ -231,21 +173,21 @@ public class CustomizableLogicEditorTests : IDisposable
     // Before device access the region (G model) of the unit is set once: the dialog's culture setting, confirmed.
     private void WhenGModel()
     {
-        When<VGX_Dialog.Dialog_GModel>(d =>
+        dialogs.When<VGX_Dialog.Dialog_GModel>(d =>
         {
             ((CheckBox)d.GetType().GetField("checkBox_Culture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Checked = true;
             ((Button)d.GetType().GetField("button_Setting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).PerformClick();
         });
-        WhenMessage(DialogResult.OK);   // apply?
-        WhenMessage(DialogResult.OK);   // applied
+        dialogs.WhenMessage(DialogResult.OK);   // apply?
+        dialogs.WhenMessage(DialogResult.OK);   // applied
     }
 
     private void WriteToUnit(CustomizableLogicForm form)
     {
         WhenGModel();
-        WhenMessage(DialogResult.OK);   // write the customizable logic?
-        When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
-        WhenMessage(DialogResult.OK);   // written
+        dialogs.WhenMessage(DialogResult.OK);   // write the customizable logic?
+        dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
+        dialogs.WhenMessage(DialogResult.OK);   // written
         main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
     }
 
@@ -268,7 +210,7 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal(2000, codes["U01"]);   // step 1: AND
         Assert.Equal(2, codes["U65"]);      // input 1: X1
         Assert.Equal(3, codes["U129"]);     // input 2: X2
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -277,7 +219,7 @@ public class CustomizableLogicEditorTests : IDisposable
         CustomizableLogicForm form = AssignedProject();
         string file = Path.Combine(dir, "logic1.cml");
         form.Activate();
-        WhenFileDialog(file);
+        dialogs.WhenFileDialog(file);
         main.Save_ToolStripMenuItem.PerformClick();
         Assert.True(File.Exists(file));
         form.Close();
@@ -289,7 +231,7 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal("AND", and.Setting.Name);
         Assert.True(and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 1).IsConnected);
         Assert.Equal(2000, WriteCodes(opened)["U01"]);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -301,9 +243,9 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal(3, ReadUnit("U129"));
 
         // Compare with the unit: no difference; then one value changed on the unit.
-        When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
-        When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
-        When<CustomizableLogicCompareResultDialog>(d => d.Close());
+        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
+        dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
         main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
         CustomizableLogicCompareResult result = (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         Assert.True(result.IsFinished);
@@ -311,13 +253,13 @@ public class CustomizableLogicEditorTests : IDisposable
 
         PrdParaFuncCode changed = new PrdParaFuncCode("U01", 2001);
         Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, changed));
-        When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
-        When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
-        When<CustomizableLogicCompareResultDialog>(d => d.Close());
+        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
+        dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
         main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
         Assert.True(result.IsDifference);
         Assert.True(result["U01"].IsDifference);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -325,7 +267,7 @@ public class CustomizableLogicEditorTests : IDisposable
     {
         CustomizableLogicForm form = AssignedProject();
         WriteToUnit(form);
-        WhenMessage(DialogResult.OK);   // logic started
+        dialogs.WhenMessage(DialogResult.OK);   // logic started
         Assert.True(CustomizableLogicInverterAccess.StarStopCustomizableLogic(new CustomizableLogicOnline(KYOKU), true));
         Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, new PrdParaFuncCode("W65", 7)));   // WA01 of step 1
 
@@ -333,12 +275,12 @@ public class CustomizableLogicEditorTests : IDisposable
         form.SwitchMonitorTarget(and);
         main.CustomizableLogic_Monitor_ToolStripButton.PerformClick();
         Assert.True(form.IsMonitoring);
-        WaitFor(() => form.GetLastMonitorFuncCodeList(new List<string> { "W65" }) != null);
+        Assert.True(DialogAnswers.Until(() => form.GetLastMonitorFuncCodeList(new List<string> { "W65" }) != null, 20));
         Assert.Equal(7, form.GetLastMonitorFuncCodeList(new List<string> { "W65" })[0].Value);
 
         main.CustomizableLogic_Monitor_ToolStripButton.PerformClick();
-        WaitFor(() => !form.IsMonitoring);
-        Assert.Empty(messages);
+        Assert.True(DialogAnswers.Until(() => !form.IsMonitoring, 20));
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -346,15 +288,15 @@ public class CustomizableLogicEditorTests : IDisposable
     {
         CustomizableLogicForm form = OpenEditor(null);
         PlaceAndLink(form);
-        WhenMessage(DialogResult.Cancel);   // save the changes? Cancel: the program stays open
+        dialogs.WhenMessage(DialogResult.Cancel);   // save the changes? Cancel: the program stays open
         main.Close();
         Application.DoEvents();
         Assert.False(main.IsDisposed);
-        WhenMessage(DialogResult.No);       // No: closes without saving
+        dialogs.WhenMessage(DialogResult.No);       // No: closes without saving
         main.Close();
         Application.DoEvents();
         Assert.True(main.IsDisposed);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -384,7 +326,7 @@ public class CustomizableLogicEditorTests : IDisposable
     public void ProjectLockNeedsItsPassword()
     {
         CustomizableLogicTreeNode project = new CustomizableLogicProjectNode();
-        When<CustomizableLogicPasswordLockDialog>(d =>
+        dialogs.When<CustomizableLogicPasswordLockDialog>(d =>
         {
             TextBox[] boxes = d.Controls.OfType<TextBox>().ToArray();
             boxes[0].Text = "abc1";
@@ -397,7 +339,7 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.True(project.IsLocked);
         Assert.DoesNotContain("abc1", project.Comm);
 
-        When<CustomizableLogicPasswordUnlockDialog>(d =>
+        dialogs.When<CustomizableLogicPasswordUnlockDialog>(d =>
         {
             TextBox box = d.Controls.OfType<TextBox>().Single();
             box.Text = "abc2";
@@ -408,6 +350,6 @@ public class CustomizableLogicEditorTests : IDisposable
         });
         Assert.Equal(DialogResult.OK, new CustomizableLogicPasswordUnlockDialog(CustomizableLogicDef.LockTargetTypes.Project, project).ShowDialog());
         Assert.False(project.IsLocked);
-        Assert.Equal(new[] { "The passwords do not match.", "The password is wrong." }, messages);
+        Assert.Equal(new[] { "The passwords do not match.", "The password is wrong." }, dialogs.Messages);
     }
 }

@@ -8,6 +8,7 @@ using ALRIRIO;
 using ALRIRIO.FormSource.MainForm.SettingFile;
 using VGX_Dialog;
 using Xunit;
+using static DialogAnswers;
 
 /// <summary>
 /// The function-code window (FuncCodeForm) for a new GP1 set in the main window, driven under Xvfb through its
@@ -17,9 +18,7 @@ using Xunit;
 /// </summary>
 public class FuncCodeFormTests : IDisposable
 {
-    private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
-    private readonly List<string> messages = new List<string>();
-    private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly DialogAnswers dialogs = new DialogAnswers();
     private readonly string dir = Path.Combine(Path.GetTempPath(), "funccode-" + Guid.NewGuid().ToString("N"));
     private readonly MainForm main;
     private FuncCodeForm form;
@@ -31,11 +30,10 @@ public class FuncCodeFormTests : IDisposable
         MainSetting.Default.RegionSpecText = "Japan";
         MainSetting.Default.OpenDirectory = dir;
         MainSetting.Default.SaveDirectory = dir;
-        Application.Idle += Answer;
         main = new MainForm();
         main.Show();
         Application.DoEvents();
-        When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
+        dialogs.When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
         main.New_ToolStripMenuItem.PerformClick();
         form = main.MdiChildren.OfType<FuncCodeForm>().Single();
         form.Activate();
@@ -48,67 +46,11 @@ public class FuncCodeFormTests : IDisposable
         {
             f.IsSaveFile = false;
         }
-        When<Dialog_SaveConfirmation>(d => d.DialogResult = DialogResult.No);
-        WhenMessage(DialogResult.OK);
+        dialogs.When<Dialog_SaveConfirmation>(d => d.DialogResult = DialogResult.No);
+        dialogs.WhenMessage(DialogResult.OK);
         main.Close();
-        Application.Idle -= Answer;
+        dialogs.Dispose();
         Directory.Delete(dir, true);
-    }
-
-    // Answers the next dialog of type T with act (which closes it).
-    private void When<T>(Action<T> act) where T : Form
-    {
-        answers.Add(f => { if (!(f is T) || f.GetType().Name == "MessageBoxForm") return false; act((T)f); return true; });
-    }
-
-    // Answers the next message box with result.
-    private void WhenMessage(DialogResult result)
-    {
-        answers.Add(f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = result; return true; });
-    }
-
-    private void Answer(object sender, EventArgs e)
-    {
-        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-        {
-            if (!f.Visible || !f.Modal || !handled.Add(f))
-            {
-                continue;
-            }
-            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
-            if (answer != null)
-            {
-                answers.Remove(answer);
-            }
-            else
-            {
-                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
-                f.Close();
-            }
-        }
-    }
-
-    // Mono's file dialogs are a form owned by the FileDialog: type the name and press Open/Save.
-    private void WhenFileDialog(string path)
-    {
-        answers.Add(f =>
-        {
-            if (f.GetType().Name != "DialogForm")
-            {
-                return false;
-            }
-            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            Type t = typeof(FileDialog);
-            ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
-            t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            return true;
-        });
-    }
-
-    private T Find<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true).Single();
     }
 
     private static IEnumerable<Control> Descendants(Control parent)
@@ -169,7 +111,7 @@ public class FuncCodeFormTests : IDisposable
     private void SetThroughDialog(string code, decimal value)
     {
         SelectCell(code);
-        When<Dialog_FuncCodeSet>(d => { d.ValueSpinBox = value; Find<Button>(d, "button_OK").PerformClick(); });
+        dialogs.When<Dialog_FuncCodeSet>(d => { d.ValueSpinBox = value; Find<Button>(d, "button_OK").PerformClick(); });
         Click("LET_button_Setting");
     }
 
@@ -185,7 +127,7 @@ public class FuncCodeFormTests : IDisposable
         Assert.Equal("Maximum frequency", Row("F03").Cells[2].Value);
         Assert.Equal("60.0", Row("F03").Cells[3].Value);
         Assert.IsType<ALRIRIO.Class.DataGridViewCustomComboBoxCell>(Row("F01").Cells[3]);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -201,7 +143,7 @@ public class FuncCodeFormTests : IDisposable
 
         main.Returns_ToolStripMenuItem.PerformClick();
         Assert.Equal(6.0, Code("F07").getValue());
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -210,7 +152,7 @@ public class FuncCodeFormTests : IDisposable
         TypeInGrid("F03", "600");
         Assert.Equal(60.0, Code("F03").getValue());
         Assert.Equal("60.0", Row("F03").Cells[3].Value);
-        Assert.Single(messages);
+        Assert.Single(dialogs.Messages);
 
         TypeInGrid("F11", "OFF");
         Assert.Equal(short.MaxValue, Code("F11").getValue());
@@ -219,14 +161,14 @@ public class FuncCodeFormTests : IDisposable
         TypeInGrid("E45", "1234");
         Assert.Equal(0x1234, Code("E45").getValue());
         Assert.Equal("0x1234", Row("E45").Cells[3].Value);
-        Assert.Single(messages);
+        Assert.Single(dialogs.Messages);
     }
 
     [Fact]
     public void SettingDialogRefusesOutOfRange()
     {
         SelectCell("F07");
-        When<Dialog_FuncCodeSet>(d =>
+        dialogs.When<Dialog_FuncCodeSet>(d =>
         {
             d.ValueSpinBox = 3601m;
             Find<Button>(d, "button_OK").PerformClick();
@@ -235,14 +177,14 @@ public class FuncCodeFormTests : IDisposable
         });
         Click("LET_button_Setting");
         Assert.Equal(6.0, Code("F07").getValue());
-        Assert.Single(messages);
+        Assert.Single(dialogs.Messages);
     }
 
     [Fact]
     public void FactoryValuesAfterEdits()
     {
         SetThroughDialog("F03", 50m);
-        WhenMessage(DialogResult.OK);
+        dialogs.WhenMessage(DialogResult.OK);
         main.InitialValue_ToolStripMenuItem.PerformClick();
         Assert.Equal(60.0, Code("F03").getValue());
         Assert.Equal("60.0", Row("F03").Cells[3].Value);
@@ -251,7 +193,7 @@ public class FuncCodeFormTests : IDisposable
     [Fact]
     public void SearchAndTreeFilters()
     {
-        When<Dialog_Retrieval>(d =>
+        dialogs.When<Dialog_Retrieval>(d =>
         {
             d.TextBoxRetrieval = "terminal function";
             d.RadioButtonAND = true;
@@ -269,7 +211,7 @@ public class FuncCodeFormTests : IDisposable
         SetThroughDialog("F07", 10m);
         SelectNode("ShipmentNode");
         Assert.Equal(new[] { "F07" }, VisibleCodes());
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -286,7 +228,7 @@ public class FuncCodeFormTests : IDisposable
 
         SelectNode("User1");
         Assert.Equal(new[] { "F03", "F07" }, VisibleCodes());
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -295,24 +237,24 @@ public class FuncCodeFormTests : IDisposable
         string file = Path.Combine(dir, "set.FNL");
         string csv = Path.Combine(dir, "set.csv");
         SetThroughDialog("F03", 50m);
-        WhenFileDialog(file);
+        dialogs.WhenFileDialog(file);
         main.SaveAs_ToolStripMenuItem.PerformClick();
-        WhenFileDialog(csv);
+        dialogs.WhenFileDialog(csv);
         main.CsvExport_ToolStripMenuItem.PerformClick();
         Assert.Contains(File.ReadAllLines(csv), l => l.StartsWith("F03") && l.Contains("50"));
 
         // Import the CSV into a set changed since.
         SetThroughDialog("F03", 40m);
-        WhenFileDialog(csv);
-        WhenMessage(DialogResult.OK);
+        dialogs.WhenFileDialog(csv);
+        dialogs.WhenMessage(DialogResult.OK);
         main.CsvImport_ToolStripMenuItem.PerformClick();
         Assert.Equal(50.0, Code("F03").getValue());
 
         // Reopen the saved file (closing without saving).
-        When<Dialog_SaveConfirmation>(d => d.DialogResult = DialogResult.No);
-        WhenMessage(DialogResult.OK);
+        dialogs.When<Dialog_SaveConfirmation>(d => d.DialogResult = DialogResult.No);
+        dialogs.WhenMessage(DialogResult.OK);
         form.Close();
-        WhenFileDialog(file);
+        dialogs.WhenFileDialog(file);
         main.Open_ToolStripMenuItem.PerformClick();
         form = main.MdiChildren.OfType<FuncCodeForm>().Single();
         Assert.Equal(50.0, Code("F03").getValue());
@@ -324,12 +266,12 @@ public class FuncCodeFormTests : IDisposable
     {
         string file = Path.Combine(dir, "cmp.FNL");
         SetThroughDialog("F03", 50m);
-        WhenFileDialog(file);
+        dialogs.WhenFileDialog(file);
         main.SaveAs_ToolStripMenuItem.PerformClick();
         SetThroughDialog("F03", 40m);
 
-        When<Dialog_Comp>(d => Find<Button>(d, "button_File").PerformClick());
-        WhenFileDialog(file);
+        dialogs.When<Dialog_Comp>(d => Find<Button>(d, "button_File").PerformClick());
+        dialogs.WhenFileDialog(file);
         Click("LET_button_Comp");
         Assert.Equal(new[] { "F03" }, VisibleCodes());
         Assert.Equal("50.0", Row("F03").Cells[4].Value);
@@ -343,28 +285,28 @@ public class FuncCodeFormTests : IDisposable
 
         // Write the changed codes (the first choice of the write dialog), then confirm.
         SetThroughDialog("F03", 55m);
-        When<Dialog_FuncWriteSelect>(d => d.AcceptButton.PerformClick());
-        WhenMessage(DialogResult.OK);
-        When<InfoDialog_CommWrite>(d => { });   // closes itself when the write is done
+        dialogs.When<Dialog_FuncWriteSelect>(d => d.AcceptButton.PerformClick());
+        dialogs.WhenMessage(DialogResult.OK);
+        dialogs.When<InfoDialog_CommWrite>(d => { });   // closes itself when the write is done
         Click("LET_button_Writ");
         Assert.Equal(550, UnitValue("F03"));
 
         // Read: the unit's value replaces the set's.
         PrdAdaptor.WriteFuncCode(1, "F07", 123);
-        WhenMessage(DialogResult.OK);
-        When<InfoDialog_CommRead>(d => { });
+        dialogs.WhenMessage(DialogResult.OK);
+        dialogs.When<InfoDialog_CommRead>(d => { });
         Click("LET_button_Read");
         Assert.Equal(12.3, Code("F07").getValue());
         Assert.Equal("12.3", Row("F07").Cells[3].Value);
 
         // Compare: the code the unit holds differently is listed with the unit's value.
         PrdAdaptor.WriteFuncCode(1, "F08", 99);
-        When<Dialog_Comp>(d => Find<Button>(d, "button_Inv").PerformClick());
-        When<InfoDialog_CommRead>(d => { });
+        dialogs.When<Dialog_Comp>(d => Find<Button>(d, "button_Inv").PerformClick());
+        dialogs.When<InfoDialog_CommRead>(d => { });
         Click("LET_button_Comp");
         Assert.Equal(new[] { "F08" }, VisibleCodes());
         Assert.Equal("9.9", Row("F08").Cells[4].Value);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -372,7 +314,7 @@ public class FuncCodeFormTests : IDisposable
     {
         // The password is the unit's (XLoader.ini [FuncSafety] PasswordCode); a wrong one keeps the dialog open.
         PrdAdaptor.WriteFuncCode(1, "SF01", 1234);
-        When<Dialog_FuncSafeUnlock>(d =>
+        dialogs.When<Dialog_FuncSafeUnlock>(d =>
         {
             TextBox password = Descendants(d).OfType<TextBox>().Single();
             password.Text = "1111";
@@ -381,10 +323,10 @@ public class FuncCodeFormTests : IDisposable
             password.Text = "1234";
             d.AcceptButton.PerformClick();
         });
-        WhenMessage(DialogResult.OK);
-        WhenMessage(DialogResult.OK);
+        dialogs.WhenMessage(DialogResult.OK);
+        dialogs.WhenMessage(DialogResult.OK);
         main.FuncSafe_ToolStripMenuItem.PerformClick();
         Assert.Equal(FuncCodeForm.SECRET_FUNCSAFE_STATE.FUNCSAFE, typeof(FuncCodeForm).GetField("stateSecretFuncSafe", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-        Assert.Empty(answers);
+        Assert.Empty(dialogs.Pending);
     }
 }

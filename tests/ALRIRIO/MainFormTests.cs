@@ -19,9 +19,7 @@ using Xunit;
 /// </summary>
 public class MainFormTests : IDisposable
 {
-    private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
-    private readonly List<string> messages = new List<string>();
-    private readonly HashSet<Form> handled = new HashSet<Form>();
+    private readonly DialogAnswers dialogs = new DialogAnswers();
     private readonly string dir = Path.Combine(Path.GetTempPath(), "mainform-" + Guid.NewGuid().ToString("N"));
     private MainForm main;
 
@@ -36,7 +34,6 @@ public class MainFormTests : IDisposable
         {
             MainSetting.Default["LatestFile_" + i] = "NoFile";
         }
-        Application.Idle += Answer;
     }
 
     public void Dispose()
@@ -45,54 +42,8 @@ public class MainFormTests : IDisposable
         {
             main.Close();
         }
-        Application.Idle -= Answer;
+        dialogs.Dispose();
         Directory.Delete(dir, true);
-    }
-
-    // Answers the next dialog of type T with act (which closes it).
-    private void When<T>(Action<T> act) where T : Form
-    {
-        answers.Add(f => { if (!(f is T)) return false; act((T)f); return true; });
-    }
-
-    private void Answer(object sender, EventArgs e)
-    {
-        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-        {
-            // Progress dialogs (InfoDialog_*) close themselves when the work is done.
-            if (!f.Visible || !f.Modal || f.GetType().Name.StartsWith("InfoDialog_") || !handled.Add(f))
-            {
-                continue;
-            }
-            Func<Form, bool> answer = answers.FirstOrDefault(a => a(f));
-            if (answer != null)
-            {
-                answers.Remove(answer);
-            }
-            else
-            {
-                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                messages.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
-                f.Close();
-            }
-        }
-    }
-
-    // Mono's file dialogs are a form owned by the FileDialog: type the name and press Open/Save.
-    private void WhenFileDialog(string path)
-    {
-        answers.Add(f =>
-        {
-            if (f.GetType().Name != "DialogForm")
-            {
-                return false;
-            }
-            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            Type t = typeof(FileDialog);
-            ((ComboBox)t.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
-            t.GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            return true;
-        });
     }
 
     private void Start()
@@ -133,7 +84,7 @@ public class MainFormTests : IDisposable
 
         main.Main_ToolStripMenuItem.PerformClick();
         Assert.False(main.ToolStrip.Visible);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -143,7 +94,7 @@ public class MainFormTests : IDisposable
         string file = Path.Combine(dir, "set1.FNL");
 
         // New: the model dialog with its defaults (GP1), OK.
-        When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
+        dialogs.When<Dialog_Initialization>(d => d.AcceptButton.PerformClick());
         main.New_ToolStripMenuItem.PerformClick();
         FuncCodeForm made = FuncCodeWindows().Single();
         made.Activate();
@@ -151,7 +102,7 @@ public class MainFormTests : IDisposable
         Assert.True(main.Save_ToolStripMenuItem.Enabled && main.Edit_ToolStripMenuItem.Visible);
 
         // Save As puts the file at the top of the recent files.
-        WhenFileDialog(file);
+        dialogs.WhenFileDialog(file);
         main.SaveAs_ToolStripMenuItem.PerformClick();
         Assert.True(File.Exists(file));
         Assert.Equal(file, MainSetting.Default.LatestFile_1);
@@ -159,7 +110,7 @@ public class MainFormTests : IDisposable
         made.Close();
 
         // Open
-        WhenFileDialog(file);
+        dialogs.WhenFileDialog(file);
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.EndsWith("set1.FNL", FuncCodeWindows().Single().FuncCodeName);
 
@@ -171,18 +122,19 @@ public class MainFormTests : IDisposable
         main.LatestFile1_toolStripMenuItem.PerformClick();
         Assert.Equal(file, MainSetting.Default.LatestFile_1);
         Assert.Equal("NoFile", MainSetting.Default.LatestFile_2);
-        Assert.Single(messages);
+        Assert.Single(dialogs.Messages);
     }
 
     [Fact]
     public void FunctionCodeMenuReadsTheSetOfAUnit()
     {
         Start();
-        When<Dialog_FileOrAmp>(d => d.Controls.OfType<Button>().Single(b => b.Text == ALRIRIO.Properties.Resources.Str_InvRead).PerformClick());
+        dialogs.When<Dialog_FileOrAmp>(d => d.Controls.OfType<Button>().Single(b => b.Text == ALRIRIO.Properties.Resources.Str_InvRead).PerformClick());
+        dialogs.When<InfoDialog_CommRead>(d => { });    // closes itself when the read is done
         main.FuncCodeSet_ToolStripMenuItem.PerformClick();
 
         Assert.Equal("Function1", FuncCodeWindows().Single().FuncCodeName);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]

@@ -12,6 +12,7 @@ using ALRIRIO.FormSource.MainForm.SettingFile;
 using AxGRPVGLDRLib;
 using VGX_RTM_Dialog;
 using Xunit;
+using static DialogAnswers;
 
 /// <summary>
 /// The trace window as the main window opens it, on simulated unit 1 (GP1): a real-time trace of a running unit,
@@ -21,10 +22,7 @@ using Xunit;
 public class TraceTests : IDisposable
 {
     private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-    private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
-    private readonly List<string> messages = new List<string>();
-    private readonly HashSet<Form> handled = new HashSet<Form>();
-    private readonly Thread ui = Thread.CurrentThread;
+    private readonly DialogAnswers dialogs = new DialogAnswers();
     private readonly string dir = Path.Combine(Path.GetTempPath(), "trace-" + Guid.NewGuid().ToString("N"));
     private readonly MainForm main;
 
@@ -45,7 +43,6 @@ public class TraceTests : IDisposable
         // Unit 1 the target, stopped, no alarm, with its destination set (else the model dialog comes first).
         SimulatedUnits.Reset();
         PrdAdaptor.WriteFuncCode(1, "H101", 1);
-        Application.Idle += Answer;
         main = new MainForm();
         main.Show();
         Application.DoEvents();
@@ -53,10 +50,10 @@ public class TraceTests : IDisposable
 
     public void Dispose()
     {
-        answers.Clear();
+        dialogs.Pending.Clear();
         AnswerNo();     // the trace data are not saved
         main.Close();
-        Application.Idle -= Answer;
+        dialogs.Dispose();
         Directory.Delete(dir, true);
         Assert.True(main.IsDisposed, "the main window did not close");
     }
@@ -74,58 +71,19 @@ public class TraceTests : IDisposable
         o.GetType().GetMethod(name, Any).Invoke(o, args);
     }
 
-    private static void Pump(Func<bool> until, double seconds)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!until() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-    }
-
     // Answers the next dialog of type T with act; a message box (MessageBoxForm) is answered with OK or Yes.
     private void When<T>(Action<Form> act)
     {
-        answers.Add(f =>
+        dialogs.Add(f => f.GetType().Name == typeof(T).Name || f is T, f =>
         {
-            if (f.GetType().Name != typeof(T).Name && !(f is T)) return false;
             if (act != null) act(f);
             else Button(f, "OK", "Yes").PerformClick();
-            return true;
         });
     }
 
     private static Button Button(Form box, params string[] texts)
     {
         return box.Controls.OfType<Button>().FirstOrDefault(b => texts.Contains(b.Text.Replace("&", "")));
-    }
-
-    private void Answer(object sender, EventArgs e)
-    {
-        foreach (Form f in DialogAnswers.NewDialogs(handled))
-        {
-            Func<Form, bool> answer = Thread.CurrentThread == ui ? answers.FirstOrDefault(a => a(f)) : null;
-            if (answer != null)
-            {
-                answers.Remove(answer);
-                continue;
-            }
-            DialogAnswers.CloseAndNote(f, messages, handled);
-        }
-    }
-
-    // Mono's file dialogs are a form owned by the FileDialog: type the name and press Open/Save.
-    private void WhenFileDialog(string path)
-    {
-        answers.Add(f =>
-        {
-            if (f.GetType().Name != "DialogForm") return false;
-            object dialog = f.GetType().GetField("owner", Any).GetValue(f);
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            return true;
-        });
     }
 
     // The conditions dialog: analog and digital channel counts (items as the model file lists them), OK, and yes to
@@ -150,13 +108,7 @@ public class TraceTests : IDisposable
     // Answers the next question that has a No button with No.
     private void AnswerNo()
     {
-        answers.Add(f =>
-        {
-            Button no = Button(f, "No");
-            if (no == null) return false;
-            no.PerformClick();
-            return true;
-        });
+        dialogs.Add(f => Button(f, "No") != null, f => Button(f, "No").PerformClick());
     }
 
     // Closes the window, not saving its data when asked.
@@ -178,7 +130,7 @@ public class TraceTests : IDisposable
         PrdAdaptor.WriteFuncCode(1, "S06", 1);
         Field<Button>(form, "button_Start_Stop").PerformClick();
         RtmDoc doc = Field<RtmDoc>(form, "doc");
-        Pump(() => doc.Access.Data.Count >= 12, 10);
+        Until(() => doc.Access.Data.Count >= 12, 10);
         Field<Button>(form, "button_Start_Stop").PerformClick();
         Assert.False(form.GetTraceRunning());
         return form;
@@ -222,7 +174,7 @@ public class TraceTests : IDisposable
         AxGrpVGLdr graph = Field<AxGrpVGLdr>(form, "axGrpVGLdr1");
         using (Bitmap bmp = Picture(form, Path.Combine(dir, "graph.bmp")))
             Assert.True(CountColour(bmp, graph.AchY1LnCl) > 20);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -265,7 +217,7 @@ public class TraceTests : IDisposable
         Invoke(form, "button_CurLineSet_Click", null, EventArgs.Empty);
         Assert.Equal(2, graph.CursorBBo);
         Assert.Equal(1, graph.CursorABo);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -276,7 +228,7 @@ public class TraceTests : IDisposable
         string rt1 = Path.Combine(dir, "run.RT1"), csv = Path.Combine(dir, "run.CSV"), bmp = Path.Combine(dir, "run.BMP");
         foreach (string file in new[] { rt1, csv, bmp })
         {
-            WhenFileDialog(file);
+            dialogs.WhenFileDialog(file);
             Field<Button>(form, "button_Save").PerformClick();
             Assert.True(File.Exists(file), file);
         }
@@ -292,7 +244,7 @@ public class TraceTests : IDisposable
         Assert.Equal(frequency, Samples(opened, 0));
         Assert.Equal(2, Field<RtmWaveInfo>(opened, "rtm").m_stRtmWaveInf.nNumOfAnalogCh);
         Assert.False(Field<Button>(opened, "button_Start_Stop").Enabled);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -315,7 +267,7 @@ public class TraceTests : IDisposable
         Assert.Equal(frequency[3] / 100.0, double.Parse(ch1.GraphDataA.Text));
         Assert.Equal(frequency[8] / 100.0, double.Parse(ch1.GraphDataB.Text));
         Assert.Equal((frequency[8] - frequency[3]) / 100.0, Math.Abs(double.Parse(ch1.GraphDataAB.Text)), 2);
-        Assert.Empty(messages);
+        Assert.Empty(dialogs.Messages);
     }
 
     [Fact]
@@ -323,7 +275,7 @@ public class TraceTests : IDisposable
     {
         PrdAdaptor.WriteFuncCode(1, "S01", 3000);
         PrdAdaptor.WriteFuncCode(1, "S06", 1);
-        Pump(() => false, 1);
+        Until(() => false, 1);
         // Off: the connection check would warn of the alarm from its own thread, which Mono's forms don't bear.
         API.Loader_Com_ConectCheckSet(false);
         PrdAdaptor.WriteFuncCode(1, "H98", 5);
@@ -342,7 +294,7 @@ public class TraceTests : IDisposable
 
         Field<Button>(form, "button_ReadTraceBackWaveInfo").PerformClick();
         RtmDoc doc = Field<RtmDoc>(form, "doc");
-        Pump(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
+        Until(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
         Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
         Assert.True(doc.Access.Data.Count > 0);
     }
@@ -353,17 +305,17 @@ public class TraceTests : IDisposable
         RealTimeTraceForm form = Trace();
         int[] frequency = Samples(form, 0);
         string rt1 = Path.Combine(dir, "run.RT1");
-        WhenFileDialog(rt1);
+        dialogs.WhenFileDialog(rt1);
         Field<Button>(form, "button_Save").PerformClick();
         Close(form);
 
         // File > Open: a file of another kind under the trace extension is refused with a message.
         string foreign = Path.Combine(dir, "foreign.RT1");
         File.WriteAllLines(foreign, new[] { "some other program's data,1,2,3", "1,2,3" });
-        WhenFileDialog(foreign);
+        dialogs.WhenFileDialog(foreign);
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.Empty(main.MdiChildren.OfType<RealTimeTraceForm>());
-        Assert.Single(messages);
+        Assert.Single(dialogs.Messages);
 
         // A file written by a newer version is still read.
         string[] lines = File.ReadAllLines(rt1);
@@ -372,9 +324,9 @@ public class TraceTests : IDisposable
         lines[0] = string.Join(",", head);
         string newer = Path.Combine(dir, "newer.RT1");
         File.WriteAllLines(newer, lines);
-        WhenFileDialog(newer);
+        dialogs.WhenFileDialog(newer);
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.Equal(frequency, Samples(main.MdiChildren.OfType<RealTimeTraceForm>().Single(), 0));
-        Assert.Single(messages);
+        Assert.Single(dialogs.Messages);
     }
 }
