@@ -28,6 +28,9 @@ namespace ALRIRIO
                         OnMdiChildActivate(EventArgs.Empty);
                     }
                 };
+                // DockPanelはレイアウト時に自身の画面位置からMdiClientの位置を決めるが、Monoの画面位置は移動(試運転パネルの
+                // 表示・非表示など)の処理中は移動前のままなので、移動の処理が終わってからもう一度レイアウトする
+                dockPanel.LocationChanged += delegate { BeginInvoke(new MethodInvoker(dockPanel.PerformLayout)); };
             }
         }
 

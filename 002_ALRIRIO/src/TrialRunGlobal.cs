@@ -310,6 +310,16 @@ namespace ALRIRIO
                     {
                         DockPanelRef.BringToFront();
                     }
+                    // The MDI children show under Mono only with the MdiClient in front of the DockPanel, as
+                    // MainForm.OnLoad puts it; it takes the same area.
+                    foreach (Control control in DockPanelRef.Parent.Controls)
+                    {
+                        if (control is MdiClient)
+                        {
+                            control.BringToFront();
+                            break;
+                        }
+                    }
                     MainControlRef.Enabled = true;
                     TerminalControlRef.Enabled = true;
 

@@ -54,6 +54,7 @@ typedef struct {
     int id, model, region, volt, capa;
     fl_model_t m;
     char role_code[R_COUNT][CODE_LEN];
+    unsigned short fwd_bits, rev_bits;  /* run command bits for forward, reverse: FWD, REV and the XF, XR terminals */
     char alarm_data_code[HISTORY * ALARM_DATA][CODE_LEN];   /* [Device] AlarmData: history 1 first */
     code_value_t *defaults, *written;
     int ndefaults, nwritten, cap_written;
@@ -118,6 +119,8 @@ static unit_t *create_unit(int id, const int v[4])
     u->capa = v[3] >= 0 && v[3] < u->m.ncapa[u->volt] ? v[3] : 0;
     for (int r = 0; r < R_COUNT; r++)
         fl_ini_get(u->m.model_file, "Device", role_keys[r], u->role_code[r], CODE_LEN);
+    u->fwd_bits = (unsigned short)(1 | fl_ini_int(u->m.model_file, "TrialRun", "XF_Instruction_Mask", 0));
+    u->rev_bits = (unsigned short)(2 | fl_ini_int(u->m.model_file, "TrialRun", "XR_Instruction_Mask", 0));
     char list[512], *f[HISTORY * ALARM_DATA];
     fl_ini_get(u->m.model_file, "Device", "AlarmData", list, sizeof list);
     int nf = list[0] ? fl_split(list, f, HISTORY * ALARM_DATA) : 0;
@@ -253,8 +256,8 @@ static double command_target(const unit_t *u)
     unsigned short link = stored_role(u, R_LINK_FUNC), cmd = stored_role(u, R_RUN_CMD);
     int dir = 0;
     if (link & 2) {
-        if ((cmd & 1) && !(cmd & 2)) dir = 1;
-        else if ((cmd & 2) && !(cmd & 1)) dir = -1;
+        if ((cmd & u->fwd_bits) && !(cmd & u->rev_bits)) dir = 1;
+        else if ((cmd & u->rev_bits) && !(cmd & u->fwd_bits)) dir = -1;
     }
     double fref = (link & 1) ? stored_role(u, R_FREQ_CMD) * 0.01 : 0.0;
     double fmax = max_freq(u);

@@ -123,4 +123,29 @@ public class DriveMonitorTests : IDisposable
         Assert.Equal(0, PrdAdaptor.ReadFuncCode(1, "M17"));
         Assert.Equal("OC2 Overcurrent during deceleration", Cell("dataGridView_AlarmLog", 1));
     }
+
+    [Fact]
+    public void SwitchingTheUnitShowsItsModelAndValues()
+    {
+        // Units 1-3 (GP1, EV1, CL1) run forward at 10, 20 and 30 Hz.
+        for (short id = 1; id <= 3; id++)
+        {
+            PrdAdaptor.WriteFuncCode(id, "S01", (ushort)(1000 * id));
+            PrdAdaptor.WriteFuncCode(id, "S06", 1);
+        }
+        OpenMonitor();
+        ComboBox unit = DialogAnswers.Find<ComboBox>(monitor, "comboBox_INV_Target");
+        string[] models = { "GP1 2.2kW Japan", "EV1 7.5kW Japan", "CL1 1.5kW Japan" };
+        foreach (int index in new[] { 1, 2, 1, 0 })
+        {
+            dialogs.WhenGModel();
+            unit.SelectedIndex = index;
+            ShowTab(0);
+            Assert.True(DialogAnswers.Until(() => Cell("inputDataGridView", 0) != null, 2));
+            ShowTab(1);
+            Assert.True(DialogAnswers.Until(() => Cell("systemGridView", 0) == models[index]), Cell("systemGridView", 0));
+            ShowTab(3);
+            Assert.True(DialogAnswers.Until(() => Cell("operationGridView", 0) == (10 * index + 10) + ".00"), Cell("operationGridView", 0));
+        }
+    }
 }

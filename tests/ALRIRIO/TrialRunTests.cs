@@ -66,6 +66,9 @@ public class TrialRunTests : IDisposable
         ComboBox source = DialogAnswers.Find<ComboBox>(panel, "comboBox_InstructionSwitch");
         Assert.True(DialogAnswers.Until(() => source.SelectedIndex == 3));
         Assert.Equal("No.01[  1]GP1", DialogAnswers.Find<ComboBox>(panel, "comboBox_INV_Target").Text);
+        // The monitor stays in view below the panel: the MDI area is in front of the dock panel, in its place.
+        MdiClient mdi = main.Controls.OfType<MdiClient>().Single();
+        Assert.True(DialogAnswers.Until(() => main.Controls.GetChildIndex(mdi) < main.Controls.GetChildIndex(main.dockPanel) && mdi.Bounds == main.dockPanel.Bounds), mdi.Bounds.ToString());
 
         // Frequency 30 Hz, forward.
         DialogAnswers.Find<NumericUpDown>(panel, "upDown_FrequencyInstruction").Value = 30.00m;
@@ -84,6 +87,20 @@ public class TrialRunTests : IDisposable
         Click(DialogAnswers.Find<CheckBox>(panel, "checkBox_Stp"));
         Assert.True(DialogAnswers.Until(() => PrdAdaptor.ReadFuncCode(1, "M12") == 0 && outputFrequency() == "0.00" && !rev.Checked), outputFrequency());
         Assert.Equal(0, PrdAdaptor.ReadFuncCode(1, "S06"));
+
+        // The terminal panel's FWD and REV terminals (XF, XR) run the unit as the run command does.
+        main.TrialRun_Terminal_ToolStripMenuItem.PerformClick();
+        Control terminals = (Control)typeof(MainForm).GetField("trialRunTerminalControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+        CheckBox xf = DialogAnswers.Find<CheckBox>(terminals, "checkBox_XF");
+        CheckBox xr = DialogAnswers.Find<CheckBox>(terminals, "checkBox_XR");
+        Click(xf);
+        Assert.True(DialogAnswers.Until(() => Running(1) && outputFrequency() == "30.00"), outputFrequency());
+        Click(xf);
+        Click(xr);
+        Assert.True(DialogAnswers.Until(() => Running(2) && outputFrequency() == "30.00"), outputFrequency());
+        Click(xr);
+        Assert.True(DialogAnswers.Until(() => PrdAdaptor.ReadFuncCode(1, "M12") == 0));
+        main.TrialRun_Terminal_ToolStripMenuItem.PerformClick();
 
         // Quitting the test run (confirmed) gives the command source back to the keypad.
         dialogs.WhenMessageOK();

@@ -1781,6 +1781,16 @@ namespace ALRIRIO.FormSource.DriveMonitor
             this.maintenanceGridView.DefaultCellStyle = style;
             this.alarmGridView.DefaultCellStyle = style;
             this.operationGridView.DefaultCellStyle = style;
+
+            // Mono binds a shown grid only to the columns its table has when DataSource is set, and the views above
+            // add them after. Binding each grid again shows the new model's rows when the inverter is switched.
+            foreach (DataGridView gridView in new DataGridView[] { inputDataGridView, outputDataGridView, inputAnalogDataGridView, outputAnalogDataGridView,
+                                                                   systemGridView, maintenanceGridView, alarmGridView, dataGridView_AlarmLog, operationGridView })
+            {
+                object table = gridView.DataSource;
+                gridView.DataSource = null;
+                gridView.DataSource = table;
+            }
         }
 
         /// <summary>
