@@ -91,9 +91,10 @@ namespace ALRIRIO
         /// </summary>
         private void CommunicationForm_Load(object sender, EventArgs e)
         {
-            // Type setting
-            Inverter_Radio.Checked = true;
-            MICREX_Radio.Checked = false;
+            // Type setting: the stored target type read in the constructor. Checking MICREX_Radio
+            // raises its CheckedChanged, which builds the SX baud rate list and enables the bus.
+            Inverter_Radio.Checked = (nType != CONNECT_TO_SX);
+            MICREX_Radio.Checked = (nType == CONNECT_TO_SX);
             // Set before changeConnectType so the bus number is already selected when SX_comboBox
             // is enabled or disabled.
             SX_comboBox.SelectedIndex = dataComm.nSxBusNo;
@@ -122,7 +123,9 @@ namespace ALRIRIO
 
             // Setting Test
             Port_comboBox.SelectedIndex = dataComm.nPort;
-            Baudrate_comboBox.SelectedIndex = dataComm.nBoo;
+            // A stored index beyond the type's list is clamped to its last entry, as in
+            // Inverter_Radio_CheckedChanged.
+            Baudrate_comboBox.SelectedIndex = Math.Min(dataComm.nBoo, Baudrate_comboBox.Items.Count - 1);
             Flow_comboBox.SelectedIndex = dataComm.nDTR_RTS;
             Length_comboBox.SelectedIndex = dataComm.nByteSize;
             Parity_comboBox.SelectedIndex = dataComm.nParity;

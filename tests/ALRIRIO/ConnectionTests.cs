@@ -230,6 +230,44 @@ public class ConnectionTests : IDisposable
     }
 
     [Fact]
+    public void ControllerTargetOpensAgainAsStored()
+    {
+        CommunicationAPI api = new CommunicationAPI();
+        int type = api.getType();
+        SPrdSupData_View saved = api.getSetting(1);
+        try
+        {
+            Start();
+            // The controller list holds rates the inverter's doesn't: 57600 bps (index 5), bus 2.
+            dialogs.When<CommunicationForm>(f =>
+            {
+                DialogAnswers.Find<RadioButton>(f, "MICREX_Radio").Checked = true;
+                Combo(f, "SX_comboBox").SelectedIndex = 2;
+                Combo(f, "Baudrate_comboBox").SelectedIndex = 5;
+                DialogAnswers.Find<Button>(f, "OK_button").PerformClick();
+            });
+            main.CommSet_ToolStripMenuItem.PerformClick();
+            bool controller = false;
+            int bus = -1, baud = -1;
+            dialogs.When<CommunicationForm>(f =>
+            {
+                controller = DialogAnswers.Find<RadioButton>(f, "MICREX_Radio").Checked;
+                bus = Combo(f, "SX_comboBox").SelectedIndex;
+                baud = Combo(f, "Baudrate_comboBox").SelectedIndex;
+                f.Close();
+            });
+            main.CommSet_ToolStripMenuItem.PerformClick();
+            Assert.True(controller);
+            Assert.Equal(new[] { 2, 5 }, new[] { bus, baud });
+        }
+        finally
+        {
+            api.setSetting(1, saved);
+            api.setType(type);
+        }
+    }
+
+    [Fact]
     public void UnitsAreSetUpAndShownConnected()
     {
         Start();
