@@ -425,14 +425,15 @@ namespace ALRIRIO
 
         /// <summary>
         /// Shows the menu item with the given prefix followed by the file name after the last
-        /// backslash, or hides it when the slot holds "NoFile". Returns false once any slot is
-        /// filled, and otherwise passes the incoming flag through unchanged, so calling it over all
-        /// slots yields true only if every slot is empty.
+        /// backslash, or hides it when the slot holds "NoFile" or nothing (Mono saves a slot never
+        /// assigned as empty, not as its default "NoFile"). Returns false once any slot is filled,
+        /// and otherwise passes the incoming flag through unchanged, so calling it over all slots
+        /// yields true only if every slot is empty.
         /// </summary>
         private bool LatestFileSet(ToolStripMenuItem tsmi, String stf_str, bool flg, string str_no)
         {
             bool flag_season = flg;
-            if (stf_str != "NoFile")
+            if (stf_str != "NoFile" && !string.IsNullOrWhiteSpace(stf_str))
             {
                 string[] stf_fp = stf_str.Split('\\');
                 tsmi.Visible = true;

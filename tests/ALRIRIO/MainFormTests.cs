@@ -90,7 +90,10 @@ public class MainFormTests : IDisposable
     [Fact]
     public void NewSaveAsOpenAndRecentFiles()
     {
+        // A slot saved empty (as Mono saves one never assigned) shows no entry.
+        MainSetting.Default.LatestFile_6 = "";
         Start();
+        Assert.False(main.LatestFile6_toolStripMenuItem.Available);
         string file = Path.Combine(dir, "set1.FNL");
 
         // New: the model dialog with its defaults (GP1), OK.
