@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using ALRIRIO.Properties;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Globalization;
 using System.Threading;
 using System.Security;
@@ -69,7 +71,15 @@ namespace ALRIRIO {
             Thread.CurrentThread.CurrentCulture = new CultureInfo(strDefaultCulture, true);
 
             // 多重起動制御
-            Process[] oProcess = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
+            Process oCurrent = Process.GetCurrentProcess();
+            Process[] oProcess = Process.GetProcessesByName(oCurrent.ProcessName);
+            // Under Mono only this process goes by the program's name, another copy by the runtime's
+            // (mono-sgen): the runtime's processes whose command line runs this program count too.
+            string strRuntimeName = Path.GetFileNameWithoutExtension(oCurrent.MainModule.FileName);
+            if (strRuntimeName != oCurrent.ProcessName) {
+                oProcess = oProcess.Concat(Process.GetProcessesByName(strRuntimeName)
+                    .Where(p => p.Id != oCurrent.Id && RunsProgram(p.Id, oCurrent.ProcessName + ".exe"))).ToArray();
+            }
             // Counts processes with the same name, including this one, so more than one means
             // another copy runs; a renamed executable escapes this check.
             if (oProcess.Length > 1) {
@@ -97,6 +107,19 @@ namespace ALRIRIO {
             //メモリの開放処理
             WrapFuncCode.ReleaseKwHpTable();
 
+        }
+
+        /// <summary>
+        /// Whether the command line of the process with the given id (Linux /proc) runs the program
+        /// file of the given name; false where it can't be read.
+        /// </summary>
+        private static bool RunsProgram(int nId, string strFileName) {
+            try {
+                return File.ReadAllText("/proc/" + nId + "/cmdline").Split('\0')
+                    .Any(s => string.Equals(Path.GetFileName(s), strFileName, StringComparison.OrdinalIgnoreCase));
+            } catch (IOException) {
+                return false;
+            }
         }
     }
 }
