@@ -18,6 +18,7 @@ internal sealed class DialogAnswers : IDisposable
 {
     private readonly HashSet<Form> handled = new HashSet<Form>();
     private readonly Thread ui = Thread.CurrentThread;
+    private Exception thrown;
     public readonly List<string> Messages = new List<string>();
     /// <summary>The answers registered and not yet used: which dialog each takes, and what it does with it.</summary>
     public readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> Pending = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
@@ -27,9 +28,14 @@ internal sealed class DialogAnswers : IDisposable
         Application.Idle += Answer;
     }
 
+    // Rethrows the first exception (a failed assert) an answer threw, so that its test fails.
     public void Dispose()
     {
         Application.Idle -= Answer;
+        if (thrown != null)
+        {
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(thrown).Throw();
+        }
     }
 
     public void Add(Func<Form, bool> match, Action<Form> act)
@@ -121,7 +127,15 @@ internal sealed class DialogAnswers : IDisposable
             {
                 Action<Form> act = Pending[i].Value;
                 Pending.RemoveAt(i);
-                act(f);
+                try
+                {
+                    act(f);
+                }
+                catch (Exception ex)
+                {
+                    thrown = thrown ?? ex;      // kept for Dispose; the dialog is closed
+                    f.Close();
+                }
                 continue;
             }
             FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

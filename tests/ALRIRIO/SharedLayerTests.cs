@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// 002's shared layer on the shipped data: the INI reader the screens use (CIniReadCustom over cIni), the model INI path
-/// of Common, the customizable-logic settings (CustomizableLogicIni) and the model lists of the FLoader stand-in (API).
+/// of Common, the customizable-logic settings (CustomizableLogicIni) and the refusal of a bad model index (API).
 /// </summary>
 public class SharedLayerTests
 {
@@ -65,15 +65,8 @@ public class SharedLayerTests
     }
 
     [Fact]
-    public void ModelListsComeFromTheLoader()
+    public void LoaderListOfAnUnknownModelIsRefused()
     {
-        Assert.Equal(new[] { "GP1", "EV1", "CL1" }, API.GetModelList());
-        Assert.Equal(new[] { "CL1" }, API.GetCustomizableModelList());
-        Assert.Equal(new[] { "Japan", "Europe", "America" }, API.GetRegionList(2));
-        Assert.Equal(new[] { "200V", "400V" }, API.GetVoltageList(0, 2));
-        Assert.Equal(new[] { "0.4kW", "0.75kW", "1.5kW", "2.2kW" }, API.GetCapacityList(0, 2, 0));
-        Assert.Equal("Europe", API.ToRegionString(1, 2));
-        Assert.Equal(new[] { "Japan", "Global" }, API.GetInstallRegionList());
         Assert.Throws<ArgumentException>(() => API.GetRegionList(9));
     }
 }

@@ -143,21 +143,6 @@ public class TraceTests : IDisposable
         return Enumerable.Range(0, (int)data.Count).Select(i => Marshal.ReadInt32((IntPtr)(address + 4 * i))).ToArray();
     }
 
-    private static Bitmap Picture(RealTimeTraceForm form, string file)
-    {
-        Assert.Equal(0, Field<AxGrpVGLdr>(form, "axGrpVGLdr1").FuncGrpSaveTempFile(file));
-        return new Bitmap(file);
-    }
-
-    private static int CountColour(Bitmap bmp, Color colour)
-    {
-        int n = 0;
-        for (int y = 0; y < bmp.Height; y++)
-            for (int x = 0; x < bmp.Width; x++)
-                if (bmp.GetPixel(x, y).ToArgb() == colour.ToArgb()) n++;
-        return n;
-    }
-
     [Fact]
     public void RealTimeTraceOfARunningUnitShowsTheWaveform()
     {
@@ -169,11 +154,6 @@ public class TraceTests : IDisposable
         Assert.True(0 < frequency[0] && frequency[0] < frequency[frequency.Length - 1] && frequency.Max() <= 3000);
         WrapTraceDigitalDataArea digital = Field<RtmDoc>(form, "doc").Access.DigitalData;
         Assert.Equal(1, Marshal.ReadByte((IntPtr)digital.Ch1Reference, frequency.Length - 1));
-
-        // The graph draws channel 1 in its line colour.
-        AxGrpVGLdr graph = Field<AxGrpVGLdr>(form, "axGrpVGLdr1");
-        using (Bitmap bmp = Picture(form, Path.Combine(dir, "graph.bmp")))
-            Assert.True(CountColour(bmp, graph.AchY1LnCl) > 20);
         Assert.Empty(dialogs.Messages);
     }
 

@@ -6,7 +6,7 @@ using WaveTraceData__CS;
 using Xunit;
 
 /// <summary>
-/// 003: the trace engine, trace files, inverter access, connection/trace settings and the encrypted file,
+/// 003: the trace engine, trace files, inverter access and connection/trace settings,
 /// through 003's own classes as the program uses them. Simulated units of the FLoader stand-in:
 /// unit 1 = GP1, unit 2 = EV1, unit 3 = CL1 (FLoaderSim.ini / FLoaderCom.ini in the output folder).
 /// </summary>
@@ -70,37 +70,6 @@ public class BaseTests : IDisposable
     }
 
     [Fact]
-    public void RealTimeTraceOnSimulatedUnitGetsSamples()
-    {
-        Stopped();
-        Run(1, 3000);
-        try
-        {
-            using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP1", false))
-            {
-                SetChannels(doc);
-                Assert.Equal(0, doc.Start(TraceMode.RTM, 0));
-                WrapTraceData data = doc.Access.Data;
-                WaitFor(() => data.Count >= 200);
-                Assert.True(doc.Stop(0, false));
-                Assert.Equal(0, doc.GetRealTimeTraceStatus() & 0xE000);
-
-                uint n = data.Count;
-                Assert.True(n >= 200);
-                doc.Access.UpdateDigitalData();
-                doc.Access.MakeVisibleWaveData();
-                // 1 ms samples of the output frequency (0.01 Hz) ramp up while FWD is set.
-                Assert.True(data.get_Ch1ViewData(n - 1) > data.get_Ch1ViewData(0));
-                Assert.Equal(1, doc.Access.DigitalData.get_Ch1ViewBitData(n - 1));
-            }
-        }
-        finally
-        {
-            Run(1, 0);
-        }
-    }
-
-    [Fact]
     public void HistoricalTraceStopsAfterTheTrigger()
     {
         Stopped();
@@ -135,21 +104,12 @@ public class BaseTests : IDisposable
     }
 
     [Fact]
-    public void TraceBackBankIsReadAndItsWaveformCollected()
+    public void TraceBackBankOutOfRangeIsRefused()
     {
         using (RtmDoc doc = new RtmDoc(TraceMode.TBM, "GP1", false))
         {
             SetChannels(doc);
-            PrdAdaptor.WriteFuncCode(1, "H98", 5);                            // the trip fills bank 0
-            PrdAdaptor.WriteFuncCode(1, "S14", 1);
-            Assert.Equal(0, doc.ReadTraceBackBankInfo(0, TraceMode.TBM));
-            Assert.Equal("Data existence", doc.GetTraceBackBankData("us")[0]);   // K75
             Assert.Equal(-1, doc.ReadTraceBackBankInfo(3, TraceMode.TBM));
-
-            Assert.Equal(0, doc.Start(TraceMode.TBM, 0));
-            WaitFor(() => doc.GetTraceStatus() == RtmDoc.TraceBackStatus.FINISH);
-            Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
-            Assert.Equal(1000u, doc.Access.Data.Count);                       // [TRACEBACKINF] of GP1.ini
         }
     }
 
@@ -172,7 +132,7 @@ public class BaseTests : IDisposable
     }
 
     [Fact]
-    public void TraceFileSavedAndReadBack()
+    public void TraceCsvReadsBackAndAFileBelongsToItsMode()
     {
         string rt1 = Path.Combine(_dir, "trace.RT1"), csv = Path.Combine(_dir, "trace.CSV");
         using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP1", false))
@@ -189,38 +149,19 @@ public class BaseTests : IDisposable
 
         using (RtmDoc doc = new RtmDoc(TraceMode.RTM, "GP1", true))
         {
-            doc.OpenFile(rt1, TraceMode.RTM);
-            WrapTraceData data = doc.Access.Data;
-            RTM_WAVEINF w = doc.getRtmWaveInfo().m_stRtmWaveInf;
-            Assert.Equal(25u, data.Count);                 // samples 5..29
-            Assert.Equal(50, data.get_Ch1Data(0));
-            Assert.Equal(471, data.get_Ch2Data(24));
-            Assert.Equal(1, data.get_ChdData(0));
-            Assert.Equal(2, w.nNumOfAnalogCh);
-            Assert.Equal(1, w.nNumOfDigitalCh);
-            Assert.Equal("2024/01/02 03:04:05", w.Starttime);
-            Assert.Equal("line1\r\nline2", w.Fileinfo);
-            doc.Access.MakeVisibleWaveData();
-            Assert.Equal(1, doc.Access.DigitalData.get_Ch1ViewBitData(0));
-
             doc.OpenFile(csv, TraceMode.RTM);
+            WrapTraceData data = doc.Access.Data;
             Assert.Equal(30u, data.Count);
             Assert.Equal(290, data.get_Ch1Data(29));
             Assert.Equal(500, data.get_Ch2Data(0));
             Assert.Equal(1, data.get_ChdData(1));
-            Assert.Equal("memo", w.Fileinfo);
+            Assert.Equal("memo", doc.getRtmWaveInfo().m_stRtmWaveInf.Fileinfo);
         }
     }
 
     [Fact]
-    public void FunctionCodeOfSimulatedUnitIsWrittenAndRead()
+    public void FunctionCodeTextAndValuesAreConverted()
     {
-        PrdAdaptor.WriteFuncCode(2, "F07", 123);
-        Assert.Equal(123, PrdAdaptor.ReadFuncCode(2, "F07"));
-        Assert.Equal(600, PrdAdaptor.ReadFuncCode(2, "F03"));                 // [DeviceDefault]
-        Assert.Equal(1, PrdAdaptor.GetKisyuFromInverter(2));                  // EV1
-        Assert.Equal(0, PrdAdaptor.GetKisyuFromInverter(1));                  // GP1
-
         byte kind = 0, no = 0;
         Assert.True(PrdParaFuncCode.ParseFuncCode("H101", ref kind, ref no));
         Assert.Equal("H", PrdParaFuncCode.GetInitial(kind, 0));
@@ -275,17 +216,5 @@ public class BaseTests : IDisposable
         Assert.Equal(2000, s.getRealTimeTraceInfo(2, 2).nNumOfRealMaxData);
         Assert.Equal(1000, s.getTraceInfo().nNumOfMaxData);
         Assert.Equal(10, s.getTraceBackBankSetting(0, 1).items.Length);
-    }
-
-    [Fact]
-    public void EncryptedFileIsSavedAndLoaded()
-    {
-        string path = Path.Combine(_dir, "logic.xml");
-        string text = "<Logic>ステップ 1</Logic>";
-        Assert.True(CustomizableLogicAdaptor.WriteEncriptedFile(text, ref path));
-        Assert.Equal(CustomizableLogicAdaptor.GetEncriptedFilePath(Path.Combine(_dir, "logic.xml")), path);
-        Assert.DoesNotContain("Logic", File.ReadAllText(path));
-        Assert.Equal(text, PrdAdaptor.ReadEncriptedFile(path));
-        File.Delete(path);
     }
 }

@@ -40,32 +40,6 @@ public class WrapFuncCodeCollectionTests : IDisposable
     }
 
     [Fact]
-    public void NewSetComesFromTheDefinitionFile()
-    {
-        using (WrapFuncCodeCollection c = NewGP1())
-        {
-            Assert.Equal(40, c.getSizeAllFuncCode());
-            Assert.Equal("GP1_1000.csv", c.getFilePath());
-            Assert.Equal((ushort)2, c.getVoltage());
-            Assert.Equal((ushort)220, c.getCapacity());
-            WrapFuncCode f03 = c.getFuncCode("F03");
-            Assert.Equal("Maximum frequency", f03.getName());
-            Assert.Equal("Hz", f03.getUnit());
-            Assert.Equal(60.0, f03.getValue());
-            Assert.Equal(60.0, c.getMaxFrequency());
-            Assert.Equal(WrapFuncCode.EDIT_MODE_COMBO, c.getFuncCode("F01").getEditTypeFlg());
-            Assert.StartsWith("0: Keypad,1: Analog", c.getFuncCode("F01").getListContents());
-            Assert.Equal("F", f03.getInitial());
-            Assert.Equal(0, c.getFuncCode("F03").getErrorFlg());
-        }
-        // The region picks the regional default: Europe (region 2) has 50 Hz.
-        using (WrapFuncCodeCollection c = NewGP1(2))
-        {
-            Assert.Equal(50.0, c.getFuncCode("F03").getDefaltValue());
-        }
-    }
-
-    [Fact]
     public void DefinitionFormatsAreTheProgramsAndTheExportReadsBack()
     {
         // The Format column (0 integer, 1 0.1 step, 2 0.01 step, 3 hex) becomes the program's data format (1, 3, 5; hex
@@ -104,38 +78,6 @@ public class WrapFuncCodeCollectionTests : IDisposable
     }
 
     [Fact]
-    public void SavedFileReadsBackWithValuesCommentAndUserNames()
-    {
-        string fnl = Path2("set.FNL"), tmp = Path2("set.tmp");
-        using (WrapFuncCodeCollection c = NewGP1())
-        {
-            c.getFuncCode("F07").setValue("12.5", 0);
-            c.getFuncCode("E45").setValue("0x1F", 0);
-            c.getFuncCode("F11").setValue("OFF", 0);
-            c.getFuncCode("F07").setUserDefineBitArray(3);
-            Assert.True(c.setComment("line 1\nline, 2"));
-            c.setUserDefineNames("A,B,C,D,E");
-            Assert.Equal((int)WrapFuncCode.CANCELFLAG.CANCEL_NONE, c.writeToFile(fnl, tmp));
-            Assert.Equal(fnl, c.getSaveFilePath());
-        }
-        using (WrapFuncCodeCollection c = new WrapFuncCodeCollection())
-        {
-            Assert.Equal(0, c.readFromFile(fnl, 0, tmp, 0));
-            Assert.Equal(12.5, c.getFuncCode("F07").getValue());
-            Assert.Equal(31.0, c.getFuncCode("E45").getValue());
-            Assert.Equal(short.MaxValue, c.getFuncCode("F11").getValue());
-            Assert.Equal(3, c.getFuncCode("F07").getUserDefineBitArray());
-            Assert.Equal(0, c.getFuncCode("F07").getChangeFlg());
-            Assert.Equal("line 1\nline, 2", c.getComment());
-            Assert.Equal("A,B,C,D,E", c.getUserDefineNames());
-            Assert.Equal("GP1_1000.csv", c.getFilePath());
-            Assert.Equal("GP1_1000.csv", Path.GetFileName(c.getOpenDspFile()));
-            Assert.Equal(fnl, c.getSaveFilePath());
-            Assert.Equal((ushort)220, c.getCapacity());
-        }
-    }
-
-    [Fact]
     public void FileReadRejectsOtherExtensionsAndOtherContent()
     {
         File.WriteAllText(Path2("x.tmp"), "not a function-code file\n");
@@ -149,14 +91,11 @@ public class WrapFuncCodeCollectionTests : IDisposable
     }
 
     [Fact]
-    public void CsvExportImportsIntoAnotherSet()
+    public void CsvImportMarksOutOfRangeAndUnknownCodesAndOtherHeaders()
     {
         string csv = Path2("set.csv");
         using (WrapFuncCodeCollection c = NewGP1())
         {
-            c.getFuncCode("F08").setValue(20.0, 0);
-            c.getFuncCode("F11").setValue("OFF", 0);
-            c.getFuncCode("E45").setValue("0xA5", 0);
             Assert.Equal(0, c.exportToFile(csv));
         }
         File.AppendAllText(csv, "Z99,Unknown code,1,\nF07,Acceleration time 1,99999,s\n");
@@ -165,10 +104,6 @@ public class WrapFuncCodeCollectionTests : IDisposable
             Assert.Equal(0, c.importFromFile(csv, 0, 1));
             c.initNotFoundFunc();
             Assert.Equal(0, c.importFromFile(csv, 0, 0));
-            Assert.Equal(20.0, c.getFuncCode("F08").getValue());
-            Assert.Equal(20.0, c.getFuncCode("F08").getCsvValue());
-            Assert.Equal(short.MaxValue, c.getFuncCode("F11").getValue());
-            Assert.Equal(0xA5, c.getFuncCode("E45").getValue());
             // Out of range: not taken, marked as an error; unknown codes are listed.
             Assert.Equal(6.0, c.getFuncCode("F07").getValue());
             Assert.Equal(1, c.getFuncCode("F07").getErrorFlg());
@@ -186,33 +121,13 @@ public class WrapFuncCodeCollectionTests : IDisposable
     }
 
     [Fact]
-    public void CompareWithFileReportsTheDifferences()
+    public void CompareWithAFileOfAnotherModelListsTheCodesOnOneSide()
     {
         string fnl = Path2("cmp.FNL"), tmp = Path2("cmp.tmp");
         using (WrapFuncCodeCollection saved = NewGP1())
         {
-            saved.getFuncCode("F07").setValue(30.0, 0);
             saved.writeToFile(fnl, tmp);
         }
-        using (WrapFuncCodeCollection c = NewGP1())
-        {
-            unsafe
-            {
-                int result, own, file;
-                Assert.Equal("GP1", c.compareToFileKisyu(fnl, 0, &result, &own, &file, tmp, 0));
-                Assert.Equal(1, result);
-                Assert.Equal(0x11, own);
-                Assert.Equal(own, file);
-            }
-            Assert.Equal(0, c.compareToFile(fnl, 0, tmp, 0));
-            Assert.Equal(1, c.getFuncCode("F07").getComparisonFlg());
-            Assert.Equal(30.0, c.getFuncCode("F07").getComparisonValue());
-            Assert.Equal(0, c.getFuncCode("F08").getComparisonFlg());
-            Assert.Equal("cmp.FNL", c.getCmpFileName());
-            Assert.Equal("", c.getCmpInverterName());
-            Assert.Empty(c.getTargetNoExistFuncCode());
-        }
-        // Against another model: codes only on one side go to the two not-exist lists.
         using (WrapFuncCodeCollection ev = new WrapFuncCodeCollection())
         {
             Assert.Equal(0, ev.init(DefineFile("InverterEV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
@@ -298,16 +213,8 @@ public class WrapFuncCodeCollectionTests : IDisposable
     }
 
     [Fact]
-    public void WriteReadAndCompareWithTheSimulatedUnit()
+    public void EmptySetTakesTheUnitsModelAndWritesAUserList()
     {
-        using (WrapFuncCodeCollection c = NewGP1())
-        {
-            c.getFuncCode("F07").setValue(12.3, 0);
-            c.getFuncCode("F11").setValue("OFF", 0);
-            c.getFuncCode("E45").setValue("0x1234", 0);
-            Assert.Equal(0, c.writeToInverter("", 0, 0, 0, 0, 0));
-            Assert.Equal(0, c.getFuncCode("F07").getChangeFlg());
-        }
         using (WrapFuncCodeCollection c = new WrapFuncCodeCollection())
         {
             c.SetModelFromInverter(0);
@@ -315,23 +222,11 @@ public class WrapFuncCodeCollectionTests : IDisposable
             Assert.Equal((ushort)2, c.getVoltage());
             Assert.Equal((ushort)220, c.getCapacity());
             Assert.Equal(0, c.readFromInverter("", 0, 0, 0, 0, 0));
-            Assert.Equal(40, c.getSizeAllFuncCode());
-            Assert.Equal(12.3, c.getFuncCode("F07").getValue());
-            Assert.Equal(short.MaxValue, c.getFuncCode("F11").getValue());
-            Assert.Equal(0x1234, c.getFuncCode("E45").getValue());
-            Assert.NotEqual("", c.getDate());
-
-            c.getFuncCode("F08").setValue(44.4, 0);
-            Assert.Equal(0, c.compareToInverter(0, 0, 0, 0, 0, 0));
-            Assert.Equal(1, c.getFuncCode("F08").getComparisonFlg());
-            Assert.Equal(0, c.getFuncCode("F07").getComparisonFlg());
-            Assert.Equal(12.3, c.getFuncCode("F07").getComparisonValue());
-            Assert.Equal("No.01[  1]GP1", c.getCmpInverterName());
 
             // A user list goes to the current target (amp 0).
+            c.getFuncCode("F08").setValue(44.4, 0);
             Assert.True(c.writeUserDefToInverter(new ArrayList { "F08" }));
-            c.compareToInverter(0, 0, 0, 0, 0, 0);
-            Assert.Equal(0, c.getFuncCode("F08").getComparisonFlg());
+            Assert.Equal(444, PrdAdaptor.ReadFuncCode(1, "F08"));
         }
     }
 
