@@ -5,7 +5,7 @@
    alarms and history) derived from its state and the monotonic clock, and takes trace samples of the same.
    Each alarm also fills trace-back bank 0 (older banks move down): status, date/time and alarm code, read for
    the bank the select code names ([Device] TraceBack).
-   The codes for each role are named in the model file's [Device] section (DATA.md). */
+   The codes for each role are named in the model file's [Device] section. */
 #include <ctype.h>
 #include <math.h>
 #include <pthread.h>

@@ -1,8 +1,7 @@
 /* Stand-in for FLoader.dll, the native loader library the program calls through DllImport.
    Built by floader.csproj into libfloader.so; ALRIRIO.exe.config maps FLoader.dll and Floader.dll to it.
    This file: the model, region, voltage and capacity tables and the definition-file search, computed from
-   XLoader.ini ([LOADER], [InverterType], [REGION]) and each model's file ([Spec]) beside the library.
-   The layout is described in the project's data notes (DATA.md). */
+   XLoader.ini ([LOADER], [InverterType], [REGION]) and each model's file ([Spec]) beside the library. */
 #include <dirent.h>
 #include <math.h>
 #include <pthread.h>

@@ -1,6 +1,6 @@
 /* Stand-in for FLoader.dll: the exports of libfloader.so.
    The 48 entry points the program imports (002_ALRIRIO/src/API.cs, DriveMonitorForm.cs) and the device API of
-   the inverter stand-in that the native halves of 003 and 004 use (CONTRACT.md).
+   the inverter stand-in that the native halves of 003 and 004 use.
    Every char* is a caller-owned narrow byte buffer; list outputs are comma separated and NUL terminated,
    at most FL_BUF_SIZE - 1 bytes. bool inputs arrive as int; bool outputs are one byte.
    Return 0 = ok, non-zero = error (13 = file missing). */
@@ -104,7 +104,7 @@ int Loader_Func_Amp_Connect_Check(int nAmpNo, uint8_t *byDate);
 int Loader_Func_Rom_Check(int nAmpNo, const char *pszFileName, uint8_t *byDate, int *RomNo, uint8_t *byConnect);
 int Loader_Func_TP_Connect_check(uint8_t *byTPflug);
 
-/* Device API of the inverter stand-in (CONTRACT.md).
+/* Device API of the inverter stand-in.
    kyoku = unit ID on the connection table; code = function-code text ("F03", "M09", "H101").
    Return: 0 ok, 1 unit not connected, 2 unknown code, 3 write refused. */
 #define FL_DEV_OK 0
