@@ -1100,7 +1100,7 @@ namespace ALRIRIO
                                                 , 0
                                                 , data
                                                 , nPositionOfData
-                                                , size
+                                                , (int)Math.Min(size, int.MaxValue)
                                                 , MainSetting.Default.Language
                                                 , 1
                                                 , StartTime.ToString("yyyy/MM/dd HH:mm:ss")

@@ -220,7 +220,7 @@ namespace ALRIRIO
 
 			// nSaveSizeAll is in megabytes; for example 2 gives 2*1024*1024 = 2097152 bytes. The
 			// cast to Int64 comes before the multiplication, so large values do not overflow int.
-			size = (int)((Int64)rtm.getAutoTraceInf().nSaveSizeAll*1024*1024);
+			size = (Int64)rtm.getAutoTraceInf().nSaveSizeAll*1024*1024;
 
 
 			gstSTraceTbl.Orand = rtm.m_stRtmWaveInf.byTrgCondition;

@@ -88,7 +88,7 @@ namespace ALRIRIO
         
 
         private int savefile_no;
-        private int size;
+        private Int64 size;
         private int m_nChgCnt = 0;				//サンプリング周期の分周値
         private bool m_nColorType;
         private Color titleColor = Color.FromArgb(255, 255, 200);
