@@ -39,11 +39,11 @@ namespace ALRIRIO
             textBox_Explanation.Multiline = true;
             textBox_Explanation.Location = new Point(12, 156);
             textBox_Explanation.Size = new Size(300, 50);
-            button_OK.Text = "OK";
+            button_OK.Text = Properties.Resources.Str_ButtonOK;
             button_OK.Location = new Point(156, 216);
             button_OK.Click += button_OK_Click;
             Button buttonCancel = new Button();
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = Properties.Resources.Str_ButtonCancel;
             buttonCancel.Location = new Point(237, 216);
             buttonCancel.DialogResult = DialogResult.Cancel;
             this.Controls.AddRange(new Control[] { logicProperty, comboBox_Type, comboBox_No, textBox_Name, textBox_Explanation, button_OK, buttonCancel });

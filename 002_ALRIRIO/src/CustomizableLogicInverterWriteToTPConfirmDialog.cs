@@ -15,11 +15,11 @@ namespace ALRIRIO
             label.Location = new Point(12, 12);
             label.Size = new Size(300, 40);
             Button buttonOK = new Button();
-            buttonOK.Text = "OK";
+            buttonOK.Text = Properties.Resources.Str_ButtonOK;
             buttonOK.Location = new Point(156, 60);
             buttonOK.DialogResult = DialogResult.OK;
             Button buttonCancel = new Button();
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = Properties.Resources.Str_ButtonCancel;
             buttonCancel.Location = new Point(237, 60);
             buttonCancel.DialogResult = DialogResult.Cancel;
             this.Controls.AddRange(new Control[] { label, buttonOK, buttonCancel });

@@ -79,11 +79,11 @@ namespace ALRIRIO
                 nTop += 52;
             }
             Button buttonOK = new Button();
-            buttonOK.Text = "OK";
+            buttonOK.Text = Properties.Resources.Str_ButtonOK;
             buttonOK.Location = new Point(156, nTop);
             buttonOK.Click += okClick;
             Button buttonCancel = new Button();
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = Properties.Resources.Str_ButtonCancel;
             buttonCancel.Location = new Point(237, nTop);
             buttonCancel.DialogResult = DialogResult.Cancel;
             form.Controls.Add(buttonOK);

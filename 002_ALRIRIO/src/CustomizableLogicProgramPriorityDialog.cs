@@ -31,11 +31,11 @@ namespace ALRIRIO
             numericUpDown_Priority.Maximum = Math.Max(1, tvnProgramMain.ProgramCount);
             numericUpDown_Priority.Value = Math.Max(1, tvnProgramMain.GetPriority(tvnProgram));
             Button buttonOK = new Button();
-            buttonOK.Text = "OK";
+            buttonOK.Text = Properties.Resources.Str_ButtonOK;
             buttonOK.Location = new Point(116, 76);
             buttonOK.Click += button_OK_Click;
             Button buttonCancel = new Button();
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = Properties.Resources.Str_ButtonCancel;
             buttonCancel.Location = new Point(197, 76);
             buttonCancel.DialogResult = DialogResult.Cancel;
             this.Controls.AddRange(new Control[] { labelName, labelPriority, numericUpDown_Priority, buttonOK, buttonCancel });

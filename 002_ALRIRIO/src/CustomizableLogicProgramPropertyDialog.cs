@@ -44,11 +44,11 @@ namespace ALRIRIO
             button_Priority.Location = new Point(180, 104);
             button_Priority.Size = new Size(30, 23);
             button_Priority.Click += button_Priority_Click;
-            button_OK.Text = "OK";
+            button_OK.Text = Properties.Resources.Str_ButtonOK;
             button_OK.Location = new Point(160, 140);
             button_OK.Click += button_OK_Click;
             Button buttonCancel = new Button();
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = Properties.Resources.Str_ButtonCancel;
             buttonCancel.Location = new Point(241, 140);
             buttonCancel.DialogResult = DialogResult.Cancel;
             this.Controls.AddRange(new Control[] { textBox_Name, textBox_Explanation, label_PriorityValue, button_Priority, button_OK, buttonCancel });

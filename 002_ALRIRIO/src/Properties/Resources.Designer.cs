@@ -4820,5 +4820,113 @@ namespace ALRIRIO.Properties {
                 return ResourceManager.GetString("WarnMsg_WriteOverFailure", resourceCulture);
             }
         }
+        
+        internal static string Str_ButtonOK {
+            get {
+                return ResourceManager.GetString("Str_ButtonOK", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ButtonCancel {
+            get {
+                return ResourceManager.GetString("Str_ButtonCancel", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ButtonYes {
+            get {
+                return ResourceManager.GetString("Str_ButtonYes", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ButtonNo {
+            get {
+                return ResourceManager.GetString("Str_ButtonNo", resourceCulture);
+            }
+        }
+        
+        internal static string GridCol_No {
+            get {
+                return ResourceManager.GetString("GridCol_No", resourceCulture);
+            }
+        }
+        
+        internal static string GridCol_Name {
+            get {
+                return ResourceManager.GetString("GridCol_Name", resourceCulture);
+            }
+        }
+        
+        internal static string GridCol_Display {
+            get {
+                return ResourceManager.GetString("GridCol_Display", resourceCulture);
+            }
+        }
+        
+        internal static string Str_InvDateTime {
+            get {
+                return ResourceManager.GetString("Str_InvDateTime", resourceCulture);
+            }
+        }
+        
+        internal static string Str_InvDateTime_InvTime {
+            get {
+                return ResourceManager.GetString("Str_InvDateTime_InvTime", resourceCulture);
+            }
+        }
+        
+        internal static string Str_InvDateTime_SendTime {
+            get {
+                return ResourceManager.GetString("Str_InvDateTime_SendTime", resourceCulture);
+            }
+        }
+        
+        internal static string Str_InvDateTime_Now {
+            get {
+                return ResourceManager.GetString("Str_InvDateTime_Now", resourceCulture);
+            }
+        }
+        
+        internal static string Str_TraceInit_InvRegion {
+            get {
+                return ResourceManager.GetString("Str_TraceInit_InvRegion", resourceCulture);
+            }
+        }
+        
+        internal static string Str_TraceInit_SamplingTrigger {
+            get {
+                return ResourceManager.GetString("Str_TraceInit_SamplingTrigger", resourceCulture);
+            }
+        }
+        
+        internal static string Str_TraceInit_Question {
+            get {
+                return ResourceManager.GetString("Str_TraceInit_Question", resourceCulture);
+            }
+        }
+        
+        internal static string Str_LineSelect_Items {
+            get {
+                return ResourceManager.GetString("Str_LineSelect_Items", resourceCulture);
+            }
+        }
+        
+        internal static string Str_LineType {
+            get {
+                return ResourceManager.GetString("Str_LineType", resourceCulture);
+            }
+        }
+        
+        internal static string Str_LineKinds {
+            get {
+                return ResourceManager.GetString("Str_LineKinds", resourceCulture);
+            }
+        }
+        
+        internal static string Str_LineThickness {
+            get {
+                return ResourceManager.GetString("Str_LineThickness", resourceCulture);
+            }
+        }
     }
 }

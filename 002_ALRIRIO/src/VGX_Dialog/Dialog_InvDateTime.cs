@@ -57,7 +57,7 @@ namespace VGX_Dialog
             this.comboBox_INV_Target.Location = new Point(150, 12);
             this.comboBox_INV_Target.Size = new Size(220, 21);
 
-            this.label_InvTime.Text = Resources.Str_INVSetValue;
+            this.label_InvTime.Text = Resources.Str_InvDateTime_InvTime;
             this.label_InvTime.Location = new Point(12, 49);
             this.label_InvTime.Size = new Size(130, 20);
 
@@ -72,7 +72,7 @@ namespace VGX_Dialog
             this.button_Read.Size = new Size(64, 25);
             this.button_Read.Click += new EventHandler(this.button_Read_Click);
 
-            this.label_SendTime.Text = Resources.Str_InputNowTime.Trim().TrimEnd(':');
+            this.label_SendTime.Text = Resources.Str_InvDateTime_SendTime;
             this.label_SendTime.Location = new Point(12, 83);
             this.label_SendTime.Size = new Size(130, 20);
 
@@ -84,7 +84,7 @@ namespace VGX_Dialog
             this.dateTimePicker_Send.Value = DateTime.Now;
 
             this.button_Now.Name = "button_Now";
-            this.button_Now.Text = "Now";
+            this.button_Now.Text = Resources.Str_InvDateTime_Now;
             this.button_Now.Location = new Point(306, 78);
             this.button_Now.Size = new Size(64, 25);
             this.button_Now.Click += new EventHandler(this.button_Now_Click);
@@ -101,7 +101,7 @@ namespace VGX_Dialog
             this.button_Close.Size = new Size(64, 27);
             this.button_Close.DialogResult = DialogResult.Cancel;
 
-            this.Text = Resources.Str_InvTarget;
+            this.Text = Resources.Str_InvDateTime;
             this.Name = "Dialog_InvDateTime";
             this.ClientSize = new Size(384, 160);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

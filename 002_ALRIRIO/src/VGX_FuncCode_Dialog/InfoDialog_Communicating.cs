@@ -53,7 +53,7 @@ namespace VGX_FuncCode_Dialog
             label_Present = DialogLayout.NewLabel("");
             DialogLayout.Build(this, autoInfo.TuningModeCaption,
                 new Control[] { DialogLayout.NewLabel(mode), label_Present },
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                DialogLayout.NewButton(ALRIRIO.Properties.Resources.Str_ButtonCancel, DialogResult.Cancel));
             ControlBox = false;
 
             timer_Polling = new Timer();

@@ -42,7 +42,7 @@ namespace VGX_RTM_Dialog
 			ShowInTaskbar = false;
 			ClientSize = new Size(280, 175);
 
-			string[] texts = { "Channel line", "Grid line", "Cursor line", "Graph background color" };
+			string[] texts = ALRIRIO.Properties.Resources.Str_LineSelect_Items.Split(',');
 			for (int i = 0; i < radioButtons.Length; i++)
 			{
 				radioButtons[i] = new RadioButton { Text = texts[i], AutoSize = true, Location = new Point(12, 12 + i * 28) };
@@ -57,9 +57,9 @@ namespace VGX_RTM_Dialog
 			comboBox_Cursor.SelectedIndex = 0;
 			radioButtons[0].Checked = true;
 
-			Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+			Button ok = new Button { Text = ALRIRIO.Properties.Resources.Str_ButtonOK, DialogResult = DialogResult.OK };
 			ok.SetBounds(112, 140, 75, 23);
-			Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+			Button cancel = new Button { Text = ALRIRIO.Properties.Resources.Str_ButtonCancel, DialogResult = DialogResult.Cancel };
 			cancel.SetBounds(193, 140, 75, 23);
 			AcceptButton = ok;
 			CancelButton = cancel;

@@ -10,7 +10,7 @@ namespace VGX_RTM_Dialog
 	/// </summary>
 	public class Dialog_LineSet : Form
 	{
-		private static readonly string[] LineKindNames = { "Solid", "Dash", "Dot", "Dash-dot", "Dash-dot-dot" };
+		private readonly string[] LineKindNames = ALRIRIO.Properties.Resources.Str_LineKinds.Split(',');
 
 		private readonly Button button_Color = new Button();
 		private readonly Panel panel_Color = new Panel();
@@ -41,21 +41,21 @@ namespace VGX_RTM_Dialog
 			button_Color.Text = "...";
 			button_Color.Click += button_Color_Click;
 
-			AddLabel("Line type", 45);
+			AddLabel(ALRIRIO.Properties.Resources.Str_LineType, 45);
 			comboBox_Kind.SetBounds(100, 45, 145, 23);
 			comboBox_Kind.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBox_Kind.Items.AddRange(LineKindNames);
 			comboBox_Kind.SelectedIndex = (0 <= kind && kind < LineKindNames.Length) ? kind : 0;
 
-			AddLabel("Thickness", 78);
+			AddLabel(ALRIRIO.Properties.Resources.Str_LineThickness, 78);
 			numericUpDown_Thickness.SetBounds(100, 78, 60, 23);
 			numericUpDown_Thickness.Minimum = 1;
 			numericUpDown_Thickness.Maximum = 10;
 			numericUpDown_Thickness.Value = Math.Max(1, Math.Min(10, (int)thickness));
 
-			Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+			Button ok = new Button { Text = ALRIRIO.Properties.Resources.Str_ButtonOK, DialogResult = DialogResult.OK };
 			ok.SetBounds(89, 115, 75, 23);
-			Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+			Button cancel = new Button { Text = ALRIRIO.Properties.Resources.Str_ButtonCancel, DialogResult = DialogResult.Cancel };
 			cancel.SetBounds(170, 115, 75, 23);
 			AcceptButton = ok;
 			CancelButton = cancel;

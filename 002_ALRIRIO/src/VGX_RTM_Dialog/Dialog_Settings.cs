@@ -34,14 +34,14 @@ namespace VGX_RTM_Dialog
 			ClientSize = new Size(420, 330);
 
 			Label label = new Label { AutoSize = false, Bounds = new Rectangle(12, 12, 396, 64) };
-			label.Text = "Inverter: " + invName + "    Region: " + region + "\r\n"
-				+ "Sampling: " + info.nSamplingTime + " ms    Trigger: " + (info.byTrgCondition != 0 ? "AND" : "OR") + "\r\n"
-				+ "Initialize the trace with these settings? The trace data is cleared.";
+			label.Text = string.Format(ALRIRIO.Properties.Resources.Str_TraceInit_InvRegion, invName, region) + "\r\n"
+				+ string.Format(ALRIRIO.Properties.Resources.Str_TraceInit_SamplingTrigger, info.nSamplingTime, info.byTrgCondition != 0 ? "AND" : "OR") + "\r\n"
+				+ ALRIRIO.Properties.Resources.Str_TraceInit_Question;
 
 			ListView list = new ListView { View = View.Details, FullRowSelect = true, Bounds = new Rectangle(12, 80, 396, 205) };
 			list.Columns.Add("CH", 60);
-			list.Columns.Add("Item", 240);
-			list.Columns.Add("Display", 80);
+			list.Columns.Add(ALRIRIO.Properties.Resources.GridCol_Item, 240);
+			list.Columns.Add(ALRIRIO.Properties.Resources.GridCol_Display, 80);
 			for (int i = 0; i < info.nNumOfAnalogCh; i++)
 			{
 				list.Items.Add(new ListViewItem(new string[] { A_WaveDetailsSetting.GetChStr(i + 1), info.astAnalogCh[i].szWaveName, info.astAnalogCh[i].bDispFlg != 0 ? "ON" : "OFF" }));
@@ -51,9 +51,9 @@ namespace VGX_RTM_Dialog
 				list.Items.Add(new ListViewItem(new string[] { D_WaveDetailsSetting.GetChStr(i + 1), info.astDigitalCh[i].szWaveName, info.astDigitalCh[i].bDispFlg != 0 ? "ON" : "OFF" }));
 			}
 
-			Button yes = new Button { Text = "Yes", DialogResult = DialogResult.Yes };
+			Button yes = new Button { Text = ALRIRIO.Properties.Resources.Str_ButtonYes, DialogResult = DialogResult.Yes };
 			yes.SetBounds(252, 295, 75, 23);
-			Button no = new Button { Text = "No", DialogResult = DialogResult.No };
+			Button no = new Button { Text = ALRIRIO.Properties.Resources.Str_ButtonNo, DialogResult = DialogResult.No };
 			no.SetBounds(333, 295, 75, 23);
 			AcceptButton = yes;
 			CancelButton = no;

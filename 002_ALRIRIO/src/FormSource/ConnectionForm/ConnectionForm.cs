@@ -51,7 +51,7 @@ namespace ALRIRIO.FormSource.ConnectionForm
             this.SuspendLayout();
 
             DataGridViewTextBoxColumn columnNo = new DataGridViewTextBoxColumn();
-            columnNo.HeaderText = "No.";
+            columnNo.HeaderText = Resources.GridCol_No;
             columnNo.ReadOnly = true;
             columnNo.Width = 40;
             DataGridViewCheckBoxColumn columnCheck = new DataGridViewCheckBoxColumn();
@@ -62,7 +62,7 @@ namespace ALRIRIO.FormSource.ConnectionForm
             columnID.MaxInputLength = 3;
             columnID.Width = 90;
             DataGridViewTextBoxColumn columnName = new DataGridViewTextBoxColumn();
-            columnName.HeaderText = "Name";
+            columnName.HeaderText = Resources.GridCol_Name;
             columnName.MaxInputLength = stConnectedSetData_View.NAME_SIZE - 1;
             columnName.Width = 160;
             DataGridViewTextBoxColumn columnState = new DataGridViewTextBoxColumn();
@@ -90,7 +90,7 @@ namespace ALRIRIO.FormSource.ConnectionForm
             this.button_State.Click += new EventHandler(this.button_State_Click);
 
             this.button_OK.Name = "button_OK";
-            this.button_OK.Text = "OK";
+            this.button_OK.Text = Resources.Str_ButtonOK;
             this.button_OK.Location = new Point(292, 352);
             this.button_OK.Size = new Size(88, 26);
             this.button_OK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -98,7 +98,7 @@ namespace ALRIRIO.FormSource.ConnectionForm
             this.button_OK.Click += new EventHandler(this.button_OK_Click);
 
             this.button_Cancel.Name = "button_Cancel";
-            this.button_Cancel.Text = "Cancel";
+            this.button_Cancel.Text = Resources.Str_ButtonCancel;
             this.button_Cancel.Location = new Point(386, 352);
             this.button_Cancel.Size = new Size(88, 26);
             this.button_Cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
