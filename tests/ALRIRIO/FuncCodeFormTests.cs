@@ -232,6 +232,45 @@ public class FuncCodeFormTests : IDisposable
     }
 
     [Fact]
+    public void SpeedTabOfAnEV1SetConvertsTheSpeeds()
+    {
+        // A new EV1 set (the model with the speed tab), speed unit m/min, C05 10.
+        dialogs.When<Dialog_Initialization>(d => { Find<ComboBox>(d, "comboBox_Type").SelectedIndex = 1; d.AcceptButton.PerformClick(); });
+        main.New_ToolStripMenuItem.PerformClick();
+        form = main.MdiChildren.OfType<FuncCodeForm>().Single(f => f != form);
+        Code("C21").setValue(1);
+        Code("C05").setValue(10);
+        TabControl tabs = Find<TabControl>(form, "FuncCode_tabControl");
+        tabs.SelectedTab = tabs.TabPages["SPD_tabPage"];
+        Application.DoEvents();
+
+        // Elevator constant 100 -> 120: the speeds are previewed x1.2, Apply sets the constant.
+        Find<TextBox>(form, "SPD_textBox_ElevatorConst").Text = "120";
+        Click("SPD_button_Setting");
+        DataGridView speeds = Find<DataGridView>(form, "SPD_dataGridView_Result");
+        Assert.Equal("12.00", speeds.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "C05").Cells[3].Value);
+        dialogs.WhenMessage(DialogResult.OK);
+        dialogs.WhenMessageOK();
+        Click("SPD_button_Apply");
+        Assert.Equal(120.0, Code("L31").getValue());
+
+        // From the hoist data: sheave 500 mm, gear 30:1, roping 2:1 (F03 60).
+        Find<RadioButton>(form, "SPD_radioButton_Sheave").Checked = true;
+        Find<TextBox>(form, "SPD_textBox_SheaveDiameter").Text = "500";
+        Find<TextBox>(form, "SPD_textBox_GearMotor").Text = "30";
+        Find<ComboBox>(form, "SPD_comboBox_Suspension").SelectedIndex = 1;
+        Click("SPD_button_Setting");
+        Assert.Equal(60 * Math.PI * 0.5 * 500 / (60 * 30), double.Parse(Find<TextBox>(form, "SPD_textBox_SheaveElevator").Text), 9);
+
+        // A constant out of L31's range can't be calculated.
+        Find<RadioButton>(form, "SPD_radioButton_Elevator").Checked = true;
+        Find<TextBox>(form, "SPD_textBox_ElevatorConst").Text = "1000";
+        dialogs.WhenMessageOK();
+        Click("SPD_button_Setting");
+        Assert.Equal(new[] { ALRIRIO.Properties.Resources.InfoMsg_ApplySpeedValueSucceed, ALRIRIO.Properties.Resources.WarnMsg_SpeedCalculationFailed }, dialogs.Messages);
+    }
+
+    [Fact]
     public void SaveReopenAndCsvExportImport()
     {
         string file = Path.Combine(dir, "set.FNL");
