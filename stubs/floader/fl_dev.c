@@ -456,6 +456,21 @@ int Loader_Dev_FuncCode_Read(int kyoku, const char *code, unsigned short *value)
     return FL_DEV_OK;
 }
 
+/* A write of an entry of the model's [Spec] InitList ("H03=1 ...,H03=2 ...") initialises the unit: value 1 puts
+   all codes back to their defaults, value 2 the motor constants (P codes); the entry's code goes back too. */
+static void init_on_write(unit_t *u, const char *code, unsigned short value)
+{
+    char list[1024] = ",", entry[CODE_LEN + 8];
+    fl_ini_get(u->m.model_file, "Spec", "InitList", list + 1, sizeof list - 1);
+    snprintf(entry, sizeof entry, ",%s=%u ", code, value);
+    if ((value != 1 && value != 2) || !strstr(list, entry)) return;
+    int n = 0;
+    for (int i = 0; i < u->nwritten; i++)
+        if (value == 2 && u->written[i].code[0] != 'P' && strcmp(u->written[i].code, code) != 0)
+            u->written[n++] = u->written[i];
+    u->nwritten = n;
+}
+
 int Loader_Dev_FuncCode_Write(int kyoku, const char *code, unsigned short value)
 {
     unit_t *u = reach(kyoku);
@@ -471,6 +486,7 @@ int Loader_Dev_FuncCode_Write(int kyoku, const char *code, unsigned short value)
     settle(u, t);
     unsigned short old_cmd = stored_role(u, R_RUN_CMD);
     store(u, code, value);
+    init_on_write(u, code, value);
     switch (role) {
     case R_ALARM_RESET:
         if (value) u->alarm = 0;

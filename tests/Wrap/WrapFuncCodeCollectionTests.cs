@@ -351,7 +351,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
             // The unit on amp 0 initialises with the model's first entry, "H03=1 ...".
             Assert.Equal(0, c.FuncSafeInit(0, 0, 0, 0, "H03=1 Initialize all function codes"));
             Assert.Equal(0, c.compareToInverter(0, 0, 0, 0, 0, 0));
-            Assert.Equal(1.0, c.getFuncCode("H03").getComparisonValue());
+            Assert.Equal(0.0, c.getFuncCode("H03").getComparisonValue());     // initialised: H03 back to its default
         }
         using (WrapFuncCodeCollection ev = new WrapFuncCodeCollection())
         {
