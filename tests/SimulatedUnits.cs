@@ -24,4 +24,15 @@ internal static class SimulatedUnits
             }
         }
     }
+
+    /// <summary>The inverter's communication setting (what Settings > Communication stores): USB with the touch-panel
+    /// target, whose keypad then answers for each unit, or back to RS-485.</summary>
+    public static void TouchPanel(bool on)
+    {
+        CommunicationAPI api = new CommunicationAPI();
+        SPrdSupData_View setting = api.getSetting(0);
+        setting.nConnectType = on ? CommunicationForm.PORT_USB : 0;
+        setting.nUSBConTarget = on ? 1 : 0;
+        api.setSetting(0, setting);
+    }
 }

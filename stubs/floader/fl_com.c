@@ -396,9 +396,18 @@ int Loader_Func_Amp_Connect_Check(int nAmpNo, uint8_t *byDate)
     return ok ? FL_OK : FL_ERR;
 }
 
+/* A touch panel (keypad) is connected when the inverter setting is USB (1) with the touch-panel target (1). */
+int fl_tp_connected(void)
+{
+    pthread_mutex_lock(&g_lock);
+    ensure();
+    int tp = g.type == 0 && g.setting[0].nConnectType == 1 && g.setting[0].nUSBConTarget == 1;
+    pthread_mutex_unlock(&g_lock);
+    return tp;
+}
+
 int Loader_Func_TP_Connect_check(uint8_t *byTPflug)
 {
-    /* The simulated units are inverters; no touch panel is ever connected. */
-    *byTPflug = 0;
+    *byTPflug = (uint8_t)fl_tp_connected();
     return FL_OK;
 }

@@ -72,6 +72,7 @@ typedef struct {
 } unit_t;
 
 static unit_t *g_units[MAX_UNIT_ID];
+static unit_t *g_keypads[MAX_UNIT_ID];  /* the touch panel's memory of each unit, used while one is connected */
 static double command_target(const unit_t *u);
 static void load_definition_defaults(unit_t *u);
 static pthread_mutex_t g_dev_lock = PTHREAD_MUTEX_INITIALIZER;
@@ -180,14 +181,16 @@ static void load_definition_defaults(unit_t *u)
     fclose(fp);
 }
 
-/* The unit when it is on the table, checked and simulated; NULL otherwise. Call without g_dev_lock. */
+/* The unit (its touch panel's memory while one is connected) when it is on the table, checked and simulated;
+   NULL otherwise. Call without g_dev_lock. */
 static unit_t *reach(int id)
 {
     int v[4];
     if (id <= 0 || id >= MAX_UNIT_ID || !fl_unit_on_table(id) || !sim_entry(id, v)) return NULL;
+    unit_t **units = fl_tp_connected() ? g_keypads : g_units;
     pthread_mutex_lock(&g_dev_lock);
-    if (!g_units[id]) g_units[id] = create_unit(id, v);
-    unit_t *u = g_units[id];
+    if (!units[id]) units[id] = create_unit(id, v);
+    unit_t *u = units[id];
     pthread_mutex_unlock(&g_dev_lock);
     return u;
 }

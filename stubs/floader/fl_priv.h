@@ -47,6 +47,7 @@ int fl_definition_file(int model, int rom, char *path);   /* FL_BUF_SIZE buffer;
 int fl_unit_on_table(int id);               /* 1 when on the table and checked */
 int fl_target_id(void);                     /* unit ID of the selected target, 0 when none */
 int fl_checked_id(int index);               /* unit ID of the index-th checked entry, 0 when none */
+int fl_tp_connected(void);                  /* 1 when the setting is USB with the touch-panel target */
 
 /* fl_dev.c */
 int fl_dev_reachable(int id, int *model, unsigned char *status);

@@ -263,6 +263,38 @@ public class CustomizableLogicEditorTests : IDisposable
     }
 
     [Fact]
+    public void WriteToTheKeypadThenCompare()
+    {
+        CustomizableLogicForm form = AssignedProject();
+        ushort unitBefore = ReadUnit("U01");
+        SimulatedUnits.TouchPanel(true);
+        try
+        {
+            // With a touch panel the region (G model) question is not asked.
+            dialogs.When<CustomizableLogicInverterWriteToTPConfirmDialog>(d => ((Button)d.AcceptButton).PerformClick());
+            dialogs.WhenMessage(DialogResult.OK);   // write to the keypad?
+            dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
+            dialogs.WhenMessage(DialogResult.OK);   // written
+            main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
+            Assert.Equal(2000, ReadUnit("U01"));
+
+            dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
+            dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+            dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
+            main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
+            CustomizableLogicCompareResult result = (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.Equal(CustomizableLogicDef.CompareTargets.Keypad, result.Target);
+            Assert.False(result.IsDifference);
+        }
+        finally
+        {
+            SimulatedUnits.TouchPanel(false);
+        }
+        Assert.Equal(unitBefore, ReadUnit("U01"));
+        Assert.Empty(dialogs.Messages);
+    }
+
+    [Fact]
     public void MonitorReadsTheStepValues()
     {
         CustomizableLogicForm form = AssignedProject();

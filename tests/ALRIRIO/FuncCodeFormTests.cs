@@ -310,6 +310,33 @@ public class FuncCodeFormTests : IDisposable
     }
 
     [Fact]
+    public void WriteToTheKeypadReadsBackFromIt()
+    {
+        // With the touch panel as the USB target, the set is written to unit 1's keypad, not to the unit.
+        ushort unitBefore = UnitValue("F03");
+        SimulatedUnits.TouchPanel(true);
+        try
+        {
+            SetThroughDialog("F03", 45m);
+            dialogs.When<Dialog_FuncWriteSelect>(d => d.AcceptButton.PerformClick());
+            dialogs.WhenMessageOK();
+            dialogs.When<InfoDialog_CommWrite>(d => { });
+            Click("LET_button_Writ");
+            SetThroughDialog("F03", 50m);
+            dialogs.WhenMessageOK();
+            dialogs.When<InfoDialog_CommRead>(d => { });
+            Click("LET_button_Read");
+            Assert.Equal(45.0, Code("F03").getValue());
+        }
+        finally
+        {
+            SimulatedUnits.TouchPanel(false);
+        }
+        Assert.Equal(unitBefore, UnitValue("F03"));
+        Assert.Equal(new[] { ALRIRIO.Properties.Resources.InfoMsg_WriteChangeFuncCode_TP, ALRIRIO.Properties.Resources.InfoMsg_TPRead }, dialogs.Messages);
+    }
+
+    [Fact]
     public void FunctionalSafetyUnlockNeedsTheUnitsPassword()
     {
         // The password is the unit's (XLoader.ini [FuncSafety] PasswordCode); a wrong one keeps the dialog open.
