@@ -51,10 +51,13 @@ namespace VGX_Dialog
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.FlowDirection = FlowDirection.TopDown;
             panel.AutoSize = true;
-            panel.Dock = DockStyle.Fill;
+            panel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             panel.Controls.AddRange(radioButtons);
             GroupBox groupBox = new GroupBox();
             groupBox.AutoSize = true;
+            groupBox.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            // 枠はボタンの並びに合わせる (Fill で置くと Mono では並べ直すたびに枠が伸びる)
+            panel.Location = groupBox.DisplayRectangle.Location;
             groupBox.Controls.Add(panel);
             return groupBox;
         }
