@@ -314,6 +314,8 @@ namespace ALRIRIO
             // cursor is cleared here.
             if (doc.Start(traceMode, this.comboBox_Bank.SelectedIndex) == 0)
             {
+                // The graph is pointed at the new buffers at once, as a real-time start does.
+                adaptor.SetDataReference(doc.Access);
                 this.tabControl_Setting.Enabled = false;
                 this.button_Save.Enabled = false;
                 this.button_Copy.Enabled = false;

@@ -441,7 +441,11 @@ internal static unsafe partial class Module1
         cmd->IsBufferFull = 0;
         foreach (TraceGroup g in s_groups)
         {
-            int rc = Loader_Dev_Trace_Start(g.Kyoku, string.Join(",", g.Codes.ToArray()), period);
+            // トレースバックは機器がバンクに記録した波形（トリガ前ポイント数はバンク設定のもの）を読む
+            string codes = string.Join(",", g.Codes.ToArray());
+            int rc = s_kind == KIND_TBM
+                ? Loader_Dev_TraceBack_Start(g.Kyoku, cmd->TraceBackBank, codes, period, s_maxData, s_trg == null ? 0 : s_trg->nPreTrg)
+                : Loader_Dev_Trace_Start(g.Kyoku, codes, period);
             if (rc != 0)
             {
                 StopDevice();

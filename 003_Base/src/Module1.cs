@@ -23,6 +23,8 @@ internal static unsafe partial class Module1
     internal static extern int Loader_Dev_Trace_Read(int kyoku, ushort[] samples, int maxSamples, out int count);
     [DllImport("FLoader.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern int Loader_Dev_Trace_Stop(int kyoku);
+    [DllImport("FLoader.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int Loader_Dev_TraceBack_Start(int kyoku, int bank, string codes, int periodUs, int points, int pre);
     [DllImport("FLoader.dll", CallingConvention = CallingConvention.StdCall)]
     internal static extern int Loader_Com_ConectSetGet(void* param);
     [DllImport("FLoader.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -4,7 +4,8 @@
    its model and monitor values (output frequency ramping toward the command, current, voltage, run status,
    alarms and history) derived from its state and the monotonic clock, and takes trace samples of the same.
    Each alarm also fills trace-back bank 0 (older banks move down): status, date/time and alarm code, read for
-   the bank the select code names ([Device] TraceBack).
+   the bank the select code names ([Device] TraceBack), and the drive's course up to the trip, which a trace-back
+   read samples like a trace.
    The codes for each role are named in the model file's [Device] section (DATA.md). */
 #include <ctype.h>
 #include <math.h>
@@ -24,6 +25,7 @@
 #define ALARM_DATA 3                    /* output frequency, current, voltage kept with each alarm */
 #define BANKS 3                         /* trace-back banks, latest alarm first */
 #define BANK_CODES 6                    /* [Device] TraceBack: select, status, date 1-3, alarm code */
+#define COURSES 16                      /* drive courses kept for the trace-back banks */
 
 enum role {
     /* read-only: identity and monitor */
@@ -49,6 +51,7 @@ static const char *const role_keys[R_COUNT] = {
 };
 
 typedef struct { char code[CODE_LEN]; unsigned short value; } code_value_t;
+typedef struct { double t0, f0, target; int alarm; } course_t;     /* the drive state from t0 on */
 
 typedef struct {
     int id, model, region, volt, capa;
@@ -62,7 +65,9 @@ typedef struct {
     int alarm, history[HISTORY], alarm_count;
     unsigned short alarm_data[HISTORY][ALARM_DATA];
     char bank_code[BANK_CODES][CODE_LEN];
-    struct { int alarm; time_t when; } bank[BANKS];
+    struct { int alarm; time_t when; int ncourse; course_t course[COURSES + 1]; } bank[BANKS];
+    course_t course[COURSES];           /* the last courses the drive left, oldest first */
+    int ncourse;
     /* trace */
     int tracing, nch, ch_role[TRACE_MAX_CH];
     char ch_code[TRACE_MAX_CH][CODE_LEN];
@@ -397,10 +402,22 @@ static void trace_flush(unit_t *u, double t)
     }
 }
 
+/* ---- trace-back memory ---- */
+
+/* Keeps the course the drive leaves at a write; one that changes neither target nor alarm goes on as before. */
+static void remember_course(unit_t *u)
+{
+    if (u->ncourse && u->course[u->ncourse - 1].target == u->target && u->course[u->ncourse - 1].alarm == u->alarm)
+        return;
+    if (u->ncourse == COURSES) memmove(u->course, u->course + 1, sizeof u->course[0] * --u->ncourse);
+    u->course[u->ncourse++] = (course_t){ u->t0, u->f0, u->target, u->alarm };
+}
+
 /* Moves the drive state to t and takes the new command into account. */
 static void settle(unit_t *u, double t)
 {
     trace_flush(u, t);
+    remember_course(u);
     u->f0 = freq_at(u, t);
     u->t0 = t;
 }
@@ -418,6 +435,9 @@ static void raise_alarm(unit_t *u, int code, double t)
     memmove(u->bank + 1, u->bank, sizeof u->bank[0] * (BANKS - 1));
     u->bank[0].alarm = code;
     u->bank[0].when = time(NULL);
+    memcpy(u->bank[0].course, u->course, sizeof u->course);
+    u->bank[0].course[u->ncourse] = (course_t){ t, 0, 0, code };    /* stopped by the alarm from the trip on */
+    u->bank[0].ncourse = u->ncourse + 1;
     u->f0 = 0;                          /* an alarm cuts the output at once */
 }
 
@@ -518,6 +538,39 @@ int Loader_Dev_Trace_Start(int kyoku, const char *codes, int periodUs)
     u->period = periodUs * 1e-6;
     u->next_t = now();
     u->tracing = 1;
+    pthread_mutex_unlock(&g_dev_lock);
+    return FL_DEV_OK;
+}
+
+/* Trace-back read: the trace is filled with the listed codes as the bank recorded them, `points` samples every
+   periodUs around the trip, `pre` of them before it; Trace_Read hands them on. Refused for a bank without data. */
+int Loader_Dev_TraceBack_Start(int kyoku, int bank, const char *codes, int periodUs, int points, int pre)
+{
+    if (bank < 0 || bank >= BANKS || points <= 0 || points > TRACE_CAP) return FL_DEV_UNKNOWN_CODE;
+    int rc = Loader_Dev_Trace_Start(kyoku, codes, periodUs);
+    if (rc != FL_DEV_OK) return rc;
+    unit_t *u = reach(kyoku);
+    pthread_mutex_lock(&g_dev_lock);
+    if (!u->bank[bank].alarm) {
+        pthread_mutex_unlock(&g_dev_lock);
+        return FL_DEV_REFUSED;
+    }
+    unit_t v = *u;                      /* the unit on each recorded course */
+    const course_t *c = u->bank[bank].course;
+    int last = u->bank[bank].ncourse - 1;
+    for (int i = 0; i < points; i++) {
+        double t = c[last].t0 + (i - pre) * u->period;
+        int k = last;
+        while (k > 0 && c[k].t0 > t) k--;
+        v.t0 = c[k].t0;
+        v.f0 = c[k].f0;
+        v.target = c[k].target;
+        v.alarm = c[k].alarm;
+        for (int ch = 0; ch < u->nch; ch++)
+            u->buf[(size_t)i * u->nch + ch] = value_at(&v, u->ch_role[ch], u->ch_code[ch], t);
+    }
+    u->count = points;
+    u->next_t = INFINITY;               /* no live samples after the record */
     pthread_mutex_unlock(&g_dev_lock);
     return FL_DEV_OK;
 }

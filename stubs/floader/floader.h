@@ -118,6 +118,8 @@ int Loader_Dev_FuncCode_Write(int kyoku, const char *code, unsigned short value)
 int Loader_Dev_Trace_Start(int kyoku, const char *codes, int periodUs);
 int Loader_Dev_Trace_Read(int kyoku, unsigned short *samples, int maxSamples, int *count);
 int Loader_Dev_Trace_Stop(int kyoku);
+/* Trace-back: like Trace_Start, but Read returns the bank's record of the codes around its trip (see fl_dev.c). */
+int Loader_Dev_TraceBack_Start(int kyoku, int bank, const char *codes, int periodUs, int points, int pre);
 
 #ifdef __cplusplus
 }

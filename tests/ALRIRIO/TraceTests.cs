@@ -273,6 +273,7 @@ public class TraceTests : IDisposable
     [Fact]
     public void TraceBackBanksOfATrippedUnitAreRead()
     {
+        PrdAdaptor.WriteFuncCode(1, "F07", 0);     // no ramp: 30 Hz at once
         PrdAdaptor.WriteFuncCode(1, "S01", 3000);
         PrdAdaptor.WriteFuncCode(1, "S06", 1);
         Until(() => false, 1);
@@ -296,7 +297,8 @@ public class TraceTests : IDisposable
         RtmDoc doc = Field<RtmDoc>(form, "doc");
         Until(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
         Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
-        Assert.True(doc.Access.Data.Count > 0);
+        // The bank's record: 30 Hz up to the trip (the bank's 200 pre-trigger points), stopped from it on.
+        Assert.Equal(Enumerable.Repeat(3000, 200).Concat(Enumerable.Repeat(0, 800)), Samples(form, 0));
     }
 
     [Fact]
