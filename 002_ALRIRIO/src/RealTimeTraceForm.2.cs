@@ -628,6 +628,11 @@ namespace ALRIRIO
                 // For trace-back files, the returned array carries the bank values. Positions 7
                 // and 8 hold the high pre-trigger count and the pre-trigger count as Int16 text.
                 data = doc.OpenFile(filePath, traceMode);
+                // A file that cannot be read is refused.
+                if (data[0] == "notinstall")
+                {
+                    return false;
+                }
 
                 if(traceMode == TraceMode.TBM)
                 {

@@ -330,5 +330,14 @@ public class TraceTests : IDisposable
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.Equal(frequency, Samples(main.MdiChildren.OfType<RealTimeTraceForm>().Single(), 0));
         Assert.Single(dialogs.Messages);
+        Close(main.MdiChildren.OfType<RealTimeTraceForm>().Single());
+
+        // A file cut short is refused with a message as well.
+        string cut = Path.Combine(dir, "cut.RT1");
+        File.WriteAllLines(cut, lines.Take(lines.Length / 2));
+        dialogs.WhenFileDialog(cut);
+        main.Open_ToolStripMenuItem.PerformClick();
+        Assert.Empty(main.MdiChildren.OfType<RealTimeTraceForm>());
+        Assert.Equal(2, dialogs.Messages.Count);
     }
 }
