@@ -690,10 +690,10 @@ namespace ALRIRIO
 
 			bitmapGraphics.Dispose();
 
+			// The clipboard keeps the bitmap (Mono reads it when it is pasted), so it is not disposed here.
 			Clipboard.SetImage(bitmap);
 
 			gi.Dispose();
-			bitmap.Dispose();
 		}
 
 
