@@ -12,7 +12,8 @@ namespace ALRIRIO
         /// <summary>
         /// DockPanel(SystemMdi)はMdiClientの上に重なり、ドキュメント領域をRegionで抜いて子フォームを見せる。
         /// Monoは子ウィンドウのRegionを使わず子フォームが隠れるため、MdiClient(ドキュメント領域の大きさ)を前に出す。
-        /// また、Monoは最後の子フォームが閉じてもMdiChildActivateを起こさないため、そのときに起こす
+        /// また、Monoは最後の子フォームが閉じてもMdiChildActivateを起こさないため、そのときに起こす。
+        /// 子フォームが残るときも残った子をアクティブにし直さない(Activatedが起きずメニューが戻らない)ため、し直す
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
@@ -26,6 +27,12 @@ namespace ALRIRIO
                     if (MdiChildren.Length == 0)
                     {
                         OnMdiChildActivate(EventArgs.Empty);
+                    }
+                    else if (ActiveMdiChild != null)
+                    {
+                        Form child = ActiveMdiChild;
+                        ActiveControl = null;
+                        child.Activate();
                     }
                 };
             }

@@ -299,6 +299,11 @@ public class TraceTests : IDisposable
         Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
         // The bank's record: 30 Hz up to the trip (the bank's 200 pre-trigger points), stopped from it on.
         Assert.Equal(Enumerable.Repeat(3000, 200).Concat(Enumerable.Repeat(0, 800)), Samples(form, 0));
+
+        // Closed while the quick menu stays open: the trace menus and its trace-back button come back.
+        Close(form);
+        Assert.True(main.TraceBack_ToolStripMenuItem.Enabled && main.RealTime_ToolStripMenuItem.Enabled);
+        Assert.True(main.MdiChildren.OfType<EasyMenuForm>().Single().Controls[0].Controls.Cast<Control>().Single(b => b.Tag == main.TraceBack_ToolStripMenuItem).Enabled);
     }
 
     [Fact]

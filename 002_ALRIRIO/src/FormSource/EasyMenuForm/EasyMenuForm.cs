@@ -26,7 +26,6 @@ namespace ALRIRIO
             Controls.Add(flowLayoutPanel);
 
             Load += new EventHandler(EasyMenuForm_Load);
-            Activated += new EventHandler(EasyMenuForm_Activated);
         }
 
         private void EasyMenuForm_Load(object sender, EventArgs e)
@@ -63,6 +62,8 @@ namespace ALRIRIO
                 flowLayoutPanel.Controls.Add(button);
             }
             EasyMenuForm_Activated(sender, e);
+            // メインフォームがActivatedでメニューを切り替えた後に反映する(ここで登録すると後に呼ばれる)
+            Activated += new EventHandler(EasyMenuForm_Activated);
         }
 
         // メニューの有効状態を反映する
