@@ -314,6 +314,8 @@ namespace ALRIRIO
             // cursor is cleared here.
             if (doc.Start(traceMode, this.comboBox_Bank.SelectedIndex) == 0)
             {
+                // The graph is pointed at the new buffers at once, as a real-time start does.
+                adaptor.SetDataReference(doc.Access);
                 this.tabControl_Setting.Enabled = false;
                 this.button_Save.Enabled = false;
                 this.button_Copy.Enabled = false;
@@ -626,6 +628,11 @@ namespace ALRIRIO
                 // For trace-back files, the returned array carries the bank values. Positions 7
                 // and 8 hold the high pre-trigger count and the pre-trigger count as Int16 text.
                 data = doc.OpenFile(filePath, traceMode);
+                // A file that cannot be read is refused.
+                if (data[0] == "notinstall")
+                {
+                    return false;
+                }
 
                 if(traceMode == TraceMode.TBM)
                 {

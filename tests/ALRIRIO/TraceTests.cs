@@ -253,6 +253,7 @@ public class TraceTests : IDisposable
     [Fact]
     public void TraceBackBanksOfATrippedUnitAreRead()
     {
+        PrdAdaptor.WriteFuncCode(1, "F07", 0);     // no ramp: 30 Hz at once
         PrdAdaptor.WriteFuncCode(1, "S01", 3000);
         PrdAdaptor.WriteFuncCode(1, "S06", 1);
         Until(() => false, 1);
@@ -276,7 +277,13 @@ public class TraceTests : IDisposable
         RtmDoc doc = Field<RtmDoc>(form, "doc");
         Until(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
         Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
-        Assert.True(doc.Access.Data.Count > 0);
+        // The bank's record: 30 Hz up to the trip (the bank's 200 pre-trigger points), stopped from it on.
+        Assert.Equal(Enumerable.Repeat(3000, 200).Concat(Enumerable.Repeat(0, 800)), Samples(form, 0));
+
+        // Closed while the quick menu stays open: the trace menus and its trace-back button come back.
+        Close(form);
+        Assert.True(main.TraceBack_ToolStripMenuItem.Enabled && main.RealTime_ToolStripMenuItem.Enabled);
+        Assert.True(main.MdiChildren.OfType<EasyMenuForm>().Single().Controls[0].Controls.Cast<Control>().Single(b => b.Tag == main.TraceBack_ToolStripMenuItem).Enabled);
     }
 
     [Fact]
@@ -308,5 +315,14 @@ public class TraceTests : IDisposable
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.Equal(frequency, Samples(main.MdiChildren.OfType<RealTimeTraceForm>().Single(), 0));
         Assert.Single(dialogs.Messages);
+        Close(main.MdiChildren.OfType<RealTimeTraceForm>().Single());
+
+        // A file cut short is refused with a message as well.
+        string cut = Path.Combine(dir, "cut.RT1");
+        File.WriteAllLines(cut, lines.Take(lines.Length / 2));
+        dialogs.WhenFileDialog(cut);
+        main.Open_ToolStripMenuItem.PerformClick();
+        Assert.Empty(main.MdiChildren.OfType<RealTimeTraceForm>());
+        Assert.Equal(2, dialogs.Messages.Count);
     }
 }
