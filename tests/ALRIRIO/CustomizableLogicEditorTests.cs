@@ -188,6 +188,8 @@ public class CustomizableLogicEditorTests : IDisposable
         dialogs.WhenMessage(DialogResult.OK);   // write the customizable logic?
         dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
         dialogs.WhenMessage(DialogResult.OK);   // written
+        dialogs.WhenMessage(DialogResult.OK);   // the user functions (read before) written again?
+        dialogs.WhenMessage(DialogResult.OK);   // written
         main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
     }
 
@@ -251,14 +253,14 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.True(result.IsFinished);
         Assert.False(result.IsDifference);
 
-        PrdParaFuncCode changed = new PrdParaFuncCode("U01", 2001);
+        PrdParaFuncCode changed = new PrdParaFuncCode("U129", 4);   // input 2 of step 1: X3
         Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, changed));
         dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
         dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
         dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
         main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
         Assert.True(result.IsDifference);
-        Assert.True(result["U01"].IsDifference);
+        Assert.True(result["U129"].IsDifference);
         Assert.Empty(dialogs.Messages);
     }
 
@@ -281,6 +283,50 @@ public class CustomizableLogicEditorTests : IDisposable
         main.CustomizableLogic_Monitor_ToolStripButton.PerformClick();
         Assert.True(DialogAnswers.Until(() => !form.IsMonitoring, 20));
         Assert.Empty(dialogs.Messages);
+    }
+
+    [Fact]
+    public void UserFunctionsReadWrittenAndKeptInCsv()
+    {
+        CustomizableLogicForm form = OpenEditor(null);
+        SelectUnit(form);
+        Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, new PrdParaFuncCode("U193", 123)));
+        main.CustomizableLogic_UserFunction_ToolStripButton.PerformClick();
+        CustomizableLogicUserFunctionDialog dialog = CustomizableLogicUserFunctionDialog.FindOpenForm(form);
+        CustomizableLogicUserFunctionCodeList list = (CustomizableLogicUserFunctionCodeList)dialog.GetType().GetField("m_userFuncCodeList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        Assert.Equal(new[] { "U193", "U194", "U195", "U196", "U197" }, list.Select(c => c.Code));
+
+        dialogs.When<VGX_Dialog.Dialog_GModel>(d => { WhenMessagesOK(2); DialogAnswers.Find<Button>(d, "button_Setting").PerformClick(); });
+        WhenMessagesOK(2);      // read? read
+        Call(dialog, "button_InverterRead_Click", null, EventArgs.Empty);
+        Assert.Equal("12.3", list[0].Value);
+        list[1].Value = "45.6";
+        WhenMessagesOK(2);      // write? written
+        Call(dialog, "button_InverterWrite_Click", null, EventArgs.Empty);
+        Assert.Equal(456, ReadUnit("U194"));
+
+        string csv = Path.Combine(dir, "functions.csv");
+        dialogs.WhenFileDialog(csv);
+        Call(dialog, "button_CsvSave_Click", null, EventArgs.Empty);
+        list[1].Value = "1.0";
+        dialogs.WhenMessage(DialogResult.No);   // save the change first? No
+        dialogs.WhenFileDialog(csv);
+        Call(dialog, "button_CsvLoad_Click", null, EventArgs.Empty);
+        Assert.Equal("45.6", list[1].Value);
+
+        File.WriteAllText(csv, "U194,2.0");     // no header: refused
+        dialogs.WhenFileDialog(csv);
+        Call(dialog, "button_CsvLoad_Click", null, EventArgs.Empty);
+        Assert.Equal("45.6", list[1].Value);
+        Assert.Single(dialogs.Messages);        // the read failed
+    }
+
+    private void WhenMessagesOK(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            dialogs.WhenMessage(DialogResult.OK);
+        }
     }
 
     [Fact]
