@@ -536,7 +536,7 @@ namespace ALRIRIO
                 // Order matters here. The page leaves the tab strip, its function block controls
                 // are deleted, and the handler is detached before Dispose. The entry is removed
                 // from the dictionary last, so every step above can still look it up by tvnNode.
-                TabPages.Remove(m_tabPageDictionary[tvnNode]);      // タブ表示を削除
+                RemoveTabPage(m_tabPageDictionary[tvnNode]);      // タブ表示を削除
                 m_tabPageDictionary[tvnNode].DeleteAllFunctionBlockControl();// ファンクションブロックオブジェクトを削除
                 // Unsubscribes the handler added in RegisterTabPage, so a disposed page can no
                 // longer raise UIMaskChange through this control. Any exception here is ignored so
@@ -556,7 +556,7 @@ namespace ALRIRIO
 		{
 			if (SelectedCustomizableLogicTabPage != null)
 			{
-				TabPages.Remove(SelectedCustomizableLogicTabPage);	// タブ表示を削除
+				RemoveTabPage(SelectedCustomizableLogicTabPage);	// タブ表示を削除
 			}
 		}
 		
@@ -570,7 +570,7 @@ namespace ALRIRIO
             CustomizableLogicTabPage tabPage = FindProgram(tvnNode, true);
 			if (tabPage != null)
 			{
-				TabPages.Remove(tabPage);	// タブ表示を削除
+				RemoveTabPage(tabPage);	// タブ表示を削除
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace ALRIRIO
 		{
 			foreach (CustomizableLogicTabPage tabPage in m_tabPageDictionary.Values)
 			{
-				TabPages.Remove(tabPage);	// タブ表示を削除
+				RemoveTabPage(tabPage);	// タブ表示を削除
 			}
 
 			return true;
@@ -599,7 +599,7 @@ namespace ALRIRIO
                 if (tabPage.IsAncestorLocked)
 				{
                     // 親を辿ってもロックされているならば閉じる
-                    TabPages.Remove(tabPage);   // タブ表示を削除
+                    RemoveTabPage(tabPage);   // タブ表示を削除
 				}
 			}
 
@@ -700,7 +700,7 @@ namespace ALRIRIO
 				// position of this control's Location and its Size are passed so the new form can
 				// be placed over the same area.
 				SelectedCustomizableLogicTabPage.IsolateTabPage(frmParent, PointToScreen(new Point(Location.X, Location.Y)), Size);
-				TabPages.Remove(SelectedCustomizableLogicTabPage);	// タブ表示を削除
+				RemoveTabPage(SelectedCustomizableLogicTabPage);	// タブ表示を削除
 			}
 		}
 
@@ -1030,6 +1030,25 @@ namespace ALRIRIO
 		{
 			// The control is hidden when it has no pages, and shown as soon as one page is added.
 			this.Visible = (Controls.Count >= 1);
+		}
+
+		/// <summary>
+		/// タブページを閉じる (表示だけを削除する)
+		/// </summary>
+		/// <param name="tabPage">タブページ</param>
+		private void RemoveTabPage(TabPage tabPage)
+		{
+			// A selected page is deselected first (the page before it, or none): Mono keeps the old SelectedIndex
+			// while a page is removed, and the focus leaving the page reads SelectedTab through it.
+			if (tabPage == SelectedTab)
+			{
+				SelectedIndex--;
+			}
+			TabPages.Remove(tabPage);
+			if (SelectedIndex < 0 && TabCount > 0)
+			{
+				SelectedIndex = 0;
+			}
 		}
 
 

@@ -330,6 +330,41 @@ public class CustomizableLogicEditorTests : IDisposable
     }
 
     [Fact]
+    public void LockingTheOpenMasterFbClosesItsSelectedTab()
+    {
+        CustomizableLogicForm form = OpenEditor(null);
+        CustomizableLogicTreeView tree = (CustomizableLogicTreeView)form.GetType().GetField("treeView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        CustomizableLogicTabControl tabs = (CustomizableLogicTabControl)form.GetType().GetField("tabControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        string name = "Lock" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        dialogs.When<CustomizableLogicFunctionBlockPropertyDialog>(d => { d.Controls.Find("textBox_Name", true)[0].Text = name; d.AcceptButton.PerformClick(); });
+        Call(tree, "menuItem_MasterFbRoot_New_Click", null, EventArgs.Empty);
+        foreach (CustomizableLogicMasterFbNode node in tree.MasterFbRootNode.Nodes)   // the shipped SampleFB, then the new one
+        {
+            tree.SelectedNode = node;
+            Call(tree, "menuItem_MasterFb_Open_Click", null, EventArgs.Empty);
+        }
+        Canvas(form).Select();  // the focus leaves with the page
+        int pages = tabs.TabCount;
+
+        dialogs.When<CustomizableLogicPasswordLockDialog>(d =>
+        {
+            foreach (TextBox box in d.Controls.OfType<TextBox>())
+            {
+                box.Text = "abc1";
+            }
+            d.AcceptButton.PerformClick();
+        });
+        Call(tree, "menuItem_MasterFb_Lock_Click", null, EventArgs.Empty);
+        File.Delete(Path.Combine(CustomizableLogicIni.CSTMINF.MasterFBFullPath, name + ".dtl"));  // the lock saved it
+        Assert.Equal(pages - 1, tabs.TabCount);
+        Assert.StartsWith("SampleFB", tabs.SelectedCustomizableLogicTabPage.Text);
+        Canvas(form).Select();
+        tabs.CloseSelectedProgram();
+        Assert.Equal("Program0", tabs.SelectedCustomizableLogicTabPage.Text);
+        Assert.Empty(dialogs.Messages);
+    }
+
+    [Fact]
     public void ClosingTheProgramAsksToSaveTheProject()
     {
         CustomizableLogicForm form = OpenEditor(null);
