@@ -892,7 +892,7 @@ namespace ALRIRIO
             this.m_tabSymbolList.Clear();
             this.tabControl.TabSymbolListMake(this, this.treeView.GetProgramNodeListPriorityOrder(), ref nPriorityCount);
 
-            this.m_assignList.Clear();
+            // The old list is replaced, not emptied: an open step-number dialog still shows its rows.
             this.m_assignList = this.m_tabSymbolList.GetAssignList();
         }
 

@@ -365,6 +365,20 @@ public class CustomizableLogicEditorTests : IDisposable
     }
 
     [Fact]
+    public void StepNoDialogKeepsItsRowsWhenTheStepsAreCounted()
+    {
+        CustomizableLogicForm form = AssignedProject();
+        main.CustomizableLogic_StepNo_ToolStripButton.PerformClick();
+        CustomizableLogicStepNoSettingDialog dialog = CustomizableLogicStepNoSettingDialog.FindOpenForm(form);
+        DataGridView grid = dialog.Controls.Find("dataGridView_StepPrioritySetting", true).OfType<DataGridView>().Single();
+        Call(form, "button_UsedSteps_Click", null, EventArgs.Empty);
+        Application.DoEvents();
+        Assert.Equal(2, grid.Rows.Count);       // the program and its AND step
+        Assert.Equal(false, grid.Rows[1].Cells["Column_Fix"].Value);
+        Assert.Empty(dialogs.Messages);
+    }
+
+    [Fact]
     public void ClosingTheProgramAsksToSaveTheProject()
     {
         CustomizableLogicForm form = OpenEditor(null);
