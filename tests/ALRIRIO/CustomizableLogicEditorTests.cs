@@ -188,7 +188,7 @@ public class CustomizableLogicEditorTests : IDisposable
         dialogs.WhenMessage(DialogResult.OK);   // write the customizable logic?
         dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
         dialogs.WhenMessage(DialogResult.OK);   // written
-        dialogs.WhenMessage(DialogResult.OK);   // the user functions (read before) written again?
+        dialogs.WhenMessage(DialogResult.OK);   // the user functions written too?
         dialogs.WhenMessage(DialogResult.OK);   // written
         main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
     }
@@ -276,6 +276,8 @@ public class CustomizableLogicEditorTests : IDisposable
             dialogs.When<CustomizableLogicInverterWriteToTPConfirmDialog>(d => ((Button)d.AcceptButton).PerformClick());
             dialogs.WhenMessage(DialogResult.OK);   // write to the keypad?
             dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
+            dialogs.WhenMessage(DialogResult.OK);   // written
+            dialogs.WhenMessage(DialogResult.OK);   // the user functions written too?
             dialogs.WhenMessage(DialogResult.OK);   // written
             main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
             Assert.Equal(2000, ReadUnit("U01"));
