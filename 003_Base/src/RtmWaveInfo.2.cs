@@ -117,7 +117,7 @@ public partial class RtmWaveInfo
         rwif.byTrgCondition = (byte)TRG_COND.Or;
         rwif.bySaveKind = (byte)SAVE_KIND.SAVE_KIND_BINARY;
         rwif.bExCmdFlg = (int)ON_OFF.OFF;
-        rwif.INVModel = m_InvName;
+        rwif.INVModel = m_InvName + ":" + kisyu;
         rwif.Starttime = string.Empty;
         rwif.Triggertime = string.Empty;
         rwif.Fileinfo = string.Empty;

@@ -15,7 +15,7 @@ public class SharedLayerTests
     {
         MainSetting.Default.Language = "ja";
         string path = Common.GetKisyuIniPath(2);    // CL1
-        Assert.EndsWith("InverterCL1\\CL1_ja-jp.ini", path);
+        Assert.EndsWith("CL1\\CL1_ja-jp.ini", path);
         Assert.Equal("H121", new CIniReadCustom(path).GetIniString("PasswordProtect", "FncK221"));
     }
 

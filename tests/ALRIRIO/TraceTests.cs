@@ -218,8 +218,10 @@ public class TraceTests : IDisposable
             Assert.True(picture.Width > 100);
         Close(form);
 
-        // File > Open of the binary file opens the window with the same samples and conditions.
+        // File > Open of the binary file opens the window with the same samples and conditions, as the file's model.
+        MainSetting.Default.CurrentInv = "EV1";
         Assert.True(main.RealTimeTraceForm_Making(rt1, TraceMode.RTM));
+        Assert.Equal("GP1", MainSetting.Default.CurrentInv);
         RealTimeTraceForm opened = main.MdiChildren.OfType<RealTimeTraceForm>().Single();
         Assert.Equal(frequency, Samples(opened, 0));
         Assert.Equal(2, Field<RtmWaveInfo>(opened, "rtm").m_stRtmWaveInf.nNumOfAnalogCh);

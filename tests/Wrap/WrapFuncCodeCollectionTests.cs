@@ -30,7 +30,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
     private static WrapFuncCodeCollection NewGP1(int region = 0)
     {
         WrapFuncCodeCollection c = new WrapFuncCodeCollection();
-        Assert.Equal(0, c.init(DefineFile("InverterGP1", "GP1_1000.csv") + "\0\0", 0, region, 0, 3, 0));
+        Assert.Equal(0, c.init(DefineFile("GP1", "GP1_1000.csv") + "\0\0", 0, region, 0, 3, 0));
         return c;
     }
 
@@ -114,7 +114,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
         // The header check names what differs: model, capacity, definition file and voltage.
         using (WrapFuncCodeCollection ev = new WrapFuncCodeCollection())
         {
-            Assert.Equal(0, ev.init(DefineFile("InverterEV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
+            Assert.Equal(0, ev.init(DefineFile("EV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
             Assert.Equal(1 | 2 | 4 | 8, ev.importFromFile(csv, 0, 1));
         }
         Assert.Equal(-1, new WrapFuncCodeCollection().importFromFile(Path2("none.csv"), 0, 1));
@@ -130,7 +130,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
         }
         using (WrapFuncCodeCollection ev = new WrapFuncCodeCollection())
         {
-            Assert.Equal(0, ev.init(DefineFile("InverterEV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
+            Assert.Equal(0, ev.init(DefineFile("EV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
             unsafe
             {
                 int result, own, file;
@@ -203,7 +203,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
         }
         using (WrapFuncCodeCollection ev = new WrapFuncCodeCollection())
         {
-            Assert.Equal(0, ev.init(DefineFile("InverterEV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
+            Assert.Equal(0, ev.init(DefineFile("EV1", "EV1_1100.csv"), 1, 0, 1, 2, 0));
             Assert.Equal("r/min", ev.getFuncCode("C05").getUnit());
             Assert.True(ev.getFuncCode("C21").IsUnitChangeCode("C21"));
             ev.getFuncCode("C21").setValue(1.0, 0);
@@ -250,7 +250,7 @@ public class WrapFuncCodeCollectionTests : IDisposable
         }
         using (WrapFuncCodeCollection ev = new WrapFuncCodeCollection())
         {
-            Assert.Equal(0, ev.init(DefineFile("InverterEV1", "EV1_1100.csv"), 1, 0, 0, 1, 0));
+            Assert.Equal(0, ev.init(DefineFile("EV1", "EV1_1100.csv"), 1, 0, 0, 1, 0));
             Assert.False(ev.IsSameModelAsInverter());
             Assert.Equal(0, ev.checkDifferenceVoltCapa(0, 0, 0));
             Assert.Equal(1, ev.getCopyMode());
