@@ -275,10 +275,13 @@ public class TraceTests : IDisposable
         Assert.DoesNotContain(bank.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "---");
         Assert.True(Field<Button>(form, "button_ReadTraceBackWaveInfo").Enabled);
 
+        // Maximized in the main window at its default size, the graph is wide enough to draw what is read.
+        form.WindowState = FormWindowState.Maximized;
         Field<Button>(form, "button_ReadTraceBackWaveInfo").PerformClick();
         RtmDoc doc = Field<RtmDoc>(form, "doc");
         Until(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
         Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
+        Assert.True(Field<bool>(form, "isDrawView"));
         // The bank's record: 30 Hz up to the trip (the bank's 200 pre-trigger points), stopped from it on.
         Assert.Equal(Enumerable.Repeat(3000, 200).Concat(Enumerable.Repeat(0, 800)), Samples(form, 0));
 
