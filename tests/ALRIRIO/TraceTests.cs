@@ -218,8 +218,10 @@ public class TraceTests : IDisposable
             Assert.True(picture.Width > 100);
         Close(form);
 
-        // File > Open of the binary file opens the window with the same samples and conditions.
+        // File > Open of the binary file opens the window with the same samples and conditions, as the file's model.
+        MainSetting.Default.CurrentInv = "EV1";
         Assert.True(main.RealTimeTraceForm_Making(rt1, TraceMode.RTM));
+        Assert.Equal("GP1", MainSetting.Default.CurrentInv);
         RealTimeTraceForm opened = main.MdiChildren.OfType<RealTimeTraceForm>().Single();
         Assert.Equal(frequency, Samples(opened, 0));
         Assert.Equal(2, Field<RtmWaveInfo>(opened, "rtm").m_stRtmWaveInf.nNumOfAnalogCh);
@@ -273,10 +275,13 @@ public class TraceTests : IDisposable
         Assert.DoesNotContain(bank.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "---");
         Assert.True(Field<Button>(form, "button_ReadTraceBackWaveInfo").Enabled);
 
+        // Maximized in the main window at its default size, the graph is wide enough to draw what is read.
+        form.WindowState = FormWindowState.Maximized;
         Field<Button>(form, "button_ReadTraceBackWaveInfo").PerformClick();
         RtmDoc doc = Field<RtmDoc>(form, "doc");
         Until(() => !Field<System.Windows.Forms.Timer>(form, "timer_RTM").Enabled, 15);
         Assert.Equal(RtmDoc.TraceBackStatus.FINISH, doc.GetTraceStatus());
+        Assert.True(Field<bool>(form, "isDrawView"));
         // The bank's record: 30 Hz up to the trip (the bank's 200 pre-trigger points), stopped from it on.
         Assert.Equal(Enumerable.Repeat(3000, 200).Concat(Enumerable.Repeat(0, 800)), Samples(form, 0));
 
