@@ -111,79 +111,84 @@ public partial class RealTimeTraceFileParser
 
 	/// <summary>
 	/// トレースファイルを読み込む。版数が違うとき、警告フラグが無ければ読まずに
-	/// 先頭要素を "err"（古い版）または "true"（新しい版）にして返す。読めないファイルは "notinstall"。
+	/// 先頭要素を "err"（古い版）または "true"（新しい版）にして返す。読めないファイル（途中で切れた等）は
+	/// 機種不明として先頭要素を "notinstall" にし、データ数を 0 にして返す。
 	/// </summary>
 	/// <returns>バンク情報（11 要素以上）</returns>
-	private unsafe string[] ReadRTX(string path, TraceMode mode, int alert)
+	private string[] ReadRTX(string path, TraceMode mode, int alert)
 	{
 		try
 		{
-			dtn = path;
-			string[] result = new string[11] { "", "", "", "", "", "", "", "", "", "", "" };
-			string[] lines = File.ReadAllLines(dtn, RtxEncoding);
-			string[] head = lines[0].Split(',');
-			if (head[0] != Identifier || head.Length < 4)
-			{
-				throw new ArgumentException(RealTimeTraceFileParser.ReadErrorMsg);
-			}
-			int version = Convert.ToInt32(head[1]);
-			if (version < RtxVersion && alert != (int)WRAP_RTREADERROR.ALERT_DOWNVERSION)
-			{
-				result[0] = "err";
-				return result;
-			}
-			if (version > RtxVersion && alert != (int)WRAP_RTREADERROR.ALERT_UPVERSION)
-			{
-				result[0] = "true";
-				return result;
-			}
-			RTM_WAVEINF w = this.rtmWave.m_stRtmWaveInf;
-			w.Starttime = head[2];
-			w.Triggertime = head[3];
-
-			ReadBaseInfo(lines[SearchTag(BaseInfomationTag, lines) + 2]);
-			ReadChannelInfo(lines[SearchTag(ChannelInfomationTag, lines) + 2]);
-			string[] bank = ReadBankInfo(lines[SearchTag(BankInfomationTag, lines) + 2]);
-			if (mode == TraceMode.TBM)
-			{
-				Array.Copy(bank, result, Math.Min(bank.Length, result.Length));
-				if (bank.Length > result.Length)
-				{
-					result = bank;
-				}
-			}
-			ReadAnnalogChannelInfo(Block(lines, ChannelInfomationAnalogTag, 2, 8));
-			ReadDigitalChannelInfo(Block(lines, ChannelInfomationDigitalTag, 2, 16));
-			ReadWaveDisp(lines[SearchTag(WaveDispInfomationTag, lines) + 2]);
-			ReadWaveDispChannel(Block(lines, WaveDispInfomationChannelTag, 2, System.Enum.GetNames(typeof(WaveDispChannel)).Length));
-
-			int num = (int)this.traceData.Count;
-			this.traceData.CreateChannelBuffer(num * 4);
-			this.traceDigitalData.CreateBuffer(num);
-			this.traceDigitalGritch.CreateBuffer(num);
-			this.traceData.Count = (uint)num;
-			tagTRC_DATA* trc = this.traceData.GetReference();
-			int first = SearchTag(WaveDispInfomationDataTag, lines) + 1;
-			for (int n = 0; n < num; n++)
-			{
-				string[] v = lines[first + n].Split(',');
-				for (int ch = 0; ch < w.nNumOfAnalogCh; ch++)
-				{
-					((int*)trc->anlg[ch])[n] = Convert.ToInt32(v[ch]);
-				}
-				((int*)trc->anlg[8])[n] = Convert.ToInt32(v[w.nNumOfAnalogCh]);
-			}
-
-			int comment = SearchTag(FileInfoTag, lines) + 1;
-			w.Fileinfo = comment < lines.Length ? string.Join("\r\n", lines, comment, lines.Length - comment) : string.Empty;
-			return result;
+			return ReadRTXFile(path, mode, alert);
 		}
 		catch (Exception)
 		{
-			// 読めないファイル（途中で切れた等）は機種不明として返す。データ数は確保済みの領域を越えないようにする
 			this.traceData.Count = 0;
 			return new string[11] { "notinstall", "", "", "", "", "", "", "", "", "", "" };
 		}
+	}
+
+	private unsafe string[] ReadRTXFile(string path, TraceMode mode, int alert)
+	{
+		dtn = path;
+		string[] result = new string[11] { "", "", "", "", "", "", "", "", "", "", "" };
+		string[] lines = File.ReadAllLines(dtn, RtxEncoding);
+		string[] head = lines[0].Split(',');
+		if (head[0] != Identifier || head.Length < 4)
+		{
+			throw new ArgumentException(RealTimeTraceFileParser.ReadErrorMsg);
+		}
+		int version = Convert.ToInt32(head[1]);
+		if (version < RtxVersion && alert != (int)WRAP_RTREADERROR.ALERT_DOWNVERSION)
+		{
+			result[0] = "err";
+			return result;
+		}
+		if (version > RtxVersion && alert != (int)WRAP_RTREADERROR.ALERT_UPVERSION)
+		{
+			result[0] = "true";
+			return result;
+		}
+		RTM_WAVEINF w = this.rtmWave.m_stRtmWaveInf;
+		w.Starttime = head[2];
+		w.Triggertime = head[3];
+
+		ReadBaseInfo(lines[SearchTag(BaseInfomationTag, lines) + 2]);
+		ReadChannelInfo(lines[SearchTag(ChannelInfomationTag, lines) + 2]);
+		string[] bank = ReadBankInfo(lines[SearchTag(BankInfomationTag, lines) + 2]);
+		if (mode == TraceMode.TBM)
+		{
+			Array.Copy(bank, result, Math.Min(bank.Length, result.Length));
+			if (bank.Length > result.Length)
+			{
+				result = bank;
+			}
+		}
+		ReadAnnalogChannelInfo(Block(lines, ChannelInfomationAnalogTag, 2, 8));
+		ReadDigitalChannelInfo(Block(lines, ChannelInfomationDigitalTag, 2, 16));
+		ReadWaveDisp(lines[SearchTag(WaveDispInfomationTag, lines) + 2]);
+		ReadWaveDispChannel(Block(lines, WaveDispInfomationChannelTag, 2, System.Enum.GetNames(typeof(WaveDispChannel)).Length));
+
+		int num = (int)this.traceData.Count;
+		this.traceData.CreateChannelBuffer(num * 4);
+		this.traceDigitalData.CreateBuffer(num);
+		this.traceDigitalGritch.CreateBuffer(num);
+		this.traceData.Count = (uint)num;
+		tagTRC_DATA* trc = this.traceData.GetReference();
+		int first = SearchTag(WaveDispInfomationDataTag, lines) + 1;
+		for (int n = 0; n < num; n++)
+		{
+			string[] v = lines[first + n].Split(',');
+			for (int ch = 0; ch < w.nNumOfAnalogCh; ch++)
+			{
+				((int*)trc->anlg[ch])[n] = Convert.ToInt32(v[ch]);
+			}
+			((int*)trc->anlg[8])[n] = Convert.ToInt32(v[w.nNumOfAnalogCh]);
+		}
+
+		int comment = SearchTag(FileInfoTag, lines) + 1;
+		w.Fileinfo = comment < lines.Length ? string.Join("\r\n", lines, comment, lines.Length - comment) : string.Empty;
+		return result;
 	}
 
 	/// <summary>タグの行から offset 行後の count 行（グラフ各チャンネルは見出し "Ch" 行の次から）</summary>
