@@ -236,6 +236,16 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Empty(dialogs.Messages);
     }
 
+    /// <summary>Compares the project with the unit (or the keypad) through the Compare button.</summary>
+    private CustomizableLogicCompareResult CompareWithUnit(CustomizableLogicForm form)
+    {
+        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
+        dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
+        main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
+        return (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
     [Fact]
     public void WriteToUnitThenCompare()
     {
@@ -245,20 +255,13 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal(3, ReadUnit("U129"));
 
         // Compare with the unit: no difference; then one value changed on the unit.
-        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
-        dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
-        dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
-        main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
-        CustomizableLogicCompareResult result = (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        CustomizableLogicCompareResult result = CompareWithUnit(form);
         Assert.True(result.IsFinished);
         Assert.False(result.IsDifference);
 
         PrdParaFuncCode changed = new PrdParaFuncCode("U129", 4);   // input 2 of step 1: X3
         Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, changed));
-        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
-        dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
-        dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
-        main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
+        CompareWithUnit(form);
         Assert.True(result.IsDifference);
         Assert.True(result["U129"].IsDifference);
         Assert.Empty(dialogs.Messages);
@@ -282,11 +285,7 @@ public class CustomizableLogicEditorTests : IDisposable
             main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
             Assert.Equal(2000, ReadUnit("U01"));
 
-            dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
-            dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
-            dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
-            main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
-            CustomizableLogicCompareResult result = (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            CustomizableLogicCompareResult result = CompareWithUnit(form);
             Assert.Equal(CustomizableLogicDef.CompareTargets.Keypad, result.Target);
             Assert.False(result.IsDifference);
         }
