@@ -4928,5 +4928,149 @@ namespace ALRIRIO.Properties {
                 return ResourceManager.GetString("Str_LineThickness", resourceCulture);
             }
         }
+        
+        internal static string Str_FuncWriteSelect_FollowY97 {
+            get {
+                return ResourceManager.GetString("Str_FuncWriteSelect_FollowY97", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncWriteSelect_EEPROM {
+            get {
+                return ResourceManager.GetString("Str_FuncWriteSelect_EEPROM", resourceCulture);
+            }
+        }
+        
+        internal static string Str_DetailsSet_Print {
+            get {
+                return ResourceManager.GetString("Str_DetailsSet_Print", resourceCulture);
+            }
+        }
+        
+        internal static string Str_DetailsSet_ErrClear {
+            get {
+                return ResourceManager.GetString("Str_DetailsSet_ErrClear", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SettingSelect_Model {
+            get {
+                return ResourceManager.GetString("Str_SettingSelect_Model", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SettingSelect_Region {
+            get {
+                return ResourceManager.GetString("Str_SettingSelect_Region", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SettingSelect_Voltage {
+            get {
+                return ResourceManager.GetString("Str_SettingSelect_Voltage", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SettingSelect_Capacity {
+            get {
+                return ResourceManager.GetString("Str_SettingSelect_Capacity", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SettingSelect_DefineFile {
+            get {
+                return ResourceManager.GetString("Str_SettingSelect_DefineFile", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SettingSelect_Browse {
+            get {
+                return ResourceManager.GetString("Str_SettingSelect_Browse", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncSafe {
+            get {
+                return ResourceManager.GetString("Str_FuncSafe", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncSafe_ChangePassButton {
+            get {
+                return ResourceManager.GetString("Str_FuncSafe_ChangePassButton", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncSafe_ChangePass {
+            get {
+                return ResourceManager.GetString("Str_FuncSafe_ChangePass", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncSafe_CurrentPass {
+            get {
+                return ResourceManager.GetString("Str_FuncSafe_CurrentPass", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncSafe_NewPass {
+            get {
+                return ResourceManager.GetString("Str_FuncSafe_NewPass", resourceCulture);
+            }
+        }
+        
+        internal static string Str_FuncSafe_NewPassAgain {
+            get {
+                return ResourceManager.GetString("Str_FuncSafe_NewPassAgain", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Password {
+            get {
+                return ResourceManager.GetString("Str_Password", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Retrieval {
+            get {
+                return ResourceManager.GetString("Str_Retrieval", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Retrieval_Words {
+            get {
+                return ResourceManager.GetString("Str_Retrieval_Words", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Retrieval_AND {
+            get {
+                return ResourceManager.GetString("Str_Retrieval_AND", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Retrieval_OR {
+            get {
+                return ResourceManager.GetString("Str_Retrieval_OR", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Retrieval_MatchCase {
+            get {
+                return ResourceManager.GetString("Str_Retrieval_MatchCase", resourceCulture);
+            }
+        }
+        
+        internal static string Str_Retrieval_MatchWidth {
+            get {
+                return ResourceManager.GetString("Str_Retrieval_MatchWidth", resourceCulture);
+            }
+        }
+        
+        internal static string Str_SaveConfirmation_File {
+            get {
+                return ResourceManager.GetString("Str_SaveConfirmation_File", resourceCulture);
+            }
+        }
     }
 }

@@ -40,9 +40,9 @@ namespace VGX_Dialog
                 columns.Controls.Add(checkBox_Columns[i]);
             }
 
-            checkBox_Print = DialogLayout.NewCheckBox("Detailed print", false);
+            checkBox_Print = DialogLayout.NewCheckBox(Resources.Str_DetailsSet_Print, false);
 
-            Button button_ErrClear = DialogLayout.NewButton("Clear errors", DialogResult.None);
+            Button button_ErrClear = DialogLayout.NewButton(Resources.Str_DetailsSet_ErrClear, DialogResult.None);
             button_ErrClear.Click += (sender, e) =>
             {
                 if (ClickClearErrorButton != null)
@@ -51,11 +51,11 @@ namespace VGX_Dialog
                 }
             };
 
-            Button button_OK = DialogLayout.NewButton("OK", DialogResult.OK);
+            Button button_OK = DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.OK);
             button_OK.Click += button_OK_Click;
             DialogLayout.Build(this, Resources.Str_DetailInfo,
                 new Control[] { columns, checkBox_Print, button_ErrClear },
-                button_OK, DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                button_OK, DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         /// <summary>詳細印刷 (0 以外: 詳細)。OK で閉じた時だけ変わる</summary>

@@ -29,18 +29,18 @@ namespace VGX_Dialog
             comboBox_Voltage = NewComboBox();
             comboBox_Capacity = NewComboBox();
             label_File = DialogLayout.NewLabel(Path.GetFileName(pathDefineFile));
-            Button button_File = DialogLayout.NewButton("Browse...", DialogResult.None);
+            Button button_File = DialogLayout.NewButton(Resources.Str_SettingSelect_Browse, DialogResult.None);
             button_File.Click += button_File_Click;
 
             DialogLayout.Build(this, Resources.StrSettingItem,
                 new Control[] {
-                    DialogLayout.NewLabel("Model"), comboBox_Mode,
-                    DialogLayout.NewLabel("Region"), comboBox_Region,
-                    DialogLayout.NewLabel("Voltage"), comboBox_Voltage,
-                    DialogLayout.NewLabel("Capacity"), comboBox_Capacity,
-                    DialogLayout.NewLabel("Definition file"), label_File, button_File },
-                DialogLayout.NewButton("OK", DialogResult.OK),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                    DialogLayout.NewLabel(Resources.Str_SettingSelect_Model), comboBox_Mode,
+                    DialogLayout.NewLabel(Resources.Str_SettingSelect_Region), comboBox_Region,
+                    DialogLayout.NewLabel(Resources.Str_SettingSelect_Voltage), comboBox_Voltage,
+                    DialogLayout.NewLabel(Resources.Str_SettingSelect_Capacity), comboBox_Capacity,
+                    DialogLayout.NewLabel(Resources.Str_SettingSelect_DefineFile), label_File, button_File },
+                DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.OK),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
 
             // 今の設定を選んだ状態で開く (機種変更による定義ファイルの切替えはしない)
             isLoading = true;

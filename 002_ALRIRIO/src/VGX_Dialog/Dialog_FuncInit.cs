@@ -17,8 +17,8 @@ namespace VGX_Dialog
             comboBox_Init.Width = 340;
             DialogLayout.Build(this, Resources.Str_InitSettingNum,
                 new Control[] { comboBox_Init },
-                DialogLayout.NewButton("OK", DialogResult.OK),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.OK),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         /// <summary>

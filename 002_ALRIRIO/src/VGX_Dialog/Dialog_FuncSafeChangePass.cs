@@ -20,14 +20,14 @@ namespace VGX_Dialog
             textBox_Current = DialogLayout.NewPasswordBox();
             textBox_New = DialogLayout.NewPasswordBox();
             textBox_Confirm = DialogLayout.NewPasswordBox();
-            Button button_OK = DialogLayout.NewButton("OK", DialogResult.None);
+            Button button_OK = DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.None);
             button_OK.Click += button_OK_Click;
-            DialogLayout.Build(this, "Change password",
+            DialogLayout.Build(this, Resources.Str_FuncSafe_ChangePass,
                 new Control[] {
-                    DialogLayout.NewLabel("Current password"), textBox_Current,
-                    DialogLayout.NewLabel("New password"), textBox_New,
-                    DialogLayout.NewLabel("New password (again)"), textBox_Confirm },
-                button_OK, DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                    DialogLayout.NewLabel(Resources.Str_FuncSafe_CurrentPass), textBox_Current,
+                    DialogLayout.NewLabel(Resources.Str_FuncSafe_NewPass), textBox_New,
+                    DialogLayout.NewLabel(Resources.Str_FuncSafe_NewPassAgain), textBox_Confirm },
+                button_OK, DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
             AcceptButton = button_OK;
         }
 

@@ -16,9 +16,9 @@ namespace VGX_Dialog
             checkBox_Inv = DialogLayout.NewCheckBox(Resources.Str_INVCloseSave, true);
             DialogLayout.Build(this, title,
                 new Control[] { DialogLayout.NewLabel(Resources.Str_FuncsafeFileSaveConfirmationClosed), checkBox_Inv },
-                DialogLayout.NewButton("Yes", DialogResult.Yes),
-                DialogLayout.NewButton("No", DialogResult.No),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                DialogLayout.NewButton(Resources.Str_ButtonYes, DialogResult.Yes),
+                DialogLayout.NewButton(Resources.Str_ButtonNo, DialogResult.No),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         /// <summary>インバータの EEPROM へ保存させるか</summary>

@@ -23,13 +23,13 @@ namespace VGX_Dialog
         public Dialog_FuncSafeUnlock(WrapFuncCodeCollection funcCodeCollection)
         {
             textBox_Password = DialogLayout.NewPasswordBox();
-            Button button_OK = DialogLayout.NewButton("OK", DialogResult.None);
+            Button button_OK = DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.None);
             button_OK.Click += button_OK_Click;
-            Button button_Change = DialogLayout.NewButton("Change password...", DialogResult.Cancel);
+            Button button_Change = DialogLayout.NewButton(Resources.Str_FuncSafe_ChangePassButton, DialogResult.Cancel);
             button_Change.Click += (sender, e) => changeFlg = true;
-            DialogLayout.Build(this, "Functional safety",
+            DialogLayout.Build(this, Resources.Str_FuncSafe,
                 new Control[] { DialogLayout.NewLabel(Resources.WarnMsg_SFPasswordProtection), textBox_Password },
-                button_OK, button_Change, DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                button_OK, button_Change, DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
             AcceptButton = button_OK;
         }
 

@@ -32,8 +32,8 @@ namespace VGX_Dialog
             GroupBox groupBox_Target = NewGroup(radioButton_Target);
 
             isSelectWriteMode = (mode == 1);
-            radioButton_Followy97 = DialogLayout.NewRadioButton("Follow the storage selection code");
-            radioButton_WriteEEPROM = DialogLayout.NewRadioButton("Write to EEPROM");
+            radioButton_Followy97 = DialogLayout.NewRadioButton(Resources.Str_FuncWriteSelect_FollowY97);
+            radioButton_WriteEEPROM = DialogLayout.NewRadioButton(Resources.Str_FuncWriteSelect_EEPROM);
             radioButton_Followy97.Checked = true;
             GroupBox groupBox_WriteMode = NewGroup(new RadioButton[] { radioButton_Followy97, radioButton_WriteEEPROM });
             groupBox_WriteMode.Visible = isSelectWriteMode;
@@ -42,8 +42,8 @@ namespace VGX_Dialog
 
             DialogLayout.Build(this, isTP ? Resources.Str_TPWriteSelect : Resources.Str_InvWriteSelect,
                 new Control[] { groupBox_Target, groupBox_WriteMode, checkBox_Read },
-                DialogLayout.NewButton("OK", DialogResult.OK),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.OK),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         private static GroupBox NewGroup(RadioButton[] radioButtons)

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using ALRIRIO.Properties;
 
 namespace VGX_Dialog
 {
@@ -12,10 +13,10 @@ namespace VGX_Dialog
         public Dialog_PasswordInput()
         {
             textBox_Password = DialogLayout.NewPasswordBox();
-            DialogLayout.Build(this, "Password",
-                new Control[] { DialogLayout.NewLabel("Password"), textBox_Password },
-                DialogLayout.NewButton("OK", DialogResult.OK),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+            DialogLayout.Build(this, Resources.Str_Password,
+                new Control[] { DialogLayout.NewLabel(Resources.Str_Password), textBox_Password },
+                DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.OK),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         /// <summary>入力されたパスワード</summary>

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using ALRIRIO.Properties;
 
 namespace VGX_Dialog
 {
@@ -17,18 +18,18 @@ namespace VGX_Dialog
         {
             textBox_Retrieval = new TextBox();
             textBox_Retrieval.Width = 300;
-            radioButton_AND = DialogLayout.NewRadioButton("AND");
-            radioButton_OR = DialogLayout.NewRadioButton("OR");
+            radioButton_AND = DialogLayout.NewRadioButton(Resources.Str_Retrieval_AND);
+            radioButton_OR = DialogLayout.NewRadioButton(Resources.Str_Retrieval_OR);
             FlowLayoutPanel andOr = new FlowLayoutPanel();
             andOr.AutoSize = true;
             andOr.Controls.Add(radioButton_AND);
             andOr.Controls.Add(radioButton_OR);
-            checkBox_Capital = DialogLayout.NewCheckBox("Match case", false);
-            checkBox_Type = DialogLayout.NewCheckBox("Match full-width/half-width", false);
-            DialogLayout.Build(this, "Search",
-                new Control[] { DialogLayout.NewLabel("Search words (separated by spaces)"), textBox_Retrieval, andOr, checkBox_Capital, checkBox_Type },
-                DialogLayout.NewButton("OK", DialogResult.OK),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+            checkBox_Capital = DialogLayout.NewCheckBox(Resources.Str_Retrieval_MatchCase, false);
+            checkBox_Type = DialogLayout.NewCheckBox(Resources.Str_Retrieval_MatchWidth, false);
+            DialogLayout.Build(this, Resources.Str_Retrieval,
+                new Control[] { DialogLayout.NewLabel(Resources.Str_Retrieval_Words), textBox_Retrieval, andOr, checkBox_Capital, checkBox_Type },
+                DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.OK),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         /// <summary>検索文字</summary>

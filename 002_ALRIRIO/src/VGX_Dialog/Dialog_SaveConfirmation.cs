@@ -21,12 +21,12 @@ namespace VGX_Dialog
         {
             this.isTraceBackMode = isTraceBackMode;
             checkBox_Inv = DialogLayout.NewCheckBox((tpFlg == 1) ? Resources.Str_TPCloseSave : Resources.Str_INVCloseSave, false);
-            checkBox_File = DialogLayout.NewCheckBox("Save to file", false);
+            checkBox_File = DialogLayout.NewCheckBox(Resources.Str_SaveConfirmation_File, false);
             DialogLayout.Build(this, title,
                 new Control[] { DialogLayout.NewLabel(Resources.Str_FileSaveConfirmationClosed), checkBox_Inv, checkBox_File },
-                DialogLayout.NewButton("Yes", DialogResult.Yes),
-                DialogLayout.NewButton("No", DialogResult.No),
-                DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                DialogLayout.NewButton(Resources.Str_ButtonYes, DialogResult.Yes),
+                DialogLayout.NewButton(Resources.Str_ButtonNo, DialogResult.No),
+                DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
         }
 
         /// <summary>

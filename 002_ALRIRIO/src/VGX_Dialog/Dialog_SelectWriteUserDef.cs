@@ -26,10 +26,10 @@ namespace VGX_Dialog
                 string name = (names.Length == USER_DEFINE_COUNT) ? names[i] : "User" + (i + 1);
                 checkBox_User[i] = DialogLayout.NewCheckBox(name, false);
             }
-            Button button_OK = DialogLayout.NewButton("OK", DialogResult.None);
+            Button button_OK = DialogLayout.NewButton(Resources.Str_ButtonOK, DialogResult.None);
             button_OK.Click += button_OK_Click;
             DialogLayout.Build(this, Resources.Str_INVWriteUserCode, checkBox_User,
-                button_OK, DialogLayout.NewButton("Cancel", DialogResult.Cancel));
+                button_OK, DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.Cancel));
             AcceptButton = button_OK;
         }
 

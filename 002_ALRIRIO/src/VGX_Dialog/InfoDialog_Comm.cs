@@ -29,7 +29,7 @@ namespace VGX_Dialog
             label_State = DialogLayout.NewLabel(title);
             progressBar = new ProgressBar();
             progressBar.Width = 300;
-            button_Cancel = DialogLayout.NewButton("Cancel", DialogResult.None);
+            button_Cancel = DialogLayout.NewButton(Resources.Str_ButtonCancel, DialogResult.None);
             button_Cancel.Click += button_Cancel_Click;
             DialogLayout.Build(this, title, new Control[] { label_State, progressBar }, button_Cancel);
             ControlBox = false;
