@@ -34,8 +34,9 @@ namespace VGX_Dialog
 
             FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
             buttonPanel.FlowDirection = FlowDirection.RightToLeft;
+            buttonPanel.WrapContents = false;
             buttonPanel.AutoSize = true;
-            buttonPanel.Dock = DockStyle.Fill;
+            buttonPanel.Anchor = AnchorStyles.Right;
             for (int i = buttons.Length - 1; i >= 0; i--)
             {
                 buttonPanel.Controls.Add(buttons[i]);

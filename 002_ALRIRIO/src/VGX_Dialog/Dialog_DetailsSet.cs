@@ -14,6 +14,7 @@ namespace VGX_Dialog
     {
         private const int FIRST_COLUMN = 6;
         private const int LAST_COLUMN = 17;
+        private const int ROW_COUNT = 6;
 
         private readonly DataGridView dataGridView;
         private readonly CheckBox[] checkBox_Columns;
@@ -27,17 +28,26 @@ namespace VGX_Dialog
         {
             this.dataGridView = dataGridView;
 
+            // 6 行ずつの縦の並びを横に並べる (折り返す FlowLayoutPanel は Mono では大きさを求め違える)
             FlowLayoutPanel columns = new FlowLayoutPanel();
-            columns.FlowDirection = FlowDirection.TopDown;
+            columns.WrapContents = false;
             columns.AutoSize = true;
-            columns.MaximumSize = new System.Drawing.Size(0, 170);
+            FlowLayoutPanel rows = null;
             checkBox_Columns = new CheckBox[LAST_COLUMN - FIRST_COLUMN + 1];
             for (int i = 0; i < checkBox_Columns.Length; i++)
             {
+                if (i % ROW_COUNT == 0)
+                {
+                    rows = new FlowLayoutPanel();
+                    rows.FlowDirection = FlowDirection.TopDown;
+                    rows.WrapContents = false;
+                    rows.AutoSize = true;
+                    columns.Controls.Add(rows);
+                }
                 DataGridViewColumn column = dataGridView.Columns[FIRST_COLUMN + i];
                 string text = (column.HeaderText != "") ? column.HeaderText : column.Name;
                 checkBox_Columns[i] = DialogLayout.NewCheckBox(text, column.Visible);
-                columns.Controls.Add(checkBox_Columns[i]);
+                rows.Controls.Add(checkBox_Columns[i]);
             }
 
             checkBox_Print = DialogLayout.NewCheckBox(Resources.Str_DetailsSet_Print, false);
