@@ -354,8 +354,9 @@ namespace ALRIRIO
         /// <summary>
         /// Sets MainSetting.CurrentInv from the model name stored in a trace file. Leaves it empty
         /// when the model cannot be resolved; RealTimeTraceForm_Making relies on that empty value.
+        /// Returns false, leaving it as it is, for a file that cannot be read.
         /// </summary>
-        private void setCurrentInv(string filePath, TraceMode mode)
+        private bool setCurrentInv(string filePath, TraceMode mode)
         {
             RtmWaveInfo rtmWaveInfo = new RtmWaveInfo(mode, ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv);
             WrapTraceData    waveData    = new WrapTraceData(mode);
@@ -363,12 +364,16 @@ namespace ALRIRIO
             WrapTraceDigitalGritchArea  glitchData  = new WrapTraceDigitalGritchArea();
             RealTimeTraceFileParser parser = new RealTimeTraceFileParser(rtmWaveInfo, waveData, digitalData, glitchData);
             string[] rtcRtmOpenRet = parser.Read(filePath, mode);
+            if (rtcRtmOpenRet[0] == "readerror")
+            {
+                return false;
+            }
             // A "notinstall" result clears CurrentInv, which the caller treats as "model not
             // installed".
             if (rtcRtmOpenRet[0] == "notinstall")
             {
                 ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv = "";
-                return;
+                return true;
             }
             string SourceINVname = rtmWaveInfo.m_stRtmWaveInf.INVModel;
             string[] splitArray2 = filePath.Split(new char[] { '.' });
@@ -438,6 +443,7 @@ namespace ALRIRIO
                     }
                 }
             }
+            return true;
         }
 
         /// <summary>
@@ -583,7 +589,11 @@ namespace ALRIRIO
             }
             else
             {
-                setCurrentInv(filePath, mode);
+                // A file that cannot be read is refused with the open-failure warning of the caller.
+                if (!setCurrentInv(filePath, mode))
+                {
+                    return false;
+                }
                 if (ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv == "")
                 {
                     Common.dispWarning(ALRIRIO.Properties.Resources.WarnMsg_RTM_NotInstall);

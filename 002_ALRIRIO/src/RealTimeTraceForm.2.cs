@@ -629,7 +629,7 @@ namespace ALRIRIO
                 // and 8 hold the high pre-trigger count and the pre-trigger count as Int16 text.
                 data = doc.OpenFile(filePath, traceMode);
                 // A file that cannot be read is refused.
-                if (data[0] == "notinstall")
+                if (data[0] == "readerror")
                 {
                     return false;
                 }

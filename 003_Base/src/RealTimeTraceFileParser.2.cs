@@ -112,7 +112,7 @@ public partial class RealTimeTraceFileParser
 	/// <summary>
 	/// トレースファイルを読み込む。版数が違うとき、警告フラグが無ければ読まずに
 	/// 先頭要素を "err"（古い版）または "true"（新しい版）にして返す。読めないファイル（途中で切れた等）は
-	/// 機種不明として先頭要素を "notinstall" にし、データ数を 0 にして返す。
+	/// 先頭要素を "readerror" にし、データ数を 0 にして返す。
 	/// </summary>
 	/// <returns>バンク情報（11 要素以上）</returns>
 	private string[] ReadRTX(string path, TraceMode mode, int alert)
@@ -124,7 +124,7 @@ public partial class RealTimeTraceFileParser
 		catch (Exception)
 		{
 			this.traceData.Count = 0;
-			return new string[11] { "notinstall", "", "", "", "", "", "", "", "", "", "" };
+			return new string[11] { "readerror", "", "", "", "", "", "", "", "", "", "" };
 		}
 	}
 

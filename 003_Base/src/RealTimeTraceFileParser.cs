@@ -1030,7 +1030,7 @@ public partial class RealTimeTraceFileParser
 
 					// Files with the older .RTM or .HIM extension are accepted without checking
 					// their first line. The trace-back check has no such fallback.
-					if ((srtLines[0].Substring(0, fileIdentifier.Length) == fileIdentifier) || (extention == RealTimeTraceFileParser.ExtentionRTM))
+					if ((srtLines.Length > 0 && srtLines[0].StartsWith(fileIdentifier, StringComparison.Ordinal)) || (extention == RealTimeTraceFileParser.ExtentionRTM))
 					{
 						ret = true;
 					}
@@ -1039,7 +1039,7 @@ public partial class RealTimeTraceFileParser
 			case TraceMode.HIM:
 				{
 					string fileIdentifier = IdentifierHIX;
-					if ((srtLines[0].Substring(0, fileIdentifier.Length) == fileIdentifier) || (extention == RealTimeTraceFileParser.ExtentionHIM))
+					if ((srtLines.Length > 0 && srtLines[0].StartsWith(fileIdentifier, StringComparison.Ordinal)) || (extention == RealTimeTraceFileParser.ExtentionHIM))
 					{
 						ret = true;
 					}
@@ -1049,7 +1049,7 @@ public partial class RealTimeTraceFileParser
 				{
 					string fileIdentifier = IdentifierTBX;
 
-					if (srtLines[0].Substring(0, fileIdentifier.Length) == fileIdentifier)
+					if (srtLines.Length > 0 && srtLines[0].StartsWith(fileIdentifier, StringComparison.Ordinal))
 					{
 						ret = true;
 					}

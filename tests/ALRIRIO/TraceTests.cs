@@ -306,8 +306,15 @@ public class TraceTests : IDisposable
         File.WriteAllLines(foreign, new[] { "some other program's data,1,2,3", "1,2,3" });
         dialogs.WhenFileDialog(foreign);
         main.Open_ToolStripMenuItem.PerformClick();
+        // So is an empty file and one whose first line is shorter than a trace file's identifier.
+        foreach (string[] content in new[] { new string[0], new[] { "[RT" } })
+        {
+            File.WriteAllLines(foreign, content);
+            dialogs.WhenFileDialog(foreign);
+            main.Open_ToolStripMenuItem.PerformClick();
+        }
         Assert.Empty(main.MdiChildren.OfType<RealTimeTraceForm>());
-        Assert.Single(dialogs.Messages);
+        Assert.Equal(Enumerable.Repeat(ALRIRIO.Properties.Resources.WarnMsg_NotScheduleFile, 3), dialogs.Messages);
 
         // A file written by a newer version is still read.
         string[] lines = File.ReadAllLines(rt1);
@@ -319,15 +326,15 @@ public class TraceTests : IDisposable
         dialogs.WhenFileDialog(newer);
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.Equal(frequency, Samples(main.MdiChildren.OfType<RealTimeTraceForm>().Single(), 0));
-        Assert.Single(dialogs.Messages);
+        Assert.Equal(3, dialogs.Messages.Count);
         Close(main.MdiChildren.OfType<RealTimeTraceForm>().Single());
 
-        // A file cut short is refused with a message as well.
+        // A file cut short cannot be read: refused with the open-failure message.
         string cut = Path.Combine(dir, "cut.RT1");
         File.WriteAllLines(cut, lines.Take(lines.Length / 2));
         dialogs.WhenFileDialog(cut);
         main.Open_ToolStripMenuItem.PerformClick();
         Assert.Empty(main.MdiChildren.OfType<RealTimeTraceForm>());
-        Assert.Equal(2, dialogs.Messages.Count);
+        Assert.Equal(ALRIRIO.Properties.Resources.WarnMsg_FileOpen, dialogs.Messages.Skip(3).Single());
     }
 }
