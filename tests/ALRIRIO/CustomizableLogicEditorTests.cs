@@ -236,11 +236,14 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Empty(dialogs.Messages);
     }
 
-    /// <summary>Compares the project with the unit (or the keypad) through the Compare button.</summary>
-    private CustomizableLogicCompareResult CompareWithUnit(CustomizableLogicForm form)
+    /// <summary>Compares the project with the unit (or the keypad), or with a saved project, through the Compare button.</summary>
+    private CustomizableLogicCompareResult Compare(CustomizableLogicForm form, string file = null)
     {
-        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, "button_Inverter_Click", null, EventArgs.Empty));
-        dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        dialogs.When<CustomizableLogicCompareSelectDialog>(d => Call(d, file == null ? "button_Inverter_Click" : "button_File_Click", null, EventArgs.Empty));
+        if (file == null)
+            dialogs.When<CustomizableLogicInverterCompareDialog>(d => { });  // closes itself when read
+        else
+            dialogs.WhenFileDialog(file);
         dialogs.When<CustomizableLogicCompareResultDialog>(d => d.Close());
         main.CustomizableLogic_Compare_ToolStripButton.PerformClick();
         return (CustomizableLogicCompareResult)form.GetType().GetField("m_compareResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -255,13 +258,24 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal(3, ReadUnit("U129"));
 
         // Compare with the unit: no difference; then one value changed on the unit.
-        CustomizableLogicCompareResult result = CompareWithUnit(form);
+        CustomizableLogicCompareResult result = Compare(form);
         Assert.True(result.IsFinished);
         Assert.False(result.IsDifference);
+        string file = Path.Combine(dir, "logic1.cml");
+        dialogs.WhenFileDialog(file);
+        main.Save_ToolStripMenuItem.PerformClick();
+        Assert.False(Compare(form, file).IsDifference);
+
+        // Only the output Y1 -> Y2 (y11 200 -> 201), assigned again: one difference with the unit and with the file.
+        Canvas(form).Controls.OfType<CustomizableLogicInOutControl>().Single(c => c.InOutNo == "0200").InOutNo = "0201";
+        int errors = 0, warnings = 0;
+        Assert.Equal(CustomizableLogicForm.AssignResults.Succeeded, form.AssignStepFunction(false, false, ref errors, ref warnings));
+        Assert.Equal(new[] { "y11" }, Compare(form).Values.Where(c => c.IsDifference).Select(c => c.FunctionCode));
+        Assert.Equal(new[] { "y11" }, Compare(form, file).Values.Where(c => c.IsDifference).Select(c => c.FunctionCode));
 
         PrdParaFuncCode changed = new PrdParaFuncCode("U129", 4);   // input 2 of step 1: X3
         Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, changed));
-        CompareWithUnit(form);
+        Compare(form);
         Assert.True(result.IsDifference);
         Assert.True(result["U129"].IsDifference);
         Assert.Empty(dialogs.Messages);
@@ -285,7 +299,7 @@ public class CustomizableLogicEditorTests : IDisposable
             main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
             Assert.Equal(2000, ReadUnit("U01"));
 
-            CustomizableLogicCompareResult result = CompareWithUnit(form);
+            CustomizableLogicCompareResult result = Compare(form);
             Assert.Equal(CustomizableLogicDef.CompareTargets.Keypad, result.Target);
             Assert.False(result.IsDifference);
         }
