@@ -61,6 +61,7 @@ typedef struct {
     char alarm_data_code[HISTORY * ALARM_DATA][CODE_LEN];   /* [Device] AlarmData: history 1 first */
     code_value_t *defaults, *written;
     int ndefaults, nwritten, cap_written;
+    int ndevice_defaults;               /* defaults: [DeviceDefault]'s first, then the definition's */
     /* drive state: output frequency f0 (Hz, signed) at time t0, moving toward target */
     double t0, f0, target;
     int alarm, history[HISTORY], alarm_count;
@@ -144,6 +145,7 @@ static unit_t *create_unit(int id, const int v[4])
     }
     free(keys);
     free(values);
+    u->ndevice_defaults = u->ndefaults;
     load_definition_defaults(u);        /* after [DeviceDefault], which comes first in lookups */
     u->t0 = now();
     u->target = command_target(u);
@@ -482,18 +484,36 @@ int Loader_Dev_FuncCode_Read(int kyoku, const char *code, unsigned short *value)
     return FL_DEV_OK;
 }
 
+/* 1 when code is a function code of the model's definition file. */
+static int in_definition(const unit_t *u, const char *code)
+{
+    for (int i = u->ndevice_defaults; i < u->ndefaults; i++)
+        if (strcmp(u->defaults[i].code, code) == 0) return 1;
+    return 0;
+}
+
 /* A write of an entry of the model's [Spec] InitList ("H03=1 ...,H03=2 ...") initialises the unit: value 1 puts
-   all codes back to their defaults, value 2 the motor constants (P codes); the entry's code goes back too. */
+   all codes back to their defaults, value 2 the motor constants (P codes); the entry's code goes back too.
+   The initialise XLoader.ini [GModel] asks for after a region write (InitFunc=InitValue) puts the function codes
+   of the definition file and the entry's code back to their defaults but the region code (GModelFunc) just
+   written; command data (codes not in the definition, such as the run command) stays. */
 static void init_on_write(unit_t *u, const char *code, unsigned short value)
 {
-    char list[1024] = ",", entry[CODE_LEN + 8];
+    char list[1024] = ",", entry[CODE_LEN + 8], ini[FL_PATH], init[CODE_LEN] = "", region[CODE_LEN] = "";
     fl_ini_get(u->m.model_file, "Spec", "InitList", list + 1, sizeof list - 1);
     snprintf(entry, sizeof entry, ",%s=%u ", code, value);
-    if ((value != 1 && value != 2) || !strstr(list, entry)) return;
+    fl_path(ini, sizeof ini, "XLoader.ini");
+    fl_ini_get(ini, "GModel", "InitFunc", init, sizeof init);
+    fl_ini_get(ini, "GModel", "GModelFunc", region, sizeof region);
+    int gmodel = strcmp(code, init) == 0 && value == fl_ini_int(ini, "GModel", "InitValue", 6);
+    if (!gmodel && ((value != 1 && value != 2) || !strstr(list, entry))) return;
     int n = 0;
-    for (int i = 0; i < u->nwritten; i++)
-        if (value == 2 && u->written[i].code[0] != 'P' && strcmp(u->written[i].code, code) != 0)
+    for (int i = 0; i < u->nwritten; i++) {
+        const char *c = u->written[i].code;
+        if (gmodel ? strcmp(c, region) == 0 || (!in_definition(u, c) && strcmp(c, code) != 0)
+                   : value == 2 && c[0] != 'P' && strcmp(c, code) != 0)
             u->written[n++] = u->written[i];
+    }
     u->nwritten = n;
 }
 

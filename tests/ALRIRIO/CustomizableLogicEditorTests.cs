@@ -337,13 +337,14 @@ public class CustomizableLogicEditorTests : IDisposable
     {
         CustomizableLogicForm form = OpenEditor(null);
         SelectUnit(form);
+        // The unit's destination is set: no destination dialog, whose initialise would put U193 back to its default.
+        Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, new PrdParaFuncCode("H101", 1)));
         Assert.True(CustomizableLogicAdaptor.WriteFuncCode(KYOKU, new PrdParaFuncCode("U193", 123)));
         main.CustomizableLogic_UserFunction_ToolStripButton.PerformClick();
         CustomizableLogicUserFunctionDialog dialog = CustomizableLogicUserFunctionDialog.FindOpenForm(form);
         CustomizableLogicUserFunctionCodeList list = (CustomizableLogicUserFunctionCodeList)dialog.GetType().GetField("m_userFuncCodeList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
         Assert.Equal(new[] { "U193", "U194", "U195", "U196", "U197" }, list.Select(c => c.Code));
 
-        dialogs.When<VGX_Dialog.Dialog_GModel>(d => { WhenMessagesOK(2); DialogAnswers.Find<Button>(d, "button_Setting").PerformClick(); });
         WhenMessagesOK(2);      // read? read
         Call(dialog, "button_InverterRead_Click", null, EventArgs.Empty);
         Assert.Equal("12.3", list[0].Value);

@@ -30,11 +30,12 @@ public class DriveMonitorTests : IDisposable
     }
 
     // Unit 1 is the target, stopped, without alarm, run and frequency by link; ramp time in 0.1 s (0.5 s here:
-    // the unit reaches its set frequency quickly).
+    // the unit reaches its set frequency quickly). Its destination is set: no destination dialog, whose initialise
+    // would put the ramp back to its default.
     internal static void Unit1AtRest(ushort ramp)
     {
         API.ChangeTargetInverter(0);
-        foreach (string[] code in new[] { new[] { "S06", "0" }, new[] { "S01", "0" }, new[] { "S14", "1" }, new[] { "H30", "3" } })
+        foreach (string[] code in new[] { new[] { "S06", "0" }, new[] { "S01", "0" }, new[] { "S14", "1" }, new[] { "H30", "3" }, new[] { "H101", "1" } })
         {
             PrdAdaptor.WriteFuncCode(1, code[0], ushort.Parse(code[1]));
         }

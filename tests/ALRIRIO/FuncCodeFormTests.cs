@@ -319,8 +319,13 @@ public class FuncCodeFormTests : IDisposable
     [Fact]
     public void WriteReadAndCompareWithTheUnit()
     {
-        // A unit whose destination (H101) is set skips the destination dialog.
-        PrdAdaptor.WriteFuncCode(1, "H101", 1);
+        // A unit whose destination (H101) is not set asks for it first; setting it initialises the unit's codes for
+        // that destination: a code written before is back at its default, and so is H03.
+        PrdAdaptor.WriteFuncCode(1, "H03", 1);  // all codes back to their defaults: no destination
+        PrdAdaptor.WriteFuncCode(1, "F08", 99);
+        dialogs.When<Dialog_GModel>(d => Find<Button>(d, "button_Setting").PerformClick());
+        dialogs.WhenMessage(DialogResult.OK);   // set the destination?
+        dialogs.WhenMessage(DialogResult.OK);   // set
 
         // Write the changed codes (the first choice of the write dialog), then confirm.
         SetThroughDialog("F03", 55m);
@@ -329,6 +334,7 @@ public class FuncCodeFormTests : IDisposable
         dialogs.When<InfoDialog_CommWrite>(d => { });   // closes itself when the write is done
         Click("LET_button_Writ");
         Assert.Equal(550, UnitValue("F03"));
+        Assert.Equal(new ushort[] { 1, 60, 0 }, new[] { "H101", "F08", "H03" }.Select(UnitValue));
 
         // Read: the unit's value replaces the set's.
         PrdAdaptor.WriteFuncCode(1, "F07", 123);
