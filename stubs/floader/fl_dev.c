@@ -62,6 +62,8 @@ typedef struct {
     code_value_t *defaults, *written;
     int ndefaults, nwritten, cap_written;
     int ndevice_defaults;               /* defaults: [DeviceDefault]'s first, then the definition's */
+    char init_code[CODE_LEN], region_code[CODE_LEN];    /* XLoader.ini [GModel] InitFunc, GModelFunc */
+    int init_value;                     /* [GModel] InitValue */
     /* drive state: output frequency f0 (Hz, signed) at time t0, moving toward target */
     double t0, f0, target;
     int alarm, history[HISTORY], alarm_count;
@@ -135,6 +137,11 @@ static unit_t *create_unit(int id, const int v[4])
     fl_ini_get(u->m.model_file, "Device", "TraceBack", list, sizeof list);
     nf = list[0] ? fl_split(list, f, BANK_CODES) : 0;
     for (int i = 0; i < nf; i++) fl_copy(u->bank_code[i], CODE_LEN, f[i]);
+    char ini[FL_PATH];
+    fl_path(ini, sizeof ini, "XLoader.ini");
+    fl_ini_get(ini, "GModel", "InitFunc", u->init_code, CODE_LEN);
+    fl_ini_get(ini, "GModel", "GModelFunc", u->region_code, CODE_LEN);
+    u->init_value = fl_ini_int(ini, "GModel", "InitValue", 6);
     char (*keys)[32] = malloc(sizeof(char[32]) * 512);
     char (*values)[128] = malloc(sizeof(char[128]) * 512);
     int n = fl_ini_keys(u->m.model_file, "DeviceDefault", keys, values, 512);
@@ -499,18 +506,15 @@ static int in_definition(const unit_t *u, const char *code)
    written; command data (codes not in the definition, such as the run command) stays. */
 static void init_on_write(unit_t *u, const char *code, unsigned short value)
 {
-    char list[1024] = ",", entry[CODE_LEN + 8], ini[FL_PATH], init[CODE_LEN] = "", region[CODE_LEN] = "";
+    char list[1024] = ",", entry[CODE_LEN + 8];
     fl_ini_get(u->m.model_file, "Spec", "InitList", list + 1, sizeof list - 1);
     snprintf(entry, sizeof entry, ",%s=%u ", code, value);
-    fl_path(ini, sizeof ini, "XLoader.ini");
-    fl_ini_get(ini, "GModel", "InitFunc", init, sizeof init);
-    fl_ini_get(ini, "GModel", "GModelFunc", region, sizeof region);
-    int gmodel = strcmp(code, init) == 0 && value == fl_ini_int(ini, "GModel", "InitValue", 6);
+    int gmodel = strcmp(code, u->init_code) == 0 && value == u->init_value;
     if (!gmodel && ((value != 1 && value != 2) || !strstr(list, entry))) return;
     int n = 0;
     for (int i = 0; i < u->nwritten; i++) {
         const char *c = u->written[i].code;
-        if (gmodel ? strcmp(c, region) == 0 || (!in_definition(u, c) && strcmp(c, code) != 0)
+        if (gmodel ? strcmp(c, u->region_code) == 0 || (!in_definition(u, c) && strcmp(c, code) != 0)
                    : value == 2 && c[0] != 'P' && strcmp(c, code) != 0)
             u->written[n++] = u->written[i];
     }
