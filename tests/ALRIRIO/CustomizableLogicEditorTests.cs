@@ -185,7 +185,13 @@ public class CustomizableLogicEditorTests : IDisposable
     private void WriteToUnit(CustomizableLogicForm form)
     {
         WhenGModel();
-        dialogs.WhenMessage(DialogResult.OK);   // write the customizable logic?
+        Write();
+    }
+
+    /// <summary>Writes the logic and then the user functions, after the target's first question.</summary>
+    private void Write()
+    {
+        dialogs.WhenMessage(DialogResult.OK);   // write the customizable logic (to the keypad)?
         dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
         dialogs.WhenMessage(DialogResult.OK);   // written
         dialogs.WhenMessage(DialogResult.OK);   // the user functions written too?
@@ -291,12 +297,7 @@ public class CustomizableLogicEditorTests : IDisposable
         {
             // With a touch panel the region (G model) question is not asked.
             dialogs.When<CustomizableLogicInverterWriteToTPConfirmDialog>(d => ((Button)d.AcceptButton).PerformClick());
-            dialogs.WhenMessage(DialogResult.OK);   // write to the keypad?
-            dialogs.When<CustomizableLogicInverterWriteDialog>(d => { });  // closes itself when written
-            dialogs.WhenMessage(DialogResult.OK);   // written
-            dialogs.WhenMessage(DialogResult.OK);   // the user functions written too?
-            dialogs.WhenMessage(DialogResult.OK);   // written
-            main.CustomizableLogic_WriteToInverter_ToolStripButton.PerformClick();
+            Write();
             Assert.Equal(2000, ReadUnit("U01"));
 
             CustomizableLogicCompareResult result = Compare(form);
