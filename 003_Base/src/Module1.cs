@@ -40,9 +40,13 @@ internal static unsafe partial class Module1
     private static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
     [DllImport("libc", EntryPoint = "munmap")]
     private static extern int munmap(IntPtr addr, UIntPtr length);
+    [DllImport("libc", EntryPoint = "madvise")]
+    private static extern int madvise(IntPtr addr, UIntPtr length, int advice);
 
-    private const int PROT_RW = 0x3, MAP_PRIVATE_ANON = 0x22;
+    private const int PROT_RW = 0x3, MAP_PRIVATE_ANON = 0x22, MADV_DONTNEED = 4;
     private static readonly Dictionary<long, long> s_blocks = new Dictionary<long, long>();
+    /// <summary>解放済みの領域。ネイティブのヒープと同じく読める状態で残し、New で再利用する</summary>
+    private static readonly Dictionary<long, long> s_free = new Dictionary<long, long>();
     private static long s_hint = 0x10000000;
 
     /// <summary>0 で埋めた領域を 2GiB 未満に確保する</summary>
@@ -51,6 +55,20 @@ internal static unsafe partial class Module1
         long len = Math.Max(size, 1u);
         lock (s_blocks)
         {
+            long reuse = 0;
+            foreach (KeyValuePair<long, long> f in s_free)
+            {
+                if (f.Value >= len && (reuse == 0 || f.Value < s_free[reuse]))
+                {
+                    reuse = f.Key;
+                }
+            }
+            if (reuse != 0)
+            {
+                s_blocks[reuse] = s_free[reuse];
+                s_free.Remove(reuse);
+                return (void*)reuse;
+            }
             for (int retry = 0; retry < 4096; retry++)
             {
                 IntPtr p = mmap(new IntPtr(s_hint), new UIntPtr((ulong)len), PROT_RW, MAP_PRIVATE_ANON, -1, IntPtr.Zero);
@@ -88,7 +106,8 @@ internal static unsafe partial class Module1
             if (s_blocks.TryGetValue((long)p, out len))
             {
                 s_blocks.Remove((long)p);
-                munmap(new IntPtr(p), new UIntPtr((ulong)len));
+                madvise(new IntPtr(p), new UIntPtr((ulong)len), MADV_DONTNEED);
+                s_free[(long)p] = len;
             }
         }
     }

@@ -226,6 +226,16 @@ public class TraceTests : IDisposable
         Assert.Equal(frequency, Samples(opened, 0));
         Assert.Equal(2, Field<RtmWaveInfo>(opened, "rtm").m_stRtmWaveInf.nNumOfAnalogCh);
         Assert.False(Field<Button>(opened, "button_Start_Stop").Enabled);
+
+        // File > Open of another file into the window that shows one: its data cleared, the file's samples shown.
+        string other = Path.Combine(dir, "other.RT1");
+        File.Copy(rt1, other);
+        dialogs.WhenFileDialog(other);
+        When<MessageBoxForm>(null);
+        main.Open_ToolStripMenuItem.PerformClick();
+        Assert.Same(opened, main.MdiChildren.OfType<RealTimeTraceForm>().Single());
+        Assert.Equal("other.RT1", opened.Text);
+        Assert.Equal(frequency, Samples(opened, 0));
         Assert.Empty(dialogs.Messages);
     }
 
