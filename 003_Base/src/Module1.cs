@@ -55,17 +55,18 @@ internal static unsafe partial class Module1
         long len = Math.Max(size, 1u);
         lock (s_blocks)
         {
-            long reuse = 0;
+            long reuse = 0, reuseLen = long.MaxValue;
             foreach (KeyValuePair<long, long> f in s_free)
             {
-                if (f.Value >= len && (reuse == 0 || f.Value < s_free[reuse]))
+                if (f.Value >= len && f.Value < reuseLen)
                 {
                     reuse = f.Key;
+                    reuseLen = f.Value;
                 }
             }
             if (reuse != 0)
             {
-                s_blocks[reuse] = s_free[reuse];
+                s_blocks[reuse] = reuseLen;
                 s_free.Remove(reuse);
                 return (void*)reuse;
             }
