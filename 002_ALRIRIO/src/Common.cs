@@ -157,7 +157,7 @@ namespace ALRIRIO
             string str1 = Encoding.GetEncoding(932).GetString(str);
 
             // 不要文字'\0'以降の文字列は削除
-            return str1.Substring(0, str1.IndexOf('\0'));
+            return str1.IndexOf('\0') < 0 ? str1 : str1.Substring(0, str1.IndexOf('\0'));
         }
         #endregion Unicode文字列に変換
 
@@ -174,7 +174,7 @@ namespace ALRIRIO
             string str1 = Encoding.Default.GetString(str);
 
             // 不要文字'\0'以降の文字列は削除
-            return str1.Substring(0, str1.IndexOf('\0'));
+            return str1.IndexOf('\0') < 0 ? str1 : str1.Substring(0, str1.IndexOf('\0'));
         }
         #endregion アスキー文字列に変換
 
