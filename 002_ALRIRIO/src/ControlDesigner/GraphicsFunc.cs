@@ -27,7 +27,7 @@ namespace ControlDesigner
             //縦
             for (int i = nInterval; i <= nWidth; i += nInterval)
             {
-                if (i >= topleft.X || i <= bottmright.X) graphics.DrawLine(pen, i, topleft.Y, i, bottmright.Y);
+                if (i >= topleft.X && i <= bottmright.X) graphics.DrawLine(pen, i, topleft.Y, i, bottmright.Y);
             }
             //横
             for (int i = nInterval; i <= nHeight; i += nInterval)
