@@ -3406,10 +3406,10 @@ namespace ALRIRIO
         private void SelectAllControls()
         {
             // The range goes two grids past every edge of the canvas, so items touching the border
-            // are still fully inside. The range is in 100% canvas units.
+            // are still fully inside. The range is built in 100% canvas units and converted to display pixels.
             int nMove = CustomizableLogicIni.LAYOUT.GridLength * 2;
-            Point pTopLeft = new Point(-nMove, -nMove);
-            Point pBottomRight = new Point(CustomizableLogicIni.LAYOUT.CanvasWidth + nMove, CustomizableLogicIni.LAYOUT.CanvasHeight + nMove);
+            Point pTopLeft = CustomizableLogicFunc.Convert_ViewPoint(new Point(-nMove, -nMove), m_nDisplayScale);
+            Point pBottomRight = CustomizableLogicFunc.Convert_ViewPoint(new Point(CustomizableLogicIni.LAYOUT.CanvasWidth + nMove, CustomizableLogicIni.LAYOUT.CanvasHeight + nMove), m_nDisplayScale);
 
             this.Canvas_SelectRange(this, new CanvasControl.SelectRangeEventArgs(pTopLeft, pBottomRight));
         }
