@@ -120,7 +120,10 @@ namespace ALRIRIO
             CustomizableLogicSymbolCopySource copySource = new CustomizableLogicSymbolCopySource(symbol, nScale);
             m_symbolSourceDictionary[symbol] = copySource;
 
-            m_symbolOrder.Add(symbol);
+            if (!m_symbolOrder.Contains(symbol))
+            {
+                m_symbolOrder.Add(symbol);
+            }
         }
 
         /// <summary>
