@@ -429,7 +429,7 @@ public class CustomizableLogicCompareResult : CustomizableLogicCompareInfoDictio
     {
       writer.WriteLine(string.Join(SEPARATOR, CustomizableLogicResources.CompareResultFile_Header_DateTime, this.DisplayStartDateTime));
       writer.WriteLine(string.Join(SEPARATOR, CustomizableLogicResources.CompareResultFile_Header_Source, this.DisplaySourceName));
-      writer.WriteLine(string.Join(SEPARATOR, CustomizableLogicResources.CompareResultFile_Header_Source, this.DisplayDestinationName));
+      writer.WriteLine(string.Join(SEPARATOR, CustomizableLogicResources.CompareResultFile_Header_Destination, this.DisplayDestinationName));
       writer.WriteLine(string.Join(SEPARATOR, CustomizableLogicResources.CompareResultFile_Header_Result, this.DisplayResult));
     }
 
