@@ -788,12 +788,10 @@ namespace ALRIRIO
                         }
                         if (searchConnect != null)
                         {
-                            CustomizableLogicSymbolConnectList tempControlList = new CustomizableLogicSymbolConnectList();
-                            // The outer block terminal is fed back in as a frontier row. The path
+                            // The line on the outer block terminal is followed directly. The path
                             // list is shared and not copied, so symbols seen inside the block
                             // still count for loop checks outside it.
-                            tempControlList.AddRow(fbControl, searchConnect, symbolGoesBackList);
-                            AddListToOneSide(returnInfo, GetReferenceConnectInfoList(tempControlList, bDirectionRight, logicForm, ref SymbolGoesBack));
+                            AddListToOneSide(returnInfo, GetConnectinfoList(searchConnect, bDirectionRight, logicForm, ref SymbolGoesBack, symbolGoesBackList));
                         }
                     }
                 }
