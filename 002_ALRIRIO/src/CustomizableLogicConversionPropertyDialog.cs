@@ -626,6 +626,19 @@ namespace ALRIRIO
             //入力チェック途中で、他のコントロールをクリックしてもチェックできるように最初にマスク確認
             this.UpdateUIMask();
 
+            // パラメータのチェック
+            if (this.m_control.IsU04Enabled &&
+                !CheckParameter(this.numericUpDown_Parameter1, this.m_control.Setting.U04, CustomizableLogicResources.Parameter1))
+            {
+                return;
+            }
+
+            if (this.m_control.IsU05Enabled &&
+                !CheckParameter(this.numericUpDown_Parameter2, this.m_control.Setting.U05, CustomizableLogicResources.Parameter2))
+            {
+                return;
+            }
+
             // 値のチェック
             if (this.radioButton_ConversionManual.Checked)
             {
