@@ -304,8 +304,8 @@ namespace ALRIRIO
             bool bResult = m_inoutSetting[eFileType].ReadFromXml(strFilePath);
             if (bResult)
             {
-                // This is stored per file type. FindInOutSettingItem indexes this dictionary
-                // directly, so a type must be loaded successfully before it is looked up.
+                // This is stored per file type. FindInOutSettingItem returns false for a type
+                // that has not been loaded successfully.
                 m_inoutItemDictionary[eFileType] = m_inoutSetting[eFileType].CreateDictionary();
             }
             else
@@ -364,7 +364,8 @@ namespace ALRIRIO
             bNormalOpen = false;
 
             // On a miss, itemSetting stays null and bNormalOpen stays false.
-            return m_inoutItemDictionary[eFileType] != null && m_inoutItemDictionary[eFileType].TryGetValue(strInOutNo, out itemSetting, out bNormalOpen);
+            CustomizableLogicInOutItemSettingDictionary itemDictionary = null;
+            return m_inoutItemDictionary.TryGetValue(eFileType, out itemDictionary) && itemDictionary != null && itemDictionary.TryGetValue(strInOutNo, out itemSetting, out bNormalOpen);
         }
 
         /// <summary>
