@@ -241,7 +241,7 @@ namespace ALRIRIO
             long lFormNo = m_formNo.GetNext();
             // Numbers whose default project name already belongs to an open form are skipped. With
             // m_formNo starting at 0 the first call yields 1, and after int.MaxValue the counter
-            // wraps back to 0.
+            // wraps back to 1.
             while (CustomizableLogicForm.FindFormByFileName(CustomizableLogicFunc.GetDefaultProjctName(lFormNo), null) != null)
             {
                 lFormNo = m_formNo.GetNext();

@@ -52,12 +52,12 @@ namespace ALRIRIO
         {
             m_lId++;
             // Exceeding the maximum, or falling below the start after long overflow wraps to a
-            // negative value, resets the counter. The start value itself is then returned. For
-            // example, with the defaults a wrap past long.MaxValue returns -1, and the next call
-            // returns 0.
+            // negative value, resets the counter. The value after the start is then returned. For
+            // example, with the defaults a wrap past long.MaxValue returns 0.
             if ((m_lId > m_lMax) || (m_lId < m_lStart))
             {
                 Reset();
+                m_lId++;
             }
 
             return m_lId;
