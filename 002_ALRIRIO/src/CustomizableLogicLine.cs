@@ -119,7 +119,7 @@ namespace ALRIRIO
             }
             // This must run before the segments are created, because they take their start points
             // and lengths from the fields it fills.
-            ConnectLineCalc(point1, point2, point4, connectInfoIn, connectInfoOut);
+            ConnectLineCalc(point1, point2, point4, connectinfo, connectinfo);
             m_aLineControl[L1] = new CustomizableLogicStraightLine(
                 ControlDesigner.StraightLine.LineTypes.Horizontal, m_pointBase1, m_nBase1_length, LineWidth, this);
             m_aLineControl[L2] = new CustomizableLogicStraightLine(
@@ -1062,9 +1062,9 @@ namespace ALRIRIO
             {
                 snapshot.Reconnect();
                 ConnectLineResize(
-                    snapshot.Connector1BeforeLocation
-                    , snapshot.Connector2BeforeLocation
-                    , snapshot.Connector5BeforeLocation);
+                    CustomizableLogicFunc.Convert_ViewPoint(snapshot.Connector1BeforeLocation, DisplayScale)
+                    , CustomizableLogicFunc.Convert_ViewPoint(snapshot.Connector2BeforeLocation, DisplayScale)
+                    , CustomizableLogicFunc.Convert_ViewPoint(snapshot.Connector5BeforeLocation, DisplayScale));
             }
         }
         public void UndoAdd(CustomizableLogicUndoSnapshot undoSnapshot)
@@ -1122,9 +1122,9 @@ namespace ALRIRIO
                 // Terminals are reconnected before the reshape, mirroring UndoMove.
                 snapshot.RedoReconnect();
                 ConnectLineResize(
-                    snapshot.Connector1AfterLocation
-                    , snapshot.Connector2AfterLocation
-                    , snapshot.Connector5AfterLocation);
+                    CustomizableLogicFunc.Convert_ViewPoint(snapshot.Connector1AfterLocation, DisplayScale)
+                    , CustomizableLogicFunc.Convert_ViewPoint(snapshot.Connector2AfterLocation, DisplayScale)
+                    , CustomizableLogicFunc.Convert_ViewPoint(snapshot.Connector5AfterLocation, DisplayScale));
             }
         }
 
