@@ -54,6 +54,8 @@ namespace ALRIRIO
 
             this.label_Input2.Enabled = this.m_control != null && this.m_control.CanInputOpenCloseSetting(1);
             this.panel_Input2.Enabled = (!bReadOnly && this.label_Input2.Enabled);
+
+            this.panel_Input3.Enabled = (!bReadOnly && this.m_control != null && this.m_control.CanInputOpenCloseSetting(2));
         }
 
         /// <summary>
