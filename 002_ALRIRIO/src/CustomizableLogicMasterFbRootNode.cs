@@ -421,8 +421,7 @@ namespace ALRIRIO
         {
             SafetyList<CustomizableLogicMasterFbNode> lstMasterFbCollected = new SafetyList<CustomizableLogicMasterFbNode>();
 
-            // Any exception during collection is dropped, and the list gathered so far is
-            // returned.
+            // Any exception during collection is passed on to the caller.
             try
             {
                 var lstMasterFb = GetChildNodeList<CustomizableLogicMasterFbNode>(1);
@@ -439,6 +438,7 @@ namespace ALRIRIO
             }
             catch
             {
+                throw;
             }
 
             return lstMasterFbCollected;
