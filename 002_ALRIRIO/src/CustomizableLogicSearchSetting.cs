@@ -80,7 +80,7 @@ namespace ALRIRIO
           {
             // Trims the list to MaxRecent minus 1 items so it holds MaxRecent after the insert,
             // e.g. with max 5 and 5 items, 1 is removed.
-            m_recentList.RemoveRange(m_nMaxRecent - 1, m_recentList.Count - m_nMaxRecent + 1);
+            m_recentList.RemoveRange(Math.Max(m_nMaxRecent - 1, 0), m_recentList.Count - Math.Max(m_nMaxRecent - 1, 0));
           }
 
           m_recentList.Insert(0, strString);
@@ -145,7 +145,7 @@ namespace ALRIRIO
 
       if (obj is ICustomizableLogicSearch)
       {
-        this.Equals(obj as ICustomizableLogicSearch);
+        return this.Equals(obj as ICustomizableLogicSearch);
       }
 
       return false;
