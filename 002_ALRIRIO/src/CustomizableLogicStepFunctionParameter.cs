@@ -123,7 +123,7 @@ namespace ALRIRIO
         #region XML関連
         public bool ReadXmlElement(XmlReader xmlReader)
         {
-            bool bReaded = false;
+            bool bReaded = true;
 
             if (xmlReader.Name == XmlTag_Enabled)
             {
