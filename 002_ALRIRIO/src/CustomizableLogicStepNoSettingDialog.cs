@@ -1085,6 +1085,7 @@ namespace ALRIRIO
 					if (this.CheckListOrder())
 					{
 						e.Cancel = true;
+						return;
 					}
 					if (!this.ListSaveData())
 					{
