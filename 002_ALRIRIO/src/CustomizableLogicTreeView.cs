@@ -525,10 +525,11 @@ namespace ALRIRIO
                     SetModify();
                 }
 
-                // The flag is cleared only after all follow-up updates, including the overwrite of
-                // the linked nodes.
-                SetMasterFbDropOrPasteProcessing(tvnParent, false);
             }
+
+            // The flag is cleared only after all follow-up updates, including the overwrite of
+            // the linked nodes.
+            SetMasterFbDropOrPasteProcessing(tvnParent, false);
 
             return fbNode;
         }
@@ -1606,6 +1607,9 @@ namespace ALRIRIO
 
                                 // ファンクションブロック名称を全て更新。
                                 tvnProgram.ResetRelativePath();
+
+                                // 変更状態に設定。
+                                SetModify();
                             }
                         }
                     }
