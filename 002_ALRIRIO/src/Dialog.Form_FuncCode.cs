@@ -127,8 +127,18 @@ namespace ALRIRIO
 				strValue = Double.Parse(Convert.ToInt32(strValue, 16).ToString()).ToString();
 			}
 
+			/* 0を表す特殊表示を数値に置き換える */
+			if (((st.getCancelBitArray() == 6 || st.getCancelBitArray() == 7 || st.getCancelBitArray() == 8) && strValue == "OFF")
+				|| ((st.getCancelBitArray() == 9 || st.getCancelBitArray() == 10 || st.getCancelBitArray() == 11) && strValue == "Inherit")
+				|| (st.getCancelBitArray() == 12 && strValue == "IntDBR")
+				|| (st.getCancelBitArray() == 13 && strValue == "Decel")
+				|| (st.getCancelBitArray() == 14 && strValue == "Meas"))
+			{
+				strValue = "0";
+			}
+
 			/* 特殊表示を数値に置き換えて変更前の値を保存する */
-			if (st.getCancelBitArray() != 0)
+			if (st.getCancelBitArray() == 1 || st.getCancelBitArray() == 2 || st.getCancelBitArray() == 3)
 			{
 				/* 機能解除小数以上（数値＋特殊記号の場合） */
 				if (st.getCancelBitArray() == 1 || st.getCancelBitArray() == 3)

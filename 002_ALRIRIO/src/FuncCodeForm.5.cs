@@ -502,7 +502,7 @@ namespace ALRIRIO
                             if (dainyu.getValue() == 32767)
                             {
                                 // 暫定暫定
-                                if (dainyu.getCancelBitArray() != 0)
+                                if (dainyu.getCancelBitArray() == 1 || dainyu.getCancelBitArray() == 2 || dainyu.getCancelBitArray() == 3)
                                 {
                                     if (dainyu.getCancelBitArray() == 1 || dainyu.getCancelBitArray() == 3)
                                     {
