@@ -209,8 +209,7 @@ namespace ALRIRIO.FormSource.DriveMonitor {
             formatList = new List<string>();
 
             // Without a file, the lists stay empty and HistoryCode, StatusCode, itemList and
-            // unitList stay null, so only the count properties are safe to read. Dispose then
-            // throws on itemList.Clear().
+            // unitList stay null, so only the count properties are safe to read.
             if (!File.Exists(path)) {
                 ResetFunctionCode = string.Empty;
                 ResetBitPosition = 0;
@@ -337,7 +336,7 @@ namespace ALRIRIO.FormSource.DriveMonitor {
                     // fails after disposal.
                     dataList.Clear();
                     dataList = null;
-                    itemList.Clear();
+                    itemList?.Clear();
                     itemList = null;
                     dispList.Clear();
                     dispList = null;
