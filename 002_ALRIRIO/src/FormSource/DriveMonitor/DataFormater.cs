@@ -83,9 +83,9 @@ namespace ALRIRIO.FormSource.DriveMonitor
                         result = Convert.ToString(Convert.ToInt32(sauce1));
                         break;
                     case FormatType.UFloat1:
-                        // The UFloat1 entry uses the signed 10-bit mantissa decoder, not the
+                        // The UFloat1 entry uses the unsigned 10-bit mantissa decoder, not the
                         // 14-bit one.
-                        result = AnlysisEFloat2WithMark(sauce1);
+                        result = AnlysisUFloat1(sauce1);
                         break;
                     case FormatType.UFloat2:
                         result = AnlysisUFloat2(sauce1);
