@@ -211,8 +211,12 @@ namespace ALRIRIO.FormSource.DriveMonitor.Dialog
                 }
                 else if (res == DialogResult.Yes)
                 {
-                    // After Yes the form closes even if the save dialog was cancelled.
+                    // After Yes the form closes only if the save completed.
                     SaveIOFile();
+                    if (updateFlg)
+                    {
+                        return;
+                    }
                 }
             }
 
