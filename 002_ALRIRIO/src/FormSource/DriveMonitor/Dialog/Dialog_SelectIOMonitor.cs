@@ -637,14 +637,18 @@ namespace ALRIRIO.FormSource.DriveMonitor.Dialog
         {
             bool ret = true;
             // A file passes only if every section has its count key and a non-empty DispN key for
-            // each index from 0 to count-1. A non-numeric count makes int.Parse throw here.
+            // each index from 0 to count-1. A non-numeric count makes the file invalid.
             if (dispReader.GetIniString(KEY_IO_FILE, keyCount) == "")
             {
                 ret = false;
             }
             else
             {
-                int count = int.Parse(dispReader.GetIniString(KEY_IO_FILE, keyCount));
+                int count;
+                if (!int.TryParse(dispReader.GetIniString(KEY_IO_FILE, keyCount), out count))
+                {
+                    ret = false;
+                }
                 for (int i = 0; i < count; i++)
                 {
                     if (dispReader.GetIniString(KEY_IO_FILE, string.Format(keyDisp, i)) == "")

@@ -121,9 +121,12 @@ namespace ALRIRIO.FormSource.DriveMonitor.Dialog {
                 DialogResult msgBoxResult = Common.dispInfoYesNoCancel(
                         string.Format(Properties.Resources.WarnMsg_NoSaveClose));
                 switch (msgBoxResult) {
-                    // Choosing Yes saves and then closes even if the save dialog is cancelled.
+                    // Choosing Yes saves and then closes; if the save dialog is cancelled the form stays open.
                     case DialogResult.Yes:
                         SaveOpeFile();
+                        if (updateFlg) {
+                            return;
+                        }
                         break;
                     case DialogResult.Cancel:
                         return;
@@ -281,8 +284,11 @@ namespace ALRIRIO.FormSource.DriveMonitor.Dialog {
             if (ini.GetIniString(KEY_OPE_FILE, KEY_OPE_COUNT) == "") {
                 statusOk = false;
             } else {
-                // A non-numeric DisplayCount throws here instead of returning false.
-                int cnt = int.Parse(ini.GetIniString(KEY_OPE_FILE, KEY_OPE_COUNT));
+                // A non-numeric DisplayCount makes the file invalid.
+                int cnt;
+                if (!int.TryParse(ini.GetIniString(KEY_OPE_FILE, KEY_OPE_COUNT), out cnt)) {
+                    statusOk = false;
+                }
                 for (int rIdx = 0; rIdx < cnt; rIdx++) {
                     if (ini.GetIniString(KEY_OPE_FILE, string.Format(KEY_OPE_DISP, rIdx)) == "") {
                         statusOk = false;
