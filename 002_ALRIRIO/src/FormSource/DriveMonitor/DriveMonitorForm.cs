@@ -418,7 +418,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
                 this.button_InitAlarmHistory.Enabled = false;
                 this.comboBox_INV_Target.Enabled = false;
                 this.button_LoadIniFile.Enabled = false;
-                this.button_LoadOpeIniFile.Enabled = true;
+                this.button_LoadOpeIniFile.Enabled = false;
                 return;
             }
             this.label2.Visible = false;
@@ -1724,7 +1724,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
             // システムモニタ
             //*****************
             // システム情報ビュー初期化
-            InitSystemDataGridView(systemGridView, SYS_DS, systemMonitorData.SystemItemCount);
+            InitSystemDataGridView(systemGridView, SYS_DS, systemMonitorData.IsSerialDisplay ? systemMonitorData.SystemItemCount + 1 : systemMonitorData.SystemItemCount);
             // メンテナンス情報ビュー初期化
             InitSystemDataGridView(maintenanceGridView, MNT_DS, systemMonitorData.MaintenanceItemCount);
             // 名称を登録する
@@ -2464,8 +2464,8 @@ namespace ALRIRIO.FormSource.DriveMonitor
             if (data.IsSerialDisplay)
             {
                 // The serial label takes the row just after the last system item. The table has at
-                // least 16 rows, or SystemItemCount rows if that is more, so this row may fall
-                // past the end.
+                // least 16 rows, or SystemItemCount + 1 rows if that is more, so this row always
+                // exists.
                 dataSet.Tables[SYS_DS].Rows[data.SystemItemCount][ITEM_COL] = data.SerialDisplay;
             }
         }
@@ -2760,7 +2760,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
                     if (analogList.Contains(ioMonitorData[listOffset + k * MAX_OPE_CNT + lstOffset].FunctionCode) == false)
                     {
                         // 端子が無い項目とする
-                        if (listOffset < ioMonitorData.InputAnalogCount)
+                        if (listOffset + k * MAX_OPE_CNT < ioMonitorData.InputAnalogCount)
                         {
                             inputAnalogBuffer[listOffset + k * MAX_OPE_CNT] = NONE_TXT;
                         }
@@ -2774,7 +2774,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
                         // 値が取得できない場合
                         if (readList[bufferOffset] == NONE_TXT || readList[bufferOffset] == ERR_TXT)
                         {
-                            if (listOffset < ioMonitorData.InputAnalogCount)
+                            if (listOffset + k * MAX_OPE_CNT < ioMonitorData.InputAnalogCount)
                             {
                                 inputAnalogBuffer[listOffset + k * MAX_OPE_CNT] = readList[bufferOffset];
                             }
@@ -2790,7 +2790,7 @@ namespace ALRIRIO.FormSource.DriveMonitor
                             {
                                 IOMonitorData data = ioMonitorData[listOffset + k * MAX_OPE_CNT + lstOffset];
                                 string tmp = FormatInverterData(readList[bufferOffset], data.FormatType);
-                                if (listOffset < ioMonitorData.InputAnalogCount)
+                                if (listOffset + k * MAX_OPE_CNT < ioMonitorData.InputAnalogCount)
                                 {
                                     inputAnalogBuffer[listOffset + k * MAX_OPE_CNT] = tmp;
                                 }
