@@ -341,8 +341,8 @@ namespace ALRIRIO.FormSource.DriveMonitor
 		/// <param name="path">描画用iniファイルパス[string型]</param>
 		public IOMonitorDataCollection(string path)
 		{
-			// With no file the four item lists and dataList stay null, so the Get... lookups, the
-			// list getters and Dispose throw on this instance; LinkFunctionCode and the colours
+			// With no file the four item lists and dataList stay null, so the Get... lookups and the
+			// list getters throw on this instance; LinkFunctionCode and the colours
 			// are left at their defaults.
 			if (!File.Exists(path))
 			{
@@ -826,17 +826,17 @@ namespace ALRIRIO.FormSource.DriveMonitor
 					// マネージ状態を破棄 (マネージ オブジェクト)
 					this.gHandle.Dispose();
 					// This class does not implement IDisposable, so Dispose is only called
-					// explicitly. If the file was missing the lists are null and these Clear calls
-					// throw before gDisposed is set.
-					dataList.Clear();
+					// explicitly. If the file was missing the lists are null and the Clear calls
+					// are skipped.
+					if (dataList != null) dataList.Clear();
 					dataList = null;
-					this.allInputDataList.Clear();
+					if (this.allInputDataList != null) this.allInputDataList.Clear();
 					this.allInputDataList = null;
-					this.allOutputDataList.Clear();
+					if (this.allOutputDataList != null) this.allOutputDataList.Clear();
 					this.allOutputDataList = null;
-					this.allInputAnalogDataList.Clear();
+					if (this.allInputAnalogDataList != null) this.allInputAnalogDataList.Clear();
 					this.allInputAnalogDataList = null;
-					this.allOutputAnalogDataList.Clear();
+					if (this.allOutputAnalogDataList != null) this.allOutputAnalogDataList.Clear();
 					this.allOutputAnalogDataList = null;
 				}
 
