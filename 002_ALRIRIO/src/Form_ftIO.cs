@@ -96,6 +96,7 @@ namespace ALRIRIO{
 			}
 			catch (CustomizableLogicKisyuException ex)
 			{
+				ret = false;
 				if (API.TouchPanel_Connect_Check() == 1)
 				{
 					form.LogWriterError(string.Format(CustomizableLogicResources.FunctionCodeAssign_InvalidKisyu_TP, ex.Kisyu.KisyuCode, ex.Kisyu.GenerationCode));
@@ -137,28 +138,33 @@ namespace ALRIRIO{
 					form.LogOutputNotDisplayStart();		// 非表示
 				}
 
-				switch (ePhase)
+				try
 				{
-					// 回路通常割付け
-					case AssingnPhases.Phase1:
-						if (AssignFunctionCode_Phase1(kisyuIni, stepInfo.StepControl, form) != true)
-						{
-							ret = false;
-						}
-						break;
+					switch (ePhase)
+					{
+						// 回路通常割付け
+						case AssingnPhases.Phase1:
+							if (AssignFunctionCode_Phase1(kisyuIni, stepInfo.StepControl, form) != true)
+							{
+								ret = false;
+							}
+							break;
 
-					// 回路入出力割付け
-					case AssingnPhases.Phase2:
-						if (AssignFunctionCode_Phase2(stepInfo.StepControl, form) != true)
-						{
-							ret = false;
-						}
-						break;
+						// 回路入出力割付け
+						case AssingnPhases.Phase2:
+							if (AssignFunctionCode_Phase2(stepInfo.StepControl, form) != true)
+							{
+								ret = false;
+							}
+							break;
+					}
 				}
-
-				if (stepInfo.StepControl.IsAncestorLocked == true)
+				finally
 				{
-					form.LogOutputNotDisplayEnd();
+					if (stepInfo.StepControl.IsAncestorLocked == true)
+					{
+						form.LogOutputNotDisplayEnd();
+					}
 				}
 			}
 			return ret;
