@@ -173,7 +173,7 @@ namespace ALRIRIO
 
             if(find)
             {
-            WrapFuncCode func = funcCodeCollection.getFuncCode(CODE_VG_MODE);
+            WrapFuncCode func = funcCodeCollection.getFuncCode(i);
             func.setValue(value, nInitState);
 
             //グループの端数処理
