@@ -180,7 +180,7 @@ namespace ALRIRIO
         }
         private void UpdateHex()
         {
-            this.view.Cells[(int)Column.Cancel].Value = (this.data.getHexFlg() == 1 ? "Yes" : "");
+            this.view.Cells[(int)Column.Hex].Value = (this.data.getHexFlg() == 1 ? "Yes" : "");
         }
 
         // v219↓
