@@ -559,9 +559,8 @@ public partial class FuncCodeForm : Form
                     // 最大最小値チェック
                     double val = double.Parse(row.Cells[3].Value.ToString());
                     funcCode = (WrapFuncCode)row.Tag;
-                    // Limits are scaled by the same ratio, so a row is red only when the proposal
-                    // is outside the scaled range.
-                    if (val < funcCode.getMinValue() * calculate || val > funcCode.getMaxValue() * calculate)
+                    // A row is red when the proposal is outside the function code's own range.
+                    if (val < funcCode.getMinValue() || val > funcCode.getMaxValue())
                     {
                         row.Cells[3].Style.BackColor = System.Drawing.Color.Red;
                     }
