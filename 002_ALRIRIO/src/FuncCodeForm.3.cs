@@ -722,8 +722,8 @@ namespace ALRIRIO
             sfd.OverwritePrompt = true;
             sfd.CheckPathExists = true;
 
-            // If the dialog is cancelled, execution still falls through and stores the dialog's
-            // file name and folder. The method then returns true.
+            // If the dialog is cancelled, nothing is exported or stored, and the method returns
+            // true so that the caller reports no failure.
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 FIT_CommentSet();
@@ -736,6 +736,10 @@ namespace ALRIRIO
                 {
                     return false;
                 }
+            }
+            else
+            {
+                return true;
             }
             saveFilePath = sfd.FileName;
             int i = 0;
@@ -975,6 +979,7 @@ namespace ALRIRIO
         /// <param name="flg">インバータから取得した値の場合trueを設定する</param>
         private void ATT_ShowAutoTuningResult(AutoTuningSettingItem[] tuningResult, bool flg)
         {
+            int nRow = 0;
             for (int i = 0; i < tuningResult.Length; ++i)
             {
                 string fc = tuningResult[i].FunctionCode;
@@ -982,21 +987,22 @@ namespace ALRIRIO
                 {
                     string value = ATT_GetInvFuncCodeValue(fc, tuningResult[i].DataFormat);
                     string str = tuningResult[i].FunctionName;
-                    // When flg is false, a row is appended and its index is assumed to equal i.
-                    // Items skipped for empty names or codes would shift that alignment. When flg
+                    // When flg is false, a row is appended for each shown item. Items skipped for
+                    // empty names or codes take no row. When flg
                     // is true, the row is expected to exist already, and the value is written to
                     // column 2.
                     if (flg == false)
                     {
                         ATT_dataGridView.Rows.Add();
-                        ATT_dataGridView.Rows[i].Cells[0].Value = str;
-                        ATT_dataGridView.Rows[i].Cells[1].Value = value;
-                        ATT_dataGridView.Rows[i].Cells[2].Value = null;
+                        ATT_dataGridView.Rows[nRow].Cells[0].Value = str;
+                        ATT_dataGridView.Rows[nRow].Cells[1].Value = value;
+                        ATT_dataGridView.Rows[nRow].Cells[2].Value = null;
                     }
                     else
                     {
-                        ATT_dataGridView.Rows[i].Cells[2].Value = value;
+                        ATT_dataGridView.Rows[nRow].Cells[2].Value = value;
                     }
+                    ++nRow;
                 }
             }
         }
