@@ -92,7 +92,7 @@ namespace ALRIRIO
             ATT_ShowAutoTuningResult(autoTuningResultItems,false);
 
             // オートチューニング 
-            double[] dBeforeValues = ATT_ReadTuningValue(autoTuningResultItems);
+            double[] dBeforeValues = ATT_ReadTuningValue(autoTuningSettingItems);
 
             if (Common.dispInfoOKCancel(Resources.InfoMsg_AutoTuningIsStart) != DialogResult.OK)
             {
@@ -345,7 +345,7 @@ namespace ALRIRIO
         private double[] ATT_ReadTuningValue(AutoTuningSettingItem[] tuning)
         {
             double[] tuningvalues = new double[tuning.Length];
-            for (int i = 0; i == tuning.Length; i++)
+            for (int i = 0; i < tuning.Length; i++)
             {
                 tuningvalues[i] = 0;
                 string strFuncCode = tuning[i].FunctionCode;
@@ -418,6 +418,7 @@ namespace ALRIRIO
 
         private void button_Read_Click(object sender, EventArgs e)
         {
+            MainForm mf = null;
             try
             {
                 Dialog_GModel dlgGModelCheck = new Dialog_GModel(comboBox_INV.SelectedIndex, MdiParent);
@@ -437,7 +438,7 @@ namespace ALRIRIO
                 // This releases the UI lock.
                 PrdAdaptor.StartCommunicationWithoutPortLock(this);
 
-                MainForm mf = (MainForm)this.MdiParent;
+                mf = (MainForm)this.MdiParent;
                 mf.StopConnectionCheck();
 
                 InverterReadingPreparation();
@@ -446,6 +447,12 @@ namespace ALRIRIO
             }
             catch (Exception)
             {
+                if (mf != null)
+                {
+                    mf.StartConnectionCheck();
+                }
+                // 通信できない
+                Common.dispWarning(Resources.WarnMsg_NotConnectINV);
                 return;
             }
             finally 
