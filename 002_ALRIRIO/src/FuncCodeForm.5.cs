@@ -277,7 +277,7 @@ namespace ALRIRIO
                     {
                         if (tmpstParaMem.getDefaltValue() == 32767)
                         {
-                            if (tmpstParaMem.getCancelBitArray() != 1)
+                            if (tmpstParaMem.getCancelBitArray() != 0)
                             {
                                 if (tmpstParaMem.getCancelBitArray() == 1 || tmpstParaMem.getCancelBitArray() == 3)
                                 {
@@ -469,9 +469,10 @@ namespace ALRIRIO
                                 sonzai = oki.Split(':');
                                 sonzai[0] = sonzai[0].Trim();
                                 sonzai = sonzai[0].Split(' ');
-                                // Unlike the row build, this match uses int.Parse, so an item
-                                // without a leading integer throws here.
-                                if (int.Parse(sonzai[0]) == int.Parse(dainyu.getValue().ToString())) // DREFと情報表示オフの場合のFH-4に対応
+                                // As in the row build, an item without a leading integer is
+                                // skipped here.
+                                int key;
+                                if (int.TryParse(sonzai[0], out key) && key == int.Parse(dainyu.getValue().ToString())) // DREFと情報表示オフの場合のFH-4に対応
                                 {
                                     LET_dataGridView.Rows[i].Cells[3].Value = oki;
                                     break;
@@ -611,7 +612,7 @@ namespace ALRIRIO
                     // The displayed text and the model state are saved before the reset, so the
                     // change can be undone.
                     LET_DataGridView_UndoSave(i,
-                        LET_dataGridView.Rows[i].Cells[3].Value.ToString(),
+                        Convert.ToString(LET_dataGridView.Rows[i].Cells[3].Value),
                         tmpValue.getValue(),
                         tmpValue.getChangeFlg(),
                         tmpValue.getErrorFlg());
@@ -808,6 +809,10 @@ namespace ALRIRIO
                         {
                             tempCode.setPrintFlg(1);
                         }
+                    }
+                    else
+                    {
+                        LET_dataGridView.Rows[i].Visible = false;
                     }
                     i++;
                 }
