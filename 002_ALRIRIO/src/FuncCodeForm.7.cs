@@ -493,10 +493,10 @@ namespace ALRIRIO
 			this.Set_UserDefineName();
 			FIT_Label_NowFileData = funcCodeCollection.getFilePath();
 			FIT_Label_SaveFileData = funcCodeCollection.getFilePath();
-			if (FIT_label_NowFileData.Width > FIT_groupBox_Property.Width)
+			if (FIT_label_NowFileData.Width > FIT_groupBox_Property.Width && FIT_Label_SaveFileData.Length >= 50)
 			{
-			    // Splits the path into 25-character lines; Substring throws when the path is 50
-			    // characters or shorter, so this relies on any over-wide path being longer.
+			    // Splits the path into 25-character lines; paths shorter than 50 characters are
+			    // left on one line.
 			    FIT_Label_SaveFileData = FIT_Label_SaveFileData.Substring(0, 25) + Environment.NewLine + FIT_Label_SaveFileData.Substring(25,25) + Environment.NewLine + FIT_Label_SaveFileData.Substring(50);
 			}
 			FIT_richTextBox_Comment.Text = funcCodeCollection.getComment();
