@@ -136,12 +136,10 @@ namespace ALRIRIO
 				FIT_Label_SaveFileData = funcCodeCollection.getFilePath();
 
 				//状況点の文字列が長すぎるときは文字列を折り返してやる
-				if(FIT_label_NowFileData.Width > FIT_groupBox_Property.Width)
+				if(FIT_label_NowFileData.Width > FIT_groupBox_Property.Width && FIT_Label_SaveFileData.Length >= 50)
 				{
 					// Wraps at fixed 25-character steps: a 60-character path becomes 0-24, 25-49
-					// and 50-59. Substring(25, 25) throws ArgumentOutOfRangeException when the
-					// path is shorter than 50 characters, so this relies on the label being wider
-					// than the group box only for long paths.
+					// and 50-59. Paths shorter than 50 characters are left unwrapped.
 					FIT_Label_SaveFileData = FIT_Label_SaveFileData.Substring(0, 25) + System.Environment.NewLine + FIT_Label_SaveFileData.Substring(25, 25) + System.Environment.NewLine + FIT_Label_SaveFileData.Substring(50);
 				}
 
@@ -221,10 +219,10 @@ namespace ALRIRIO
 				FIT_Label_SaveFileData = funcCodeCollection.getFilePath();
 
 				//状況点の文字列が長すぎるときは文字列を折り返してやる
-				if(FIT_label_NowFileData.Width > FIT_groupBox_Property.Width)
+				if(FIT_label_NowFileData.Width > FIT_groupBox_Property.Width && FIT_Label_SaveFileData.Length >= 50)
 				{
-					// Same 25-character wrapping as the read case; the path must be at least 50
-					// characters long or Substring throws.
+					// Same 25-character wrapping as the read case; paths shorter than 50
+					// characters are left unwrapped.
 					FIT_Label_SaveFileData = FIT_Label_SaveFileData.Substring(0, 25) + System.Environment.NewLine + FIT_Label_SaveFileData.Substring(25, 25) + System.Environment.NewLine + FIT_Label_SaveFileData.Substring(50);
 				}
 
