@@ -690,7 +690,7 @@ namespace ALRIRIO
                                     else
                                     {
                                         // 値表示
-                                        tc.Value = ToDispString(funcCode.getDefaltValue(), funcCode.getDataFormat());
+                                        LET_DataGridView_SetValue(tc, i, true);
                                         // ﾃﾞﾌｫﾙﾄ
                                         object o = ToDispString(funcCode.getDefaltValue(), funcCode.getDataFormat());
                                         LET_dataGridView.Rows[grid_no].Cells[7].Value = o;
