@@ -808,9 +808,9 @@ namespace ALRIRIO
                 return;
             }
 
-            // The editable check only runs for column 3, so a double-click elsewhere can still
-            // reach the dialog when Click_flg is false.
-            if (LET_dataGridView.CurrentCell.ColumnIndex == 3 && isSetValueChangable() == false)
+            // The editable check runs for column 3 and, when Click_flg is false (Setting
+            // button), for any column.
+            if ((Click_flg == false || LET_dataGridView.CurrentCell.ColumnIndex == 3) && isSetValueChangable() == false)
             {
                 return;
             }
