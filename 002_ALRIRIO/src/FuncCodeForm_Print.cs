@@ -753,7 +753,7 @@ namespace ALRIRIO
                     }
 
                     //インスタンスの格納
-                    for (int i = 0; i < maxLinePerPage + drawStartNo; i++)
+                    for (int i = 0; i < maxLinePerPage + drawStartNo && i < this.LET_dataGridView.Rows.Count; i++)
                     {
                         PrintItem item = new PrintItem(_colNum * _colPerLine);
 
@@ -915,7 +915,7 @@ namespace ALRIRIO
                     }
 
                     //インスタンスの格納
-                    for (int i = 0; i < maxLinePerPage + drawStartNo; i++)
+                    for (int i = 0; i < maxLinePerPage + drawStartNo && i < this.LET_dataGridView.Rows.Count; i++)
                     {
                         PrintItem item = new PrintItem(_colNum * _colPerLine);
 
