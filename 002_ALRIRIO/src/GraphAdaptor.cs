@@ -44,7 +44,10 @@ namespace ALRIRIO {
     /// </summary>
     ~GraphAdaptor() {
       // ファイル削除
-      File.Delete(GetGraphFileName());
+      try {
+        File.Delete(GetGraphFileName());
+      } catch (IOException) {
+      }
     }
 
     #region "グラフライブラリ設定"
@@ -601,9 +604,11 @@ namespace ALRIRIO {
       if (graph.FuncGrpSaveTempFile(fileName) == 0) {
         // 作成した一時ファイル読み込み
         try {
-          // Image.FromFile keeps the file locked until the image is disposed, so a later delete of
-          // this path may fail while the returned image is still alive.
-          returnValue = Image.FromFile(fileName);
+          // The file is copied into a new image and closed at once, so the returned image does not
+          // keep this path locked.
+          using (Image fileImage = Image.FromFile(fileName)) {
+            returnValue = new Bitmap(fileImage);
+          }
         } catch (Exception) {
           // An unreadable or missing file yields null, just as a failed save does.
           returnValue = null;
