@@ -204,7 +204,7 @@ namespace ALRIRIO
 			{
 				for (int i = 0; i < m_aoConnectInf.Length; i++)
 				{
-					if (((CONNECTINF)m_aoConnectInf[i]).nID == sKyoku && i <= this.Items.Count)
+					if (((CONNECTINF)m_aoConnectInf[i]).nID == sKyoku && i < this.Items.Count)
 					{
 						this.SelectedIndex = i;
 					}
