@@ -78,9 +78,9 @@ namespace ALRIRIO
                 }
 
                 // An untitled window, or one loaded from an ".FN1" file, is always saved through
-                // the Save As path instead of being overwritten. The comparison is case sensitive,
-                // so ".fn1" falls through to the overwrite branch.
-                if (f.SaveFilePath == "" || System.IO.Path.GetExtension(f.SaveFilePath).Equals(".FN1")) //SaveFilePath = "" =無題
+                // the Save As path instead of being overwritten. The comparison ignores case,
+                // so ".fn1" also goes through Save As.
+                if (f.SaveFilePath == "" || System.IO.Path.GetExtension(f.SaveFilePath).Equals(".FN1", StringComparison.OrdinalIgnoreCase)) //SaveFilePath = "" =無題
                 {
                     if (f.FileSaveToName())
                     {
