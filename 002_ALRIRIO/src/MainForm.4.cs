@@ -389,6 +389,7 @@ namespace ALRIRIO
                 // For other extensions a model text like "x:5" carries an inverter number after
                 // the colon, which is looked up as "Inverter5" in the InverterType section of the
                 // ini file.
+                ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv = "";
                 string[] splitArray = SourceINVname.Split(new char[] { ':' });
                 if (splitArray.Length > 1)
                 {
@@ -654,7 +655,7 @@ namespace ALRIRIO
             // check form
             foreach (Form form in base.MdiChildren)
             {
-                if (form.GetType().FullName == "ALRIRIO.DriveMonitorForm")
+                if (form.GetType().FullName == "ALRIRIO.FormSource.DriveMonitor.DriveMonitorForm")
                 {
                     DMForm = form as DriveMonitorForm;
                     form.Activate();
@@ -1063,8 +1064,8 @@ namespace ALRIRIO
         {
             foreach (Form form in base.MdiChildren)
             {
-                // This check uses the full name with the DriveMonitor namespace, while
-                // DriveMonitorForm_Making matches "ALRIRIO.DriveMonitorForm".
+                // This check uses the full name with the DriveMonitor namespace, as
+                // DriveMonitorForm_Making does.
                 if (((form.GetType().FullName == "ALRIRIO.ScheduleForm") ||
                     (form.GetType().FullName == "ALRIRIO.CustomizableLogicForm")) ||
                     (form.GetType().FullName == "ALRIRIO.FormSource.DriveMonitor.DriveMonitorForm"))
