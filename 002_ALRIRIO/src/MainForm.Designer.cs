@@ -1313,7 +1313,7 @@ namespace ALRIRIO
             this.MainMenuStrip = menuStrip;
             this.Name = "MainForm";
             this.ToolTip.SetToolTip(this, resources.GetString("$this.ToolTip"));
-            this.TransparencyKey = System.Drawing.Color.White;
+            this.TransparencyKey = System.Drawing.Color.Empty;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.MdiChildActivate += new System.EventHandler(this.ParentForm_MdiChildActivate);
             this.Shown += new System.EventHandler(this.MainForm_Shown);
