@@ -356,6 +356,7 @@ namespace ALRIRIO
             catch (Exception ee)
             {
                 Common.dispWarning(ALRIRIO.Properties.Resources.WarnMsg_NotConnectINV);
+                frm.StartConnectionCheck();
                 return;
             }
 
@@ -364,6 +365,8 @@ namespace ALRIRIO
             if (connectInfo.index - 1 < 0)
             {
                 Common.dispWarning(ALRIRIO.Properties.Resources.WarnMsg_NotConnectINV);
+                frm.StartConnectionCheck();
+                return;
             }// 未接続判定
 
             frm.CreateFuncCodeFormByInverterRead(connectInfo.index - 1, true, false);
@@ -675,8 +678,8 @@ namespace ALRIRIO
             
                 // .RTM and .HIM files scroll the graph to its right end. Other files start from
                 // the left.
-                if (filePath.Substring(filePath.Length - 4).ToUpper().Equals(".RTM")
-                  || filePath.Substring(filePath.Length - 4).ToUpper().Equals(".HIM"))
+                if (filePath.ToUpper().EndsWith(".RTM")
+                  || filePath.ToUpper().EndsWith(".HIM"))
                 {
                     ResetGraphScroll_RTM(); //ver09 for display Right side
                 }
@@ -720,8 +723,8 @@ namespace ALRIRIO
                 dspGageData(0, true, false);
        
 
-                if (filePath.Substring(filePath.Length - 4).ToUpper().Equals(".RTM")
-                  || filePath.Substring(filePath.Length - 4).ToUpper().Equals(".HIM"))
+                if (filePath.ToUpper().EndsWith(".RTM")
+                  || filePath.ToUpper().EndsWith(".HIM"))
                 {
                     this.axGrpVGLdr1.ScrollY = this.vScrollBar_GrphMove.Value;
                 }
