@@ -125,10 +125,9 @@ namespace ALRIRIO
 			DateTime convAddUnixTime = conv.AddSeconds(setUnixTime).ToLocalTime();
 
 
-			// Only fires when both times print the same text, so matching is to the whole second;
-			// the timer ticks every 500 ms so a tick lands inside that second, but a missed second
-			// means the trace never starts and the timer keeps running.
-			if(now.ToString() == convAddUnixTime.ToString())	
+			// Fires once the current time has reached the set time; the timer ticks every 500 ms,
+			// so a late tick still starts the trace.
+			if(now >= convAddUnixTime)	
 			{
 				timer_AutoTrace.Stop();
 				bAutoTraceFlg = false;
@@ -208,11 +207,13 @@ namespace ALRIRIO
 			if(nRtn == -2)
 			{
 				Common.dispWarning(Properties.Resources.WarnMsg_TraceTrg);
+				mf.StartConnectionCheck();
 				return;
 			}
 			else if(nRtn == -1 && traceMode == TraceMode.HIM)
 			{
 				Common.dispWarning(Properties.Resources.WarnMsg_TraceTrgNo);
+				mf.StartConnectionCheck();
 				return;
 			}
 
@@ -1087,10 +1088,9 @@ namespace ALRIRIO
 				Common.dispError(Properties.Resources.WarnMsg_ForcedEnding);
 				return;
 			}
-			mf.StopConnectionCheck();
-
 			if(Common.dispInfoOKCancel(Properties.Resources.InfoMsg_TraceReloadConfirmation) == DialogResult.OK)
 			{
+				mf.StopConnectionCheck();
 				// A historical reload asks for the data again; any failure is shown as a
 				// connection error and polling resumes.
 				nRet = doc.ReHistricalCommand(traceMode);
