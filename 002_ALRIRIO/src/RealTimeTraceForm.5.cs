@@ -279,7 +279,7 @@ namespace ALRIRIO
 
             this.hScrollBar_GageG.Value = (int)uiMaxRecord;
             this.vScrollBar_GageH.Value = 0;
-            this.hScrollBar_GrphMove.Value = (int)uiMaxRecord;
+            this.hScrollBar_GrphMove.Value = (getSamplingTime() < 1) ? (int)(uiMaxRecord * getSamplingTime()) : (int)uiMaxRecord;
 
 
             GageYkSetScrollPos((int)uiMaxRecord);
