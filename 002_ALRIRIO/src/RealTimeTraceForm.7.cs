@@ -585,8 +585,8 @@ namespace ALRIRIO
             float[] AxisYP = new float[ANALOG_CH_INI_MAX];    // Y軸プラス
             float[] AxisYN = new float[ANALOG_CH_INI_MAX];    // Y軸マイナス
             // Only four axis values are read. The arrays are sized ANALOG_CH_INI_MAX and default
-            // to 0, so any channel from index 4 upward gets an axis of 0 and therefore a scale of
-            // 0 below.
+            // to 0, so any channel from index 4 upward gets an axis of 0 and keeps its scale
+            // below.
             AxisYP[0] = this.axGrpVGLdr1.AxisY1PScale;         // Y軸プラス
             AxisYP[1] = this.axGrpVGLdr1.AxisY2PScale;         // Y軸プラス
             AxisYP[2] = this.axGrpVGLdr1.AxisY3PScale;         // Y軸プラス
@@ -616,6 +616,10 @@ namespace ALRIRIO
             // The trigger lookup result is ignored. When no item matches, max and min stay 0, so
             // both scales stay 0 and the plus-axis branch is taken.
             for ( int i = 0; i < ANALOG_CH_INI_MAX; ++i ) {
+                //軸線が無いチャネルは倍率を算出できないので現在の倍率のままとする
+                if ( AxisYP[i] == 0 && AxisYN[i] == 0 ) {
+                    continue;
+                }
                 float dMaxTrgData = 0;
                 float dMinTrgData = 0;
                 //当該アナログＣＨの各値の取得
