@@ -71,10 +71,10 @@ namespace ALRIRIO
 
 			float zoom					= graphPos.nChZoom[chi];
 			float ZOOM					= (float)numericUpDown_zoom.Value;
-			// The stored zoom is applied only if it differs and is above the control's Minimum.
+			// The stored zoom is applied only if it differs and is not below the control's Minimum.
 			// Otherwise the current control value stays and the handler is run directly so the
 			// graph is still updated.
-			if (!zoom.Equals(ZOOM) && (decimal)zoom > numericUpDown_zoom.Minimum)
+			if (!zoom.Equals(ZOOM) && (decimal)zoom >= numericUpDown_zoom.Minimum)
 			{
 				numericUpDown_zoom.Value	= (decimal)zoom;
 			}
@@ -352,7 +352,7 @@ namespace ALRIRIO
 			D_ChMonSetting[6].CHPict.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox_C_DIG_CH7_Paint);
 			D_ChMonSetting[7].CHPict.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox_C_DIG_CH8_Paint);
 
-			vScrollBar_MonTab.Maximum = groupBox_Mon_Spr.Location.Y + 15 + (DIGITAL_CH_INI_MAX - D_ChMonSetting[DIGITAL_CH_INI_MAX-1].Height);
+			vScrollBar_MonTab.Maximum = groupBox_Mon_Spr.Location.Y + 15 + (DIGITAL_CH_INI_MAX * D_ChMonSetting[DIGITAL_CH_INI_MAX-1].Height);
 		}
 
 		private void LineDrawCursorTub(Graphics g, ushort index)
