@@ -205,7 +205,7 @@ namespace ALRIRIO
 			bool isChecked = false;
 			if (oMonitorValue.TryGetValue(this.InstructionName, out isChecked))
 			{
-				bool isEnabled = this.Enabled;
+				bool isEnabled = m_bInternalEnabled;
 				// The box is enabled for a moment so that setting Checked runs in the enabled
 				// state, then the previous enabled state is restored.
 				if (!this.Enabled)
@@ -214,7 +214,7 @@ namespace ALRIRIO
 				}
 				// Setting Checked here also unchecks paired boxes through OnCheckedChanged.
 				this.Checked = isChecked;
-				if (this.Enabled != isEnabled)
+				if (m_bInternalEnabled != isEnabled)
 				{
 					this.Enabled = isEnabled;
 				}
