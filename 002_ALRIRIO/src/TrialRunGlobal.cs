@@ -101,11 +101,6 @@ namespace ALRIRIO
                     TerminalControlMenu.Enabled = true;
                 }
             }
-            else
-            {
-                //通信を終了
-                PrdAdaptor.EndCommunication(eControl);
-            }
 
             //終了時に警告があるか確認
             switch(eControl)
@@ -123,12 +118,18 @@ namespace ALRIRIO
             //警告がある場合はメッセージを表示
             if (bAlert)
             {
-                // Communication has already been ended above, so a cancel here returns with the
-                // panel still shown but communication stopped.
+                // Communication is ended only after this prompt, so a cancel here returns with the
+                // panel still shown and communication still running.
                 if (showQuitMessageBox() != DialogResult.OK)
                 {
                     return false;
                 }
+            }
+
+            if (!bVisible)
+            {
+                //通信を終了
+                PrdAdaptor.EndCommunication(eControl);
             }
 
             //ドッキングパネルのアクティブ状態を元に戻すため、MdiFormのアクティブ状態を一旦外して記憶し、表示処理完了後に復帰する
