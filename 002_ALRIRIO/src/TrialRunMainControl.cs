@@ -846,6 +846,12 @@ namespace ALRIRIO
 				{
 					showMonitorData(oMonData);
 				}
+
+				//==> 次回モニタの再起動タイマを開始（停止要求中の完了では開始しない）
+				if (!backgroundWorker.CancellationPending)
+				{
+					timer_MonitorRestart.Start();
+				}
 			}
 			catch { }
 		}
