@@ -6,7 +6,6 @@ namespace VGX_Dialog
     {
         /// <summary>
         /// ダイアログ表示前の初期化。選択中の機種の基本情報ファイル(定義体)を取得する
-        /// (最初の機種(index 0)を選んだときは comboBox_Type_SelectedIndexChanged が取得しないため)
         /// </summary>
         /// <param name="bCustomizableOnly">カスタマイズ機能のある機種だけ選択可能にする(VGI-238)</param>
         /// <returns>false:機種がない、または定義体が見つからない</returns>
@@ -28,7 +27,7 @@ namespace VGX_Dialog
             {
                 return false;
             }
-            filePath = Encoding.Default.GetString(s);
+            filePath = Encoding.Default.GetString(s).Split('\0')[0];
             string[] temp = filePath.Split('\\');
             temp = temp[temp.Length - 1].Split('\0');
             label_NowFileData.Text = temp[0];

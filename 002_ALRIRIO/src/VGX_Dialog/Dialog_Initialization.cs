@@ -14,7 +14,7 @@ namespace VGX_Dialog
     public  partial class Dialog_Initialization : Form  
     {
         //--------<変数宣言>-------------
-        private int typeIndexNo;
+        private int typeIndexNo = -1;
         private string filePath = "";
         private int selectIndexNo = -1;
         private int INVCapaIndexNo = -1;
@@ -122,7 +122,7 @@ namespace VGX_Dialog
                     // The path is decoded with the system ANSI code page. The label shows only the
                     // last path segment, cut at the first NUL because the unused tail of the
                     // buffer stays zero: C:\x\a.csv followed by zeros shows "a.csv".
-                    filePath = Encoding.Default.GetString(s);
+                    filePath = Encoding.Default.GetString(s).Split('\0')[0];
                     string[] temp = filePath.Split('\\');
                     temp = temp[temp.Length - 1].Split('\0');
                     label_NowFileData.Text = temp[0];
