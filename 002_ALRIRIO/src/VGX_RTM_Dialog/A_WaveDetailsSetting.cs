@@ -547,7 +547,8 @@ namespace VGX_RTM_Dialog
             //カスタマイズ可能論理素子対応(最大最小が逆になっている場合があるため入れ替え)
             if (this.anaInfo.astAnalogItem[selectedindex].wDataFormat == CUSTOMIZABLE_DATAFORMAT)
             {
-                this.trackBar_TrgLevel.Minimum = (int)this.anaInfo.astAnalogItem[selectedindex].fMaxTrgData;
+                this.trackBar_TrgLevel.Minimum = (int)Math.Min(this.anaInfo.astAnalogItem[selectedindex].fMaxTrgData, this.anaInfo.astAnalogItem[selectedindex].fMinTrgData);
+                this.trackBar_TrgLevel.Maximum = (int)Math.Max(this.anaInfo.astAnalogItem[selectedindex].fMaxTrgData, this.anaInfo.astAnalogItem[selectedindex].fMinTrgData);
             }
             else
             {
@@ -559,7 +560,8 @@ namespace VGX_RTM_Dialog
             //カスタマイズ可能論理素子対応(最大最小が逆になっている場合があるため入れ替え)
             if (this.anaInfo.astAnalogItem[selectedindex].wDataFormat == CUSTOMIZABLE_DATAFORMAT)
             {
-                this.numeric_TrgLevel.Minimum = (decimal)this.anaInfo.astAnalogItem[selectedindex].fMaxTrgData;
+                this.numeric_TrgLevel.Minimum = (decimal)Math.Min(this.anaInfo.astAnalogItem[selectedindex].fMaxTrgData, this.anaInfo.astAnalogItem[selectedindex].fMinTrgData);
+                this.numeric_TrgLevel.Maximum = (decimal)Math.Max(this.anaInfo.astAnalogItem[selectedindex].fMaxTrgData, this.anaInfo.astAnalogItem[selectedindex].fMinTrgData);
             }
             else
             {
