@@ -174,10 +174,10 @@ namespace VGX_RTM_Dialog
                     break;
             }
 
-            // Item list is built from the currently selected drive in the global settings, not
-            // from the drive stored on this channel; a null lookup aborts with -1 and leaves the
-            // item list from the designer untouched.
-            this.anaInfo = this.setInfo.getAnalogSourceInfoWithKisyu(MainSetting.Default.CurrentInv);
+            // Item list is built from the drive selected for this channel, as in the drive
+            // selection handler; a null lookup aborts with -1 and leaves the item list from the
+            // designer untouched.
+            this.anaInfo = this.setInfo.getAnalogSourceInfo(this.kisyuCode, this.generationCode);
             if (this.anaInfo == null)
             {
                 return -1;
@@ -981,8 +981,8 @@ namespace VGX_RTM_Dialog
             this.kisyuCode = connectInf.byKisyuCode;
             this.generationCode = connectInf.byGenerationCode;
 
-            // Unlike InitData, items here come from the selected drive's model and generation
-            // codes, and names always join the line-break marker with a space regardless of
+            // As in InitData, items here come from the selected drive's model and generation
+            // codes, but names always join the line-break marker with a space regardless of
             // language.
             this.anaInfo = this.setInfo.getAnalogSourceInfo(this.kisyuCode, this.generationCode);
             // Item に選ばれている機種に合った情報を挿入

@@ -144,7 +144,7 @@ namespace VGX_RTM_Dialog
 			}
 
 			//デジタルソース情報取得
-			digiInfo = setInfo.getDigitalSourceInfoWithKisyu(MainSetting.Default.CurrentInv);
+			digiInfo = setInfo.getDigitalSourceInfo(kisyuCode, generationCode);
 
 			if (digiInfo == null) return (-1);
 
@@ -465,7 +465,7 @@ namespace VGX_RTM_Dialog
 			kisyuCode = invInfo.byKisyuCode;
 			generationCode = invInfo.byGenerationCode;
 
-			// Unlike InitData, the source info here is looked up by the selected drive's own
+			// As in InitData, the source info here is looked up by the selected drive's own
 			// codes.
 			digiInfo = setInfo.getDigitalSourceInfo(invInfo.byKisyuCode, invInfo.byGenerationCode);
 
