@@ -1589,12 +1589,18 @@ namespace VGX_RTM_Dialog
                 connect = new ConnectInfo();
                 connect.readConnectInfo();
 
+                foreach (TabPage tab in A_ChTab) tab.Dispose();
+                foreach (TabPage tab in D_ChTab) tab.Dispose();
+                InitTabPage();
+
                 radioButton_A1.Checked = true;
                 radioButton_A1_D0.Checked = true;
 
                 // False here because the D-button handlers were attached in the constructor.
                 // Attaching them again would run each handler twice.
                 Update_CHConstitutionTub(false);
+                ResetAnaChTabSetting(analogChCount);
+                ResetDigiChTabSetting(digitalChCount);
 
                 for (int i = 0; i < m_nAnalog_Ch_Max; i++)
                 {
@@ -1606,6 +1612,7 @@ namespace VGX_RTM_Dialog
                 {
                     D_ChDetail[i].InitData();
                 }
+                comboBox_InvName_SelectedIndexChanged(this.comboBox_InvName, EventArgs.Empty);
 
                 //EtcTubのUpdate
                 try
