@@ -62,9 +62,9 @@ public class RtmTraceInfo : IDisposable
     public int readRtmTraceFile(string path)
     {
         int num = 0;
-        // A file holding some other allowed type makes this cast throw InvalidCastException, which
-        // is not caught here.
-        RTM_TRACEINF obj = (RTM_TRACEINF)this.LoadFromBinaryFile(path);
+        // A file holding some other allowed type yields null here and is reported as a load
+        // error.
+        RTM_TRACEINF obj = this.LoadFromBinaryFile(path) as RTM_TRACEINF;
         if (obj != null)
         {
             // Model and region are compared before being overwritten, so the flags describe the
