@@ -82,13 +82,20 @@ public partial class Utility
             sbyte sByteRtn;
             sbyte* pPos;
             IntPtr pwPos;
-            int i;
+            long i;
 
             pwPos = Marshal.StringToHGlobalAnsi(strIn);
             pPos = (sbyte*)pwPos.ToPointer();
+            int n = 0;
+            while (pPos[n] != (sbyte)0) n++;
+            if (n >= len)
+            {
+                Marshal.FreeHGlobal(pwPos);
+                return null;
+            }
             // Copies through a pointer offset from the source, writing each byte at the same
             // position in pOut, terminator included.
-            i = (int)(pOut - pPos);
+            i = pOut - pPos;
 
             do
             {
