@@ -116,6 +116,10 @@ public class WrapTraceData : IDisposable
     {
         // The trace thread is ended before any buffer is freed.
         TrgAdaptor.EndTraceThread();
+        if (this.data == null)
+        {
+            return;
+        }
         // Covers every slot from 80 to 184. A slot holding 0 is treated as having no buffer, and
         // each slot is reset to 0 after it is freed, so calling this method again frees nothing
         // twice.
