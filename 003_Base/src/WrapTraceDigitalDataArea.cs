@@ -25,7 +25,8 @@ unsafe public class WrapTraceDigitalDataArea : IDisposable
     private void Close()
     {
         // バッファ開放
-        DeleteBuffer();
+        if (data != null)
+            DeleteBuffer();
 
         // 参照先の開放
         tagDGT_DATA* to = data;
