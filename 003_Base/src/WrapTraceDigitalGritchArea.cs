@@ -23,7 +23,8 @@ unsafe public class WrapTraceDigitalGritchArea : IDisposable
     private void Close()
     {
         // バッファ開放
-        DeleteBuffer();
+        if (data != null)
+            DeleteBuffer();
 
         // 参照先の開放
         tagGGT_DATA* to = data;
