@@ -751,11 +751,11 @@ namespace inonncloadertmp
 		{
 			get
 			{
-				return this.idValue;
+				return this.id;
 			}
 			set
 			{
-				this.idValue = value;
+				this.id = value;
 			}
 		}
 
