@@ -106,6 +106,11 @@ public class DriveMonitorTests : IDisposable
         string[] lines = File.ReadAllLines(csv, Encoding.GetEncoding("shift_jis"));
         Assert.Equal("Item,Value", lines[0]);
         Assert.Equal("Output frequency (Hz),30.00", lines[1]);
+
+        // The menu again brings the open monitor to the front rather than opening a second one.
+        dialogs.WhenGModel();
+        main.DrivingMonitor_ToolStripMenuItem.PerformClick();
+        Assert.Same(monitor, Assert.Single(main.MdiChildren.OfType<DriveMonitorForm>()));
         Assert.Empty(dialogs.Messages.Where(m => m != "Apply the model settings?" && m != "The model settings have been applied."));
     }
 

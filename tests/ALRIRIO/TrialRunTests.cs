@@ -78,6 +78,11 @@ public class TrialRunTests : IDisposable
         CheckBox rev = DialogAnswers.Find<CheckBox>(panel, "checkBox_Rev");
         Click(fwd);
         Assert.True(DialogAnswers.Until(() => Running(1) && outputFrequency() == "30.00"), outputFrequency());
+        // The panel keeps scanning the unit: a run command given elsewhere shows in its run boxes.
+        PrdAdaptor.WriteFuncCode(1, "S06", 0);
+        Assert.True(DialogAnswers.Until(() => !Running(1) && !fwd.Checked));
+        PrdAdaptor.WriteFuncCode(1, "S06", 1);
+        Assert.True(DialogAnswers.Until(() => Running(1) && fwd.Checked));
 
         // Reverse: the forward box follows the unit and clears.
         Click(rev);
