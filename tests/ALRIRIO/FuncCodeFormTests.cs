@@ -143,6 +143,13 @@ public class FuncCodeFormTests : IDisposable
 
         main.Returns_ToolStripMenuItem.PerformClick();
         Assert.Equal(6.0, Code("F07").getValue());
+
+        // A code shown as a cancel word (F11 "OFF") goes back to it.
+        TypeInGrid("F11", "OFF");
+        TypeInGrid("F11", "5.0");
+        main.Returns_ToolStripMenuItem.PerformClick();
+        Assert.Equal(short.MaxValue, Code("F11").getValue());
+        Assert.Equal("OFF", Row("F11").Cells[3].Value);
         Assert.Empty(dialogs.Messages);
     }
 
