@@ -239,6 +239,22 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal("AND", and.Setting.Name);
         Assert.True(and.GetConnectInfo(CustomizableLogicConnectInfo.Types.In, 1).IsConnected);
         Assert.Equal(2000, WriteCodes(opened)["U01"]);
+
+        // The program copied and pasted into the program folder is a change: it must be assigned before the
+        // project can be written again, and closing asks to save it.
+        CustomizableLogicTreeView tree = (CustomizableLogicTreeView)opened.GetType().GetField("treeView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(opened);
+        Assert.True(main.CustomizableLogic_WriteToInverter_ToolStripButton.Enabled);
+        tree.SelectedNode = tree.StartupProgram;
+        Call(tree, "menuItem_Program_Copy_Click", null, EventArgs.Empty);
+        tree.SelectedNode = tree.ProgramMainNode;
+        dialogs.When<CustomizableLogicProgramNewDialog>(d => d.AcceptButton.PerformClick());
+        Call(tree, "menuItem_ProgramMain_Paste_Click", null, EventArgs.Empty);
+        Assert.Equal(2, tree.ProgramMainNode.Nodes.Count);
+        Assert.False(main.CustomizableLogic_WriteToInverter_ToolStripButton.Enabled);
+        dialogs.WhenMessage(DialogResult.No);       // save the changes? No
+        main.Close();
+        Application.DoEvents();
+        Assert.Empty(dialogs.Pending);
         Assert.Empty(dialogs.Messages);
     }
 
