@@ -229,7 +229,7 @@ namespace ALRIRIO
             TAB_MAGNETIC_POLE_POSITION_TUNING,
             TAB_SPEED_PARAMETER,
             TAB_FILE_INFORMATION,
-            // GetSelectedTabType (FuncCodeForm.8.cs) のタブ名
+            // GetSelectedTabType (FuncCodeForm.InitAndUpdate.cs) のタブ名
             LogicalTree = TAB_FUNC_EDIT,                        // LET_tabPage
             StopMathodOperationCommand = TAB_AUTOMATIC_TUNING,  // ATT_tabPage
             SpeedCommand = TAB_SPEED_PARAMETER,                 // SPD_tabPage
