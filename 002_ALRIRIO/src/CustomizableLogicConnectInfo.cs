@@ -662,13 +662,13 @@ namespace ALRIRIO
         #endregion
 
         // AddListToOneSide
-        #region private CustomizableLogicSymbolConnectList AddListToOneSide(CustomizableLogicSymbolConnectList origin, CustomizableLogicSymbolConnectList python)
-        private CustomizableLogicSymbolConnectList AddListToOneSide(CustomizableLogicSymbolConnectList origin, CustomizableLogicSymbolConnectList python)
+        #region private CustomizableLogicSymbolConnectList AddListToOneSide(CustomizableLogicSymbolConnectList origin, CustomizableLogicSymbolConnectList addition)
+        private CustomizableLogicSymbolConnectList AddListToOneSide(CustomizableLogicSymbolConnectList origin, CustomizableLogicSymbolConnectList addition)
         {
             // A null addition comes from a loop or a missing symbol and leaves origin as it is. A
             // null origin stays null. Callers here never use the return value and rely only on
             // origin being changed in place.
-            if (python == null)
+            if (addition == null)
             {
                 return origin;
             }
@@ -677,7 +677,7 @@ namespace ALRIRIO
                 return null;
             }
 
-            foreach (CustomizableLogicSymbolConnect newConnect in python.SymbolConnectList)
+            foreach (CustomizableLogicSymbolConnect newConnect in addition.SymbolConnectList)
             {
                 origin.AddRow(newConnect);
             }
