@@ -189,7 +189,6 @@ namespace ALRIRIO
                 return;
             }
 
-            ALRIRIO.Class.Singleton kayosou = ALRIRIO.Class.Singleton.Instance;
             // The dialog polls the drive until tuning ends. It receives the operation index plus
             // one, while P04 above received the raw index.
             VGX_FuncCode_Dialog.InfoDialog_Communicating tuningDlg = new VGX_FuncCode_Dialog.InfoDialog_Communicating(nInvCap,(ushort)(ATT_comboBox_OperationSelect.SelectedIndex + 1), this.autoInfo, this.m_AlarmCodeXML);
