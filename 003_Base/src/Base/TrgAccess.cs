@@ -476,15 +476,15 @@ namespace Base
 
             //スーパーバイザを除く
             var p = traceCommand.data;
-            int interuptorId = p->PFE_INVMgrNo.lIndMgrNo;
+            int mgrNo = p->PFE_INVMgrNo.lIndMgrNo;
             // Manager number 256 is cleared to 0 in the command, but the original value 256 is
             // still the id passed to Open below.
-            if (interuptorId == 256)
+            if (mgrNo == 256)
             {
                 p->PFE_INVMgrNo.lIndMgrNo = 0;
             }
 
-            var id = interuptorId;
+            var id = mgrNo;
             ids.Add(id);
             // Only one port is opened, so astAdrInf_Count is always 1. lCommId is read back from
             // the adaptor after Open.
@@ -515,14 +515,14 @@ namespace Base
                     continue;
                 }
 
-                byte doHig, rerror;
-                doHig = traceCommand.data->PFE_INVMgrNo.astAnalogCh[i].cChType;
-                rerror = traceCommand.data->PFE_INVMgrNo.astAnalogCh[i].cOffset;
-                UInt16 trmcomcod = PrdAdaptor.ReadFuncCode((Int16)invNo, doHig, rerror);
+                byte addressH, funcNo;
+                addressH = traceCommand.data->PFE_INVMgrNo.astAnalogCh[i].cChType;
+                funcNo = traceCommand.data->PFE_INVMgrNo.astAnalogCh[i].cOffset;
+                UInt16 rawValue = PrdAdaptor.ReadFuncCode((Int16)invNo, addressH, funcNo);
 
-                UInt16 allread0 = traceCommand.data->PFE_INVMgrNo.wNmax;
+                UInt16 format = traceCommand.data->PFE_INVMgrNo.wNmax;
 
-                var tmpSamplingTime = PrdAdaptor.ToDouble((UInt16)trmcomcod, allread0);
+                var tmpSamplingTime = PrdAdaptor.ToDouble((UInt16)rawValue, format);
                 traceCommand.data->astAdrInf[i].dSamplePeriod = tmpSamplingTime;
             }
         }
