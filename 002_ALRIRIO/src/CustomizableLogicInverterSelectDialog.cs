@@ -112,21 +112,21 @@ public class CustomizableLogicInverterSelectDialog : Form
 
     private void UpdateUIMask()
     {
-        bool flag = CommonParts.ControlFunc.IsSelected(comboBox_Model);
-        bool flag2 = CommonParts.ControlFunc.IsSelected(comboBox_Region);
-        bool flag3 = CommonParts.ControlFunc.IsSelected(comboBox_Voltage);
-        bool flag4 = CommonParts.ControlFunc.IsSelected(comboBox_Capacity);
-        bool flag5 = CommonParts.ControlFunc.IsSelected(comboBox_FuncCodeSetVersion);
+        bool isModelSelected = CommonParts.ControlFunc.IsSelected(comboBox_Model);
+        bool isRegionSelected = CommonParts.ControlFunc.IsSelected(comboBox_Region);
+        bool isVoltageSelected = CommonParts.ControlFunc.IsSelected(comboBox_Voltage);
+        bool isCapacitySelected = CommonParts.ControlFunc.IsSelected(comboBox_Capacity);
+        bool isVersionSelected = CommonParts.ControlFunc.IsSelected(comboBox_FuncCodeSetVersion);
         // The step count shown is taken from the current version selection, before the enabled
         // flags change.
         ShowSelectedStepNumber();
-        comboBox_Region.Enabled = flag;
-        comboBox_Voltage.Enabled = flag2;
-        comboBox_Capacity.Enabled = flag3;
-        comboBox_FuncCodeSetVersion.Enabled = flag4;
+        comboBox_Region.Enabled = isModelSelected;
+        comboBox_Voltage.Enabled = isRegionSelected;
+        comboBox_Capacity.Enabled = isVoltageSelected;
+        comboBox_FuncCodeSetVersion.Enabled = isCapacitySelected;
         // OK requires all five selections. Each combo is enabled only once the combo above it has
         // a selection.
-        button_OK.Enabled = flag && flag2 && flag3 && flag4 && flag5;
+        button_OK.Enabled = isModelSelected && isRegionSelected && isVoltageSelected && isCapacitySelected && isVersionSelected;
         // The simple-view hiding and moving is applied again on every update, not once. The same
         // precomputed points are reused each time, so the layout does not drift.
         if (!m_bSimpleView)
