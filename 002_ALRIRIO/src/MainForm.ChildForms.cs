@@ -239,24 +239,24 @@ namespace ALRIRIO
                             dialog3.Dispose();
                             return false;
                         }
-                        int num3 = 0;
-                        string str3 = "";
-                        foreach (string str4 in dialog3.FileName.ToString().Split(new char[] { '\\' }))
+                        int segmentIndex = 0;
+                        string openDir = "";
+                        foreach (string segment in dialog3.FileName.ToString().Split(new char[] { '\\' }))
                         {
                             // Stops two segments short of the end, so the saved open directory is
                             // the parent of the folder holding the file, with a trailing
                             // backslash. Example: "C:\a\b\f.txt" splits into 4 parts, only "C:"
                             // and "a" are kept, giving "C:\a\".
-                            if (num3 >= (((int)dialog3.FileName.ToString().Split(new char[] { '\\' }).Length) - 2))
+                            if (segmentIndex >= (((int)dialog3.FileName.ToString().Split(new char[] { '\\' }).Length) - 2))
                             {
                                 break;
                             }
-                            str3 = str3 + str4 + @"\";
-                            num3++;
+                            openDir = openDir + segment + @"\";
+                            segmentIndex++;
                         }
                         // The directory is saved before the file is loaded, so it is kept even if
                         // loading fails.
-                        ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.OpenDirectory = str3;
+                        ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.OpenDirectory = openDir;
                         dialog3.Dispose();
                         string str5 = fileName;
                         string[] strArray4 = str5.Split(new char[] { '\\' });
@@ -395,9 +395,9 @@ namespace ALRIRIO
                 {
                     try
                     {
-                        int num2 = int.Parse(splitArray[1]);
+                        int inverterNo = int.Parse(splitArray[1]);
                         CIniReadCustom custom = new CIniReadCustom(Path.Combine(Application.StartupPath, INI_XLOADER_PATH));
-                        string iniString = custom.GetIniString("InverterType", string.Format("Inverter{0}", num2));
+                        string iniString = custom.GetIniString("InverterType", string.Format("Inverter{0}", inverterNo));
                         ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv = iniString;
                     }
                     catch
@@ -406,37 +406,37 @@ namespace ALRIRIO
                 }
                 if (ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv == "")
                 {
-                    int num4;
+                    int i;
                     char[] chArray = SourceINVname.ToCharArray();
-                    int num3 = 0;
-                    // Scans from index 3 for the run of digits, '.' and 'A' characters; num3 ends
-                    // at the last index of that run. If index 3 already breaks the run, num3 stays
-                    // 0.
-                    for (num4 = 3; num4 < ((int)chArray.Length); num4++)
+                    int lastDigitIndex = 0;
+                    // Scans from index 3 for the run of digits, '.' and 'A' characters; lastDigitIndex
+                    // ends at the last index of that run. If index 3 already breaks the run,
+                    // lastDigitIndex stays 0.
+                    for (i = 3; i < ((int)chArray.Length); i++)
                     {
-                        if (((chArray[num4] != '.') && !int.TryParse(chArray[num4].ToString(), out int _)) && (chArray[num4] != 'A'))
+                        if (((chArray[i] != '.') && !int.TryParse(chArray[i].ToString(), out int _)) && (chArray[i] != 'A'))
                         {
                             break;
                         }
-                        num3 = num4;
+                        lastDigitIndex = i;
                     }
-                    int num5 = 0;
-                    // Looks for the first '-' at or after num3. If there is none, num5 stays 0,
-                    // the Substring length goes negative, and the catch below clears CurrentInv.
-                    for (num4 = num3; num4 < ((int)chArray.Length); num4++)
+                    int hyphenIndex = 0;
+                    // Looks for the first '-' at or after lastDigitIndex. If there is none, hyphenIndex
+                    // stays 0, the Substring length goes negative, and the catch below clears CurrentInv.
+                    for (i = lastDigitIndex; i < ((int)chArray.Length); i++)
                     {
-                        if (chArray[num4] == '-')
+                        if (chArray[i] == '-')
                         {
-                            num5 = num4;
+                            hyphenIndex = i;
                             break;
                         }
                     }
                     try
                     {
-                        // Takes the text strictly between num3 and the hyphen. Example: for
-                        // "ABC12.5-X", num3 = 6 and num5 = 7, so the length is 0 and the result is
-                        // an empty string.
-                        ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv = SourceINVname.Substring((num3 + 1), (num5 - num3) - 1);
+                        // Takes the text strictly between lastDigitIndex and the hyphen. Example: for
+                        // "ABC12.5-X", lastDigitIndex = 6 and hyphenIndex = 7, so the length is 0 and the
+                        // result is an empty string.
+                        ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv = SourceINVname.Substring((lastDigitIndex + 1), (hyphenIndex - lastDigitIndex) - 1);
                     }
                     catch (Exception)
                     {
