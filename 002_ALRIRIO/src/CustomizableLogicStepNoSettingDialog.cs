@@ -68,11 +68,11 @@ namespace ALRIRIO
 			this.m_dgv = this.dataGridView_StepPrioritySetting;
 			base.Text = string.Format(CustomizableLogicResources.Assign_window_name, string.Format(CustomizableLogicResources.Form_Text_Format, form.FileName));
 			this.ColumnControl();
-			int num = 0;
-			int num2 = 0;
+			int nErrorCount = 0;
+			int nWarningCount = 0;
 			// The first load runs in check-only, startup mode, so opening the dialog does not
 			// reassign step numbers.
-			this.UpdateData(this.m_CheckOnly, true, ref num, ref num2);
+			this.UpdateData(this.m_CheckOnly, true, ref nErrorCount, ref nWarningCount);
 			this.defaultCellStyle = new DataGridViewCellStyle();
 			this.readOnlyCellStyle = new DataGridViewCellStyle();
 			this.readOnlyCellStyle.BackColor = Color.LightGray;
@@ -961,9 +961,9 @@ namespace ALRIRIO
 				// saved to the step controls. It then rebinds the grid to the new results.
 				if (Common.dispInfoOKCancel(CustomizableLogicResources.Assign_AutomaticAssignmentStart) == DialogResult.OK && this.ListSaveData())
 				{
-					int num = 0;
-					int num2 = 0;
-					switch (this.UpdateData(false, false, ref num, ref num2))
+					int nErrorCount = 0;
+					int nWarningCount = 0;
+					switch (this.UpdateData(false, false, ref nErrorCount, ref nWarningCount))
 					{
 					case CustomizableLogicForm.AssignResults.Succeeded:
 						Common.dispInfoOK(CustomizableLogicResources.AssignFunctionCode_End);
@@ -974,11 +974,11 @@ namespace ALRIRIO
 					case CustomizableLogicForm.AssignResults.Failed_ErrorCheck:
 						// The error and warning counts are filled in by UpdateData through its ref
 						// arguments.
-						Common.dispWarning(string.Format(CustomizableLogicResources.AssignFunctionCode_Error_Check, num.ToString(), num2.ToString()));
+						Common.dispWarning(string.Format(CustomizableLogicResources.AssignFunctionCode_Error_Check, nErrorCount.ToString(), nWarningCount.ToString()));
 						break;
 					case CustomizableLogicForm.AssignResults.Failed_StepNoAssign:
 					case CustomizableLogicForm.AssignResults.Failed_FunctionCodeAssign:
-						Common.dispWarning(string.Format(CustomizableLogicResources.AssignFunctionCode_Error_StepNo, num.ToString(), num2.ToString()));
+						Common.dispWarning(string.Format(CustomizableLogicResources.AssignFunctionCode_Error_StepNo, nErrorCount.ToString(), nWarningCount.ToString()));
 						break;
 					}
 				}
@@ -994,11 +994,11 @@ namespace ALRIRIO
 			this.UpdateButtonMask(false);
 			if (Common.dispInfoOKCancel(CustomizableLogicResources.Assign_LayoutRead) == DialogResult.OK)
 			{
-				int num = 0;
-				int num2 = 0;
+				int nErrorCount = 0;
+				int nWarningCount = 0;
 				// Rereading the layout only checks and rebinds. It performs no assignment and
 				// saves nothing from the grid.
-				this.UpdateData(true, true, ref num, ref num2);
+				this.UpdateData(true, true, ref nErrorCount, ref nWarningCount);
 			}
 			this.UpdateButtonMask(true);
 		}
