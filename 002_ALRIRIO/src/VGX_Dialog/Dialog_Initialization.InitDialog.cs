@@ -7,7 +7,7 @@ namespace VGX_Dialog
         /// <summary>
         /// ダイアログ表示前の初期化。選択中の機種の基本情報ファイル(定義体)を取得する
         /// </summary>
-        /// <param name="bCustomizableOnly">カスタマイズ機能のある機種だけ選択可能にする(VGI-238)</param>
+        /// <param name="bCustomizableOnly">カスタマイズ機能のある機種だけ選択可能にする</param>
         /// <returns>false:機種がない、または定義体が見つからない</returns>
         public bool InitDialog(bool bCustomizableOnly)
         {
