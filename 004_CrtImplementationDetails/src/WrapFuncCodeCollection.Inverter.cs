@@ -174,6 +174,6 @@ public partial class WrapFuncCodeCollection
                         bool voltDiffer = volt != _data->nVoltage;
                         _data->byCopyMode = (byte)(capaDiffer ? (voltDiffer ? 2 : 1) : (voltDiffer ? 3 : 0));
                 }
-                return 0;
+                return Module1.COMM_OK;
         }
 }
