@@ -213,7 +213,7 @@ internal static unsafe partial class Module1
         {
                 if (e->byCancelBitArray != 0 && value == short.MaxValue)
                 {
-                        return 0x7FFF;
+                        return (ushort)short.MaxValue;
                 }
                 if (isHex(e))
                 {
@@ -225,7 +225,7 @@ internal static unsafe partial class Module1
         /// <summary>通信データ → 設定値 (toRaw の逆。下限が負のコードは符号付き)。</summary>
         internal static double fromRaw(SPrdSdSy_Data* e, ushort raw)
         {
-                if (e->byCancelBitArray != 0 && raw == 0x7FFF)
+                if (e->byCancelBitArray != 0 && raw == (ushort)short.MaxValue)
                 {
                         return short.MaxValue;
                 }
