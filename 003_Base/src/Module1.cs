@@ -78,7 +78,7 @@ internal static unsafe partial class Module1
                     throw new OutOfMemoryException();
                 }
                 long a = p.ToInt64();
-                if (a + len < 0x7FFFFFFF)
+                if (a + len < int.MaxValue)
                 {
                     s_blocks[a] = len;
                     s_hint = (a + len + 0xFFFF) & ~0xFFFFL;
@@ -86,7 +86,7 @@ internal static unsafe partial class Module1
                 }
                 munmap(p, new UIntPtr((ulong)len));
                 s_hint = (s_hint + 0x1000000 + len) & ~0xFFFFL;
-                if (s_hint + len >= 0x7FFFFFFF)
+                if (s_hint + len >= int.MaxValue)
                 {
                     s_hint = 0x10000;
                 }
