@@ -263,7 +263,7 @@ public partial class WrapFuncCodeCollection
                 e->byDecimal = (byte)toInt(get("Decimal"), (format == 1 || format == 2) ? format : 0, ref ok);
                 e->byHexFlg = (byte)toInt(get("Hex"), (format == 3) ? 1 : 0, ref ok);
                 e->dFuncDefaultVal_min = toDouble(get("Min"), 0, ref ok);
-                e->dFuncDefaultVal_max = toDouble(get("Max"), 65535, ref ok);
+                e->dFuncDefaultVal_max = toDouble(get("Max"), ushort.MaxValue, ref ok);
                 double def = toDouble(get("Default"), 0, ref ok);
                 e->dFuncDefaultVal_JP = toDouble(get("Default_JP"), def, ref ok);
                 e->dFuncDefaultVal_JE = toDouble(get("Default_JE"), def, ref ok);
