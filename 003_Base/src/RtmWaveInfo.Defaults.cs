@@ -166,8 +166,8 @@ public partial class RtmWaveInfo
     private void checkData()
     {
         RTM_WAVEINF rwif = m_stRtmWaveInf;
-        rwif.nNumOfAnalogCh = (short)Math.Max(0, Math.Min((int)rwif.nNumOfAnalogCh, rwif.astAnalogCh.Length));
-        rwif.nNumOfDigitalCh = (short)Math.Max(0, Math.Min((int)rwif.nNumOfDigitalCh, rwif.astDigitalCh.Length));
+        rwif.nNumOfAnalogCh = (short)Math.Max(0, Math.Min(rwif.nNumOfAnalogCh, rwif.astAnalogCh.Length));
+        rwif.nNumOfDigitalCh = (short)Math.Max(0, Math.Min(rwif.nNumOfDigitalCh, rwif.astDigitalCh.Length));
         foreach (ANALOG_WAVEINF a in rwif.astAnalogCh)
         {
             if (a.conversionFormula == null)
