@@ -13,13 +13,13 @@ namespace ALRIRIO
         }
         public bool TSB_Print_Enabled
         {
-            get { return Exit_ToolStripButton.Enabled; }
-            set { Exit_ToolStripButton.Enabled = value; }
+            get { return Print_ToolStripButton.Enabled; }
+            set { Print_ToolStripButton.Enabled = value; }
         }
         public bool TSB_PrintPreview_Enabled
         {
-            get { return Exit_ToolStripButton.Enabled; }
-            set { Exit_ToolStripButton.Enabled = value; }
+            get { return PrintPreview_ToolStripButton.Enabled; }
+            set { PrintPreview_ToolStripButton.Enabled = value; }
         }
         public bool TSB_Cutout_Enabled
         {
