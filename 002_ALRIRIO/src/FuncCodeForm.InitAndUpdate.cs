@@ -1289,7 +1289,7 @@ namespace ALRIRIO
 
 									text.Value = "Test";
 								}
-								else if ((funcCode.getCancelBitArray() == COLUMNS_HEADER_WIDTH) || (funcCode.getCancelBitArray() == 16))
+								else if ((funcCode.getCancelBitArray() == 10) || (funcCode.getCancelBitArray() == 16))
 								{
 									row.Cells[(int)ColumnType.VALUE].Value = "Auto";
 
