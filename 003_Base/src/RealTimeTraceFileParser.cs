@@ -1493,7 +1493,7 @@ public partial class RealTimeTraceFileParser
 		// saved in one mode does not match the identifier of another mode.
 		if (!this.IsCorrect(lines[0]))
 		{
-			new System.ArgumentException(RealTimeTraceFileParser.ReadErrorMsg);
+			throw new System.ArgumentException(RealTimeTraceFileParser.ReadErrorMsg);
 		}
 		RTM_WAVEINF wf = this.rtmWave.m_stRtmWaveInf;
 
