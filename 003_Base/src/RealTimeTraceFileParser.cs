@@ -1568,7 +1568,7 @@ public partial class RealTimeTraceFileParser
 
 				dInfo.byItem = Convert.ToByte(saveItem[i]);                     //信号ブロック数
 				dInfo.bDispFlg = Convert.ToByte(saveVisible[i]);                    //表示設定
-				dInfo.bTrgFlg = Convert.ToByte(saveTriggerEdge[i]);                 //トリガ設定
+				dInfo.bTrgFlg = Convert.ToByte(saveTrigger[i]);                 //トリガ設定
 
 			}
 		}
