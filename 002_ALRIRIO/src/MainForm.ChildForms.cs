@@ -377,9 +377,8 @@ namespace ALRIRIO
             }
             string SourceINVname = rtmWaveInfo.m_stRtmWaveInf.INVModel;
             string[] splitArray2 = filePath.Split(new char[] { '.' });
-            string mainname = (string)splitArray2[splitArray2.Length - 1];
-            // Only the text after the last '.' is compared, and the comparison is case sensitive,
-            // so ".rtm" does not match and falls into the model-name parsing branch.
+            string mainname = ((string)splitArray2[splitArray2.Length - 1]).ToUpper();
+            // Only the text after the last '.' is compared, upper-cased, so ".rtm" matches too.
             if (((mainname == "RTM") || (mainname == "HIM")) || (mainname == "TRB"))
             {
                 ALRIRIO.FormSource.MainForm.SettingFile.MainSetting.Default.CurrentInv = SourceINVname;

@@ -762,7 +762,7 @@ namespace ALRIRIO
             string fileExRet;
             string path;
             //CSVファイルとJPEG・・・年測ファイルを判定
-            fileExRet = System.IO.Path.GetExtension(inFileName);
+            fileExRet = System.IO.Path.GetExtension(inFileName).ToUpper();
             path = System.IO.Path.GetFileName(inFileName);
             ret = RTM_SAVE_RESULT.RTM_SAVE_NG;
             //バイナリについては今のUCで取得してきたものを全部セーブ。
@@ -771,9 +771,8 @@ namespace ALRIRIO
             int CursB = axGrpVGLdr1.CursolXdatB;
 
             string str = richTextBox_fileinfo.Text;
-            // The extension comparison is case sensitive, so only upper-case ".CSV", ".JPG" and
-            // ".BMP" match. Any other extension, including lower case, falls through to the binary
-            // branch.
+            // The extension is upper-cased, so ".csv", ".jpg" and ".bmp" match too. Any other
+            // extension falls through to the binary branch.
             if (fileExRet == ".CSV") {
                 // csv保存
                 rtm.m_stRtmWaveInf.bySaveKind = (byte)RtmWaveInfo.SAVE_KIND.SAVE_KIND_CSV;

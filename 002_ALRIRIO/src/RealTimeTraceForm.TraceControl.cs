@@ -477,7 +477,7 @@ namespace ALRIRIO
 			else
 			{
 				// 拡張子を見て保存するかSaveAsを呼ぶか判別
-				string ext	= Path.GetExtension(saveFilePath);
+				string ext	= Path.GetExtension(saveFilePath).ToUpper();
 				// トレースの種別に見合っているかどうかのフラグ
 				bool allowOverWrite = false;
 

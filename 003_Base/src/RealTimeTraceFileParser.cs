@@ -843,7 +843,7 @@ public partial class RealTimeTraceFileParser
 			new System.ArgumentException(RealTimeTraceFileParser.ReadErrorMsg);
 		}
 		//拡張子を調べる
-		string extention = path.Substring(path.Length - 4, 4);
+		string extention = path.Substring(path.Length - 4, 4).ToUpper();
 
 		// The identifier has to be set before ReadCSV, because IsCorrect compares the file's first
 		// field with it.
@@ -938,7 +938,7 @@ public partial class RealTimeTraceFileParser
 		}
 		int ret;
 		//拡張子を調べる
-		string extention = path.Substring(path.Length - 4, 4);
+		string extention = path.Substring(path.Length - 4, 4).ToUpper();
 
 		switch (mode)
 		{

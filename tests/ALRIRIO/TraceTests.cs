@@ -206,7 +206,8 @@ public class TraceTests : IDisposable
         RealTimeTraceForm form = Trace();
         int[] frequency = Samples(form, 0);
         string rt1 = Path.Combine(dir, "run.RT1"), csv = Path.Combine(dir, "run.CSV"), bmp = Path.Combine(dir, "run.BMP");
-        foreach (string file in new[] { rt1, csv, bmp })
+        string low = Path.Combine(dir, "low.rt1"), lowCsv = Path.Combine(dir, "low.csv");
+        foreach (string file in new[] { low, rt1, csv, bmp })
         {
             dialogs.WhenFileDialog(file);
             Field<Button>(form, "button_Save").PerformClick();
@@ -236,6 +237,24 @@ public class TraceTests : IDisposable
         Assert.Same(opened, main.MdiChildren.OfType<RealTimeTraceForm>().Single());
         Assert.Equal("other.RT1", opened.Text);
         Assert.Equal(frequency, Samples(opened, 0));
+
+        // A CSV under a lower-case name is saved as CSV and read back with the digital trigger flag; one of another
+        // mode is refused.
+        Field<RtmWaveInfo>(opened, "rtm").m_stRtmWaveInf.astDigitalCh[0].bTrgFlg = 1;
+        dialogs.WhenFileDialog(lowCsv);
+        opened.TraceSaveAs(false);
+        Assert.Equal("other.RT1", opened.Text);
+        When<MessageBoxForm>(null);
+        Assert.True(opened.TraceOpenFile(lowCsv));
+        Assert.Equal(1, Field<RtmWaveInfo>(opened, "rtm").m_stRtmWaveInf.astDigitalCh[0].bTrgFlg);
+        File.WriteAllText(csv, File.ReadAllText(lowCsv).Replace("[REALTIMETRACE]", "[HISTRICALTRACE]"));
+        When<MessageBoxForm>(null);
+        Assert.False(opened.TraceOpenFile(csv));
+
+        // The binary file saved under a lower-case name opens with the same samples.
+        Close(opened);
+        Assert.True(main.RealTimeTraceForm_Making(low, TraceMode.RTM));
+        Assert.Equal(frequency, Samples(main.MdiChildren.OfType<RealTimeTraceForm>().Single(), 0));
         Assert.Empty(dialogs.Messages);
     }
 
