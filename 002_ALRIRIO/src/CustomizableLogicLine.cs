@@ -1009,7 +1009,7 @@ namespace ALRIRIO
                 orgPoint = connector.Location;
             }
             //丸め誤差分(等倍scaleの移動距離から伸縮後scaleの移動距離を算出するときに誤差を算出)
-            int moveX100 = (nMoveX100 != 0 && DisplayScale != 100 ? (DisplayScale > 100 ? -1 : -4) : 0);
+            int moveX100 = (DisplayScale != 100 ? (DisplayScale > 100 ? -1 : -4) : 0);
             Point movePoint = new Point(
                 orgPoint.X + nMoveX100 + moveX100,
                 orgPoint.Y + nMoveY100 + moveX100);

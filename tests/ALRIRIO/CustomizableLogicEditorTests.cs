@@ -218,6 +218,17 @@ public class CustomizableLogicEditorTests : IDisposable
         Assert.Equal(2000, codes["U01"]);   // step 1: AND
         Assert.Equal(2, codes["U65"]);      // input 1: X1
         Assert.Equal(3, codes["U129"]);     // input 2: X2
+
+        // At 150% the AND moved down, then right, by one grid (15 dots): its output line end follows it exactly.
+        Canvas(form).SetScale(150);
+        CustomizableLogicLineConnector end = and.GetConnectInfo(CustomizableLogicConnectInfo.Types.Out, 0).LineConnector;
+        Point before = end.ParentLine.GetCenterLocation100(end);
+        foreach (Point move in new[] { new Point(0, 15), new Point(15, 0) })
+        {
+            int dx = move.X, dy = move.Y;
+            and.Draggable.Move(Rectangle.Empty, ref dx, ref dy, false);
+        }
+        Assert.Equal(new Point(before.X + 10, before.Y + 10), end.ParentLine.GetCenterLocation100(end));
         Assert.Empty(dialogs.Messages);
     }
 
