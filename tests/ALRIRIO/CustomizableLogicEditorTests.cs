@@ -258,7 +258,15 @@ public class CustomizableLogicEditorTests : IDisposable
         tree.SelectedNode = tree.StartupProgram;
         Call(tree, "menuItem_Program_Copy_Click", null, EventArgs.Empty);
         tree.SelectedNode = tree.ProgramMainNode;
-        dialogs.When<CustomizableLogicProgramNewDialog>(d => d.AcceptButton.PerformClick());
+        dialogs.When<CustomizableLogicProgramNewDialog>(d =>
+        {
+            Control name = d.Controls.Find("textBox_Name", true)[0];
+            string text = name.Text;
+            name.Text = string.Empty;   // no name: OK is disabled
+            Assert.False(((Button)d.AcceptButton).Enabled);
+            name.Text = text;
+            d.AcceptButton.PerformClick();
+        });
         Call(tree, "menuItem_ProgramMain_Paste_Click", null, EventArgs.Empty);
         Assert.Equal(2, tree.ProgramMainNode.Nodes.Count);
         Assert.False(main.CustomizableLogic_WriteToInverter_ToolStripButton.Enabled);
