@@ -2812,15 +2812,13 @@ namespace ALRIRIO
                         // created next to the file before saving.
                         Directory.CreateDirectory(CommonFunc.GetPathRemoveExtention(strFilePath));
 
-                        // The Saved flag is set before encrypting. If the save then fails, the
-                        // project still counts as saved.
-                        this.SetLayoutFlag(CustomizableLogicDef.LayoutFlags.Saved, true);
-
                         bResult = encriptedWriter.Save(strFilePath);
 
                         // 成功したら保存前のファイルを削除
                         if (bResult)
                         {
+                            // The project counts as saved only once the file is written.
+                            this.SetLayoutFlag(CustomizableLogicDef.LayoutFlags.Saved, true);
                             // The unencrypted file that was loaded is deleted only after the
                             // encrypted save succeeds, so a failed save never loses the source
                             // file.

@@ -466,7 +466,15 @@ public class CustomizableLogicEditorTests : IDisposable
     public void ClosingTheProgramAsksToSaveTheProject()
     {
         CustomizableLogicForm form = OpenEditor(null);
+        string file = Path.Combine(dir, "closing.cml");
+        dialogs.WhenFileDialog(file);
+        main.Save_ToolStripMenuItem.PerformClick();
         PlaceAndLink(form);
+        using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))    // the file is in use: saving fails
+        {
+            dialogs.WhenMessage(DialogResult.OK);   // not written
+            main.Save_ToolStripMenuItem.PerformClick();
+        }
         dialogs.WhenMessage(DialogResult.Cancel);   // save the changes? Cancel: the program stays open
         main.Close();
         Application.DoEvents();
