@@ -185,10 +185,10 @@ namespace ALRIRIO
       // A missing MaxRecent key gives 0, and then no recent entries are read.
       this.m_nMaxRecent = reader.GetIniInt(SECTION, KEY_MAX_RECENT, 0);
 
-      for (int i = 0; i < this.m_nMaxRecent; i++)
+      for (int i = this.m_nMaxRecent - 1; i >= 0; i--)
       {
-        // Entries are read in order from Recent0, and each one is pushed to the top, so the stored
-        // order is reversed on load; empty entries are skipped.
+        // Entries are read from the last to Recent0 and each is pushed to the top, so the newest
+        // (Recent0) ends on top as it was written; empty entries are skipped.
         this.AddRecent(reader.GetIniString(SECTION, string.Format(KEY_RECENT_FORMAT, i)));
       }
     }

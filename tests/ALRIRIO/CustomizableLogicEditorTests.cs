@@ -487,6 +487,21 @@ public class CustomizableLogicEditorTests : IDisposable
     }
 
     [Fact]
+    public void RecentSearchesKeepTheirOrderInTheIni()
+    {
+        string ini = Path.Combine(dir, "search.ini");
+        File.WriteAllText(ini, "[SEARCH]\r\nMaxRecent=3\r\n");
+        CustomizableLogicSearchSetting search = new CustomizableLogicSearchSetting();
+        search.Read(new CIniReadCustom(ini));
+        search.AddRecent("X1");
+        search.AddRecent("Y1");     // the newest on top
+        search.Write(new CIniReadCustom(ini));
+        CustomizableLogicSearchSetting read = new CustomizableLogicSearchSetting();
+        read.Read(new CIniReadCustom(ini));
+        Assert.Equal(new[] { "Y1", "X1" }, read.GetRecent());
+    }
+
+    [Fact]
     public void LogicCheckFindsUnsetSignalsAndOpenInputs()
     {
         CustomizableLogicForm form = OpenEditor(null);
